@@ -1,0 +1,92 @@
+namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Informacao
+{
+    using Solribex.Validation;
+    using Solribex.Presentation.View;
+    using Solribex.Presentation.View.UseCase;
+    using Solribex.Presentation.View.Layout.XamarinForms.Controls;
+    using static Solribex.Presentation.View.Layout.XamarinForms.Controls.ProportionalFrame;
+    using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao;
+    using Solribex.Aplicacao.Fertil.BasicFertil.Core.Servicos;
+    using static Solribex.Aplicacao.Fertil.BasicFertil.Core.Servicos.Tensao.ModuloAlarme;
+    using Solribex.Aplicacao.Fertil.BasicFertil.View.Servicos;
+    using Xamarin.Essentials;
+    using Xamarin.Forms;
+    using Xamarin.Forms.Internals;
+    using Xamarin.Forms.PlatformConfiguration;
+    using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+    using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel;
+    using Solribex.Aplicacao.Fertil.BasicFertil.Traducao;
+    using Solribex.Aplicacao.Fertil.BasicFertil.Core.Servicos.Geral;
+    using Solribex.Aplicacao.Fertil.BasicFertil.Core.PopUp;
+    using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
+    using System.Diagnostics.CodeAnalysis;
+    using Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp;
+    using System;
+    using System.Threading;
+    using System.Threading.Tasks;
+    
+    
+    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("View\\Informacao\\EnderecoDaEletronicaSensorDeTrabalho.xaml")]
+    [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
+    public partial class EnderecoDaEletronicaSensorDeTrabalho : global::Xamarin.Forms.ContentPage, PresenterBase<EnderecoDaEletronicaSensorDeTrabalhoViewModel, Void, Void>, PresenterHandle
+    {
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private global::Xamarin.Forms.ContentPage EnderecoDaEletronicaSensorDeTrabalhoView;
+
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private ProportionalFrame frmSensorEnderecoTrabalho;
+        
+        /// <summary>
+        /// Screen that lists each work-sensor module's addresses and cable map, with a
+        /// state-coloured button that opens the work-sensor popup placed beside it.
+        /// </summary>
+        public EnderecoDaEletronicaSensorDeTrabalho(EnderecoDaEletronicaSensorDeTrabalhoViewModel viewModel, SensorTrabalhoPopUp sensorTrabalhoPopUp)
+        { 
+            // Only the popup is checked here; viewModel is not, so a null one surfaces later
+            // through the bindings or RunAsync.
+            Requires.NotNull(sensorTrabalhoPopUp, nameof(sensorTrabalhoPopUp));
+
+            // The view model is assigned before the XAML loads, so the x:Reference bindings to
+            // ModeloApresentacao resolve on first load; the property is get-only, so this is the
+            // only place it is set.
+            BindingContext = ModeloApresentacao = viewModel;
+
+            this.InitializeComponent();
+
+            // Must run after InitializeComponent, because frmSensorEnderecoTrabalho is only
+            // assigned there by FindByName; called earlier, the popup would be positioned against
+            // a null frame.
+            sensorTrabalhoPopUp.AtualizarPosicao(frmSensorEnderecoTrabalho);
+        }
+
+        public EnderecoDaEletronicaSensorDeTrabalhoViewModel ModeloApresentacao { get; }
+
+        /// <summary>
+        /// Intentionally empty; the page holds nothing to release itself.
+        /// </summary>
+        public void Dispose()
+        {
+        }
+
+        /// <summary>
+        /// Forwards to the view model through the PresentationModelBase&lt;Void, Void&gt; cast, so
+        /// the screen's lifetime is the view model's run.
+        /// </summary>
+        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+        }
+
+
+        string PresenterHandle.Title { get => Title; }
+
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+        private void InitializeComponent()
+        {
+            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(EnderecoDaEletronicaSensorDeTrabalho));
+            EnderecoDaEletronicaSensorDeTrabalhoView = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.ContentPage>(this, "EnderecoDaEletronicaSensorDeTrabalhoView");
+            frmSensorEnderecoTrabalho = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Solribex.Presentation.View.Layout.XamarinForms.Controls.ProportionalFrame>(this, "frmSensorEnderecoTrabalho");
+        }
+    }
+}
