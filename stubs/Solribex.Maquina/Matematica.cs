@@ -59,3 +59,18 @@ namespace Solribex.Mathematics.Model.Geographic
         public override string ToString() => FormattableString.Invariant($"({X:0.##}; {Y:0.##})");
     }
 }
+
+namespace Solribex.Mathematics.Model.Dimensions.Speed
+{
+    public readonly struct KilometrePerHour
+    {
+        public KilometrePerHour(float value)
+        {
+            Value = value;
+        }
+
+        public float Value { get; }
+
+        public override string ToString() => Value.ToString("0.0", System.Globalization.CultureInfo.CurrentCulture);
+    }
+}

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Solribex.Aplicacao.Fertil.BasicFertil.EstilosDaAplicacao
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class EstilosImplicitos : ResourceDictionary
+    {
+        public EstilosImplicitos()
+        {
+            InitializeComponent();
+        }
+    }
+}

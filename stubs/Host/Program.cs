@@ -1,0 +1,96 @@
+// Stand-in for the tablet that hosts the app: starts it on the host platform and takes the
+// user's commands on standard input, printing the screen after each one.
+using System;
+using System.Linq;
+using Solribex.Maquina.Controladores.ModeloAplicacao;
+
+namespace Host
+{
+    public static class Program
+    {
+        const string Ajuda =
+            "comandos: show | tap N|texto | type N|\"texto\" valor | pick N|\"texto\" item | back | outside | wait ms | quit";
+
+        public static int Main(string[] args)
+        {
+            var configuracao = ConfiguracaoDoDispositivo.Atual;
+            for (var i = 0; i < args.Length; i++)
+            {
+                switch (args[i])
+                {
+                    case "--config" when i + 1 < args.Length:
+                        configuracao = Configuracao(args[++i]);
+                        break;
+                    default:
+                        Console.Error.WriteLine($"opção desconhecida: {args[i]}");
+                        Console.Error.WriteLine("uso: Host [--config guia|hidraulico|nenhum]");
+                        return 2;
+                }
+            }
+
+            var sessao = Sessao.Iniciar(configuracao);
+            Console.WriteLine($"Máquina: {configuracao}. {Ajuda}");
+            Console.Write(sessao.Mostrar());
+            string linha;
+            while (!sessao.Encerrada && (linha = Console.ReadLine()) != null)
+            {
+                var (comando, alvo, valor) = Separar(linha.Trim());
+                try
+                {
+                    switch (comando)
+                    {
+                        case "": case "show": break;
+                        case "tap": sessao.Tocar(alvo + (valor.Length > 0 ? " " + valor : "")); break;
+                        case "type": sessao.Digitar(alvo, valor); break;
+                        case "pick": sessao.Escolher(alvo, valor); break;
+                        case "back": sessao.Voltar(); break;
+                        case "outside": sessao.Fora(); break;
+                        case "wait": sessao.Esperar(TimeSpan.FromMilliseconds(int.Parse(alvo))); break;
+                        case "quit": return 0;
+                        default: Console.WriteLine(Ajuda); continue;
+                    }
+                }
+                catch (Exception e) when (!(e is OutOfMemoryException))
+                {
+                    Console.WriteLine($"erro: {e.GetBaseException().Message}");
+                }
+                foreach (var aviso in sessao.Avisos)
+                    Console.Error.WriteLine($"aviso: {aviso}");
+                sessao.Avisos.Clear();
+                if (!sessao.Encerrada)
+                    Console.Write(sessao.Mostrar());
+            }
+            Console.WriteLine("Aplicativo encerrado.");
+            return 0;
+        }
+
+        static ConfiguracaoDoDispositivo Configuracao(string nome)
+        {
+            switch (nome)
+            {
+                case "guia": return new ConfiguracaoDoDispositivo(Acionamento.MotorHidraulico, true);
+                case "hidraulico": return new ConfiguracaoDoDispositivo(Acionamento.MotorHidraulico, false);
+                case "nenhum": return new ConfiguracaoDoDispositivo(Acionamento.Nenhum, false);
+                default: throw new ArgumentException($"configuração desconhecida: {nome} (guia, hidraulico ou nenhum)");
+            }
+        }
+
+        /// <summary>"tap 3", "type 2 Adubo", "type \"Nome do produto\" Adubo".</summary>
+        static (string comando, string alvo, string valor) Separar(string linha)
+        {
+            var espaco = linha.IndexOf(' ');
+            if (espaco < 0)
+                return (linha, "", "");
+            var comando = linha.Substring(0, espaco);
+            var resto = linha.Substring(espaco + 1).Trim();
+            if (resto.StartsWith("\""))
+            {
+                var fim = resto.IndexOf('"', 1);
+                if (fim > 0)
+                    return (comando, resto.Substring(1, fim - 1), resto.Substring(fim + 1).Trim());
+            }
+            var partes = resto.Split(new[] { ' ' }, 2);
+            return (comando, partes[0], partes.Length > 1 ? partes[1] : "");
+        }
+    }
+}
