@@ -3,12 +3,10 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Avaliacao;
-using Solribex.Presentation.View.Graphic.Shape;
 using Solribex.Presentation.View.UseCase;
 
 using Xamarin.Forms.Xaml;
 using Solribex.Presentation.View;
-using Solribex.Presentation.View.Layout.XamarinForms.View;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Avaliacao
 {

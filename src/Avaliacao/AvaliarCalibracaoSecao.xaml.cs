@@ -3,12 +3,7 @@ using Xamarin.Forms.Xaml;
 using Solribex.Presentation;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
-using Solribex.Aplicacao.Fertil.BasicFertil.Core.UseCase;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Avaliacao;
-using Solribex.Aplicacao.Fertil.BasicFertil.View.Modalidade.Calibracao;
-using Solribex.Aplicacao.Login.Aplicacao.UseCase;
-using Solribex.Aplicacao.Login.Aplicacao.ViewModel;
-using Solribex.Presentation.View.Components.Layout;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Avaliacao
 {
@@ -21,5 +16,22 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Avaliacao
 		/// step with the displayed one.
 		/// </summary>
 		string PresenterHandle.Title => Title;
+
+		public AvaliarCalibracaoSecao(AvaliarCalibracaoSecaoViewModel viewModel)
+		{
+			BindingContext = ModeloApresentacao = viewModel;
+			InitializeComponent();
+		}
+
+		public AvaliarCalibracaoSecaoViewModel ModeloApresentacao { get; }
+
+		public void Dispose()
+		{
+		}
+
+		public System.Threading.Tasks.Task<Void> RunAsync(Void input, PresentationExecutionContext context, System.Threading.CancellationToken cancellationToken = default)
+		{
+			return ModeloApresentacao.RunAsync(input, context, cancellationToken);
+		}
 	}
 }

@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ConfiguracaoDeControle :
         ContentPage, 
         PresenterBase<Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao.ConfiguracaoDeControleViewModel,
@@ -27,6 +26,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
         /// Builds the page in code instead of loading XAML, so every grid row and column index
         /// below must match the star lists it is placed against.
         /// </summary>
+        private ContentPage ConfiguracaoDeControleView;
+
         private void InitializeComponent()
         {
             ConfiguracaoDeControleView = this;

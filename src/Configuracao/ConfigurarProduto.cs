@@ -1,9 +1,9 @@
+using System;
+
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
 {
-	using System;
 	using System.Threading;
 	using System.Threading.Tasks;
-	using Solribex.Aplicacao.Fertil.BasicFertil.Core.Produto.Casos;
 	using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
 	using Solribex.Presentation.View;
 	using Solribex.Presentation.View.UseCase;

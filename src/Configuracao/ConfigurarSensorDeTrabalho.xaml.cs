@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
-using Solribex.Aplicacao.Login.Aplicacao.ViewModel;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
 using Xamarin.Forms;

@@ -6,11 +6,8 @@ using Solribex.Presentation.View.UseCase;
 using Solribex.Presentation.View;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Solribex.Aplicacao.Fertil.BasicFertil.Core.Model.Informacao;
-using Solribex.Aplicacao.Fertil.BasicFertil.Core.Model.Informacao.Atributo;
 using Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp;
 using System;
-using Solribex.Mathematics.Model.Colecao;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Informacao
 {

@@ -1,3 +1,5 @@
+using System;
+
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Informacao
 {
     using Solribex.Validation;
@@ -6,9 +8,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Informacao
     using Solribex.Presentation.View.Layout.XamarinForms.Controls;
     using static Solribex.Presentation.View.Layout.XamarinForms.Controls.ProportionalFrame;
     using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao;
-    using Solribex.Aplicacao.Fertil.BasicFertil.Core.Servicos;
-    using static Solribex.Aplicacao.Fertil.BasicFertil.Core.Servicos.Tensao.ModuloAlarme;
-    using Solribex.Aplicacao.Fertil.BasicFertil.View.Servicos;
     using Xamarin.Essentials;
     using Xamarin.Forms;
     using Xamarin.Forms.Internals;
@@ -16,26 +15,16 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Informacao
     using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
     using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel;
     using Solribex.Aplicacao.Fertil.BasicFertil.Traducao;
-    using Solribex.Aplicacao.Fertil.BasicFertil.Core.Servicos.Geral;
-    using Solribex.Aplicacao.Fertil.BasicFertil.Core.PopUp;
     using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
     using System.Diagnostics.CodeAnalysis;
     using Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp;
-    using System;
     using System.Threading;
     using System.Threading.Tasks;
     
     
-    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("View\\Informacao\\EnderecoDaEletronicaSensorDeTrabalho.xaml")]
     [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class EnderecoDaEletronicaSensorDeTrabalho : global::Xamarin.Forms.ContentPage, PresenterBase<EnderecoDaEletronicaSensorDeTrabalhoViewModel, Void, Void>, PresenterHandle
     {
-        
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private global::Xamarin.Forms.ContentPage EnderecoDaEletronicaSensorDeTrabalhoView;
-
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private ProportionalFrame frmSensorEnderecoTrabalho;
         
         /// <summary>
         /// Screen that lists each work-sensor module's addresses and cable map, with a
@@ -80,13 +69,5 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Informacao
 
 
         string PresenterHandle.Title { get => Title; }
-
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private void InitializeComponent()
-        {
-            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(EnderecoDaEletronicaSensorDeTrabalho));
-            EnderecoDaEletronicaSensorDeTrabalhoView = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.ContentPage>(this, "EnderecoDaEletronicaSensorDeTrabalhoView");
-            frmSensorEnderecoTrabalho = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Solribex.Presentation.View.Layout.XamarinForms.Controls.ProportionalFrame>(this, "frmSensorEnderecoTrabalho");
-        }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex.Aplicacao.Fertil.BasicFertil.Core.Model;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;

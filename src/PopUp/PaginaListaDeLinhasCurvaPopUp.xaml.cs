@@ -3,7 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
-using Solribex.Framework.Model.DataBinding;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 using Solribex.Presentation.View.UseCase;

@@ -1,7 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
-using Solribex.Aplicacao.Fertil.BasicFertil.Core.View;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;

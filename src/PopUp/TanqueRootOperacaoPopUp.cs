@@ -1,5 +1,4 @@
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
-using Solribex.Aplicacao.Fertil.BasicFertil.Core.Extensoes;
 using System.Threading.Tasks;
 using Solribex.Presentation.View.UseCase;
 using Xamarin.Forms.Xaml;

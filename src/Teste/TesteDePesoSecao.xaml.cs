@@ -11,7 +11,6 @@ using Solribex.Presentation.View.UseCase;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalhos;
 
-using Solribex.Aplicacao.Login.Aplicacao.Identidade.ViewModel.Identidade;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Teste;
 using Solribex.Aplicacao.Fertil.BasicFertil.Traducao;
 

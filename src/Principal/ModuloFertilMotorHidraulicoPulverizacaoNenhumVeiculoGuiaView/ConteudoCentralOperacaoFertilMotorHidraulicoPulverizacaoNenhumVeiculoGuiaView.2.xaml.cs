@@ -1,12 +1,6 @@
 using PropertyChanged;
-using Solribex.Aplicacao.Fertil.BasicFertil.Common;
-using Solribex.Aplicacao.Fertil.ModeloApresentacao.Aplicativos.Fertil;
-using Solribex.Maquina.Controladores.ModeloAplicacao.Base.Local;
-using Solribex.Maquina.Controladores.Mensagens.Fertil.Fertilizante.Valvulas.Calibrar;
-using Solribex.Presentation.View.Base.Component.Maquina.Configuracao.Telemetria;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 using Solribex.Presentation.View.Layout.XamarinForms.Seletor;
-using Solribex.Presentation.View.Popup.Maquina.StatusOperacao;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -18,6 +12,9 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         private static readonly Color CorDestaque = Color.FromRgb(246, 165, 0);
         private static readonly Color CorPainel = Color.FromRgb(250, 250, 250);
         private const string PrefixoImagens = "Solribex.Aplicacao.Fertil.BasicFertil.Imagens.";
+
+        private ContentView conteudoCentralOperacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuia;
+        private ProportionalFrame btnOperacaoTanque;
 
         /// <summary>
         /// Builds the whole visual tree in code. btnOperacaoTanque must exist before its tap

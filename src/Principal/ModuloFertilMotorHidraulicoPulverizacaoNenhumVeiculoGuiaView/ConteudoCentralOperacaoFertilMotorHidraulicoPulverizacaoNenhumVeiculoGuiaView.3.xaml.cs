@@ -10,8 +10,6 @@ using PropertyChanged;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaView
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [AddINotifyPropertyChangedInterface]
     public partial class ConteudoCentralOperacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaView : ContentView
     {
         #region Propriedades
@@ -29,18 +27,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
 
         #endregion
 
-        #region Construtores
-
-        /// <summary>
-        /// Takes no arguments so XAML can create it; content only arrives later through the bound
-        /// property.
-        /// </summary>
-        public ConteudoCentralOperacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaView()
-        {
-            InitializeComponent();
-        }
-
-        #endregion
 
         #region Abstratos
 

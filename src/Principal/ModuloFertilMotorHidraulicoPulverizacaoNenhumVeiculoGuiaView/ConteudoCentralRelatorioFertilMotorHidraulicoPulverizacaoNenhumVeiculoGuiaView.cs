@@ -12,7 +12,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     [AddINotifyPropertyChangedInterface]
-    [XamlFilePath("View\\Principal\\ModuloFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaView\\ConteudoCentralRelatorioFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaView.xaml")]
     public partial class ConteudoCentralRelatorioFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaView : ContentView
     {
         #region Constructors

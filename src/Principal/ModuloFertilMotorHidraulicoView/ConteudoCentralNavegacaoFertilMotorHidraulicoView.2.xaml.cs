@@ -10,17 +10,10 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotorHidraulicoView
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [AddINotifyPropertyChangedInterface]
     public partial class ConteudoCentralNavegacaoFertilMotorHidraulicoView : ContentView
     {
         private ConteudoCentralNavegacaoFertilMotorHidraulicoView conteudoCentralNavegacaoFertilMotorHidraulico;
         private MapaShapeMaquinaUI MapaShapeMaquinaUiComponent;
-
-        public ConteudoCentralNavegacaoFertilMotorHidraulicoView()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Builds the whole layout in code. Every binding uses this view as its source, so paths

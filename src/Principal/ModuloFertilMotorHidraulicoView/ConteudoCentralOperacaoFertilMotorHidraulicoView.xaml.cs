@@ -6,7 +6,6 @@ using System.Windows.Input;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.Estados;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilHidraulico;
-using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil.Indicadores.QuantidadeDose;
 using Solribex.Maquina.Controladores.Mensagens.Fertil;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.Components;

@@ -7,8 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotorHidraulicoView
 {
-    [AddINotifyPropertyChangedInterface]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ConteudoCentralRelatorioFertilMotorHidraulicoView : ContentView, IDisposable
     {
         #region BindableProperties

@@ -4,7 +4,6 @@ using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFerti
 using Solribex.Maquina.Controladores.Mensagens.Fertil;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.Components.Application;
-using Solribex.Presentation.View.XamarinForms.Contracts;
 using Solribex.Validation;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,0 +1,10 @@
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
+
+namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp
+{
+    // SHELL: compile-only placeholder, to be replaced by the real view model.
+    public class MotorRootPopUpViewModel : PresentationModelBase<Void, Void>
+    {
+    }
+}

@@ -1,0 +1,23 @@
+// Replacement for the maker's mathematics library: reads a shapefile (.shp with its .dbf) into a
+// map, handing on to NetTopologySuite.IO.Esri.Shapefile.
+using System.IO;
+using System.Linq;
+using NetTopologySuite.IO.Esri;
+using Solribex.Mathematics.Model.Geographic;
+using Solribex.Mathematics.Model.GeoMapping;
+
+namespace Solribex.Mathematics.Infrastructure.Shapefile
+{
+    public static class ShapefileParser
+    {
+        public static ShapeMap ReadShapeFile(Stream shp, Stream dbf)
+        {
+            var formas = NetTopologySuite.IO.Esri.Shapefile.ReadAllFeatures(shp, dbf, null)
+                .Select(f => new ShapeFeature(
+                    f.Geometry.Coordinates.Select(c => new Position2D(c.X, c.Y)).ToList(),
+                    f.Attributes.GetNames().ToDictionary(n => n, n => f.Attributes[n])))
+                .ToList();
+            return new ShapeMap(formas);
+        }
+    }
+}
