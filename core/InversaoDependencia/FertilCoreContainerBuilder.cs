@@ -1,5 +1,9 @@
 using System.Collections.Generic;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Avaliacao;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Teste;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 
@@ -22,12 +26,40 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.InversaoDependencia
             // Settings screens.
 
             // Information and electronics address screens.
+            yield return CreateSingleton<InformacaoDoSistemaViewModel>();
+            yield return CreateSingleton<InformacaoDoGpsViewModel>();
+            yield return CreateSingleton<EnderecoDaEletronicaProdutoViewModel>();
+            yield return CreateSingleton<EnderecoDaEletronicaDiscoViewModel>();
+            yield return CreateSingleton<EnderecoDaEletronicaSensorDeTrabalhoViewModel>();
 
             // Tests and calibration checks.
+            yield return CreateSingleton<TesteDeRpmMaximoSecaoViewModel>();
+            yield return CreateSingleton<TesteDeCalibracaoSecaoViewModel>();
+            yield return CreateSingleton<TesteDePesoSecaoViewModel>();
+            yield return CreateSingleton<AvaliarCalibracaoSecaoViewModel>();
+            yield return CreateSingleton<AvaliarCalibracaoProdutoViewModel>();
 
             // Pop-ups.
+            yield return CreateSingleton<DiscoEnderecoPopUpViewModel>();
+            yield return CreateSingleton<SensorDeTrabalhoPopUpViewModel>();
+            yield return CreateSingleton<CorteEnderecoPopUpViewModel>();
+            yield return CreateSingleton<MotorConfiguracaoAvancadaPopUpViewModel>();
+            yield return CreateSingleton<AvisoTesteRpmPopUpViewModel>();
+            yield return CreateSingleton<AvisoTesteCalibracaoPopUpViewModel>();
+            yield return CreateSingleton<AvisoTesteDePesoPopUpViewModel>();
 
             // Main menu reached from sign-in.
+            yield return CreateSingleton<RootViewModel>();
+            yield return CreateSingleton<TanqueRootOperacaoPopUpViewModel>();
+            yield return CreateSingleton<SistemaPopUpViewModel>();
+            yield return CreateSingleton<GpsPopUpViewModel>();
+            yield return CreateSingleton<MotorRootPopUpViewModel>();
+            yield return CreateSingleton<ControladorRootPopUpViewModel>();
+            yield return CreateSingleton<RootProdutoPopUpViewModel>();
+            yield return CreateSingleton<ProdutoRootConfiguracaoAvancadaPopUpViewModel>();
+            yield return CreateSingleton<ProdutoConfiguracaoAvancadaPopUpViewModel>();
+            yield return CreateSingleton<RootCortePopUpViewModel>();
+            yield return CreateSingleton<RootDiscoPopUpViewModel>();
         }
     }
 }

@@ -20,10 +20,10 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp
         /// </summary>
         public TanqueRootOperacaoPopUp(TanqueRootOperacaoPopUpViewModel viewModel)
         {
-            InitializeComponent();
             // The XAML bindings use x:Reference to this page and ModeloApresentacao, so the
             // property must hold the same view model as BindingContext.
             BindingContext = ModeloApresentacao = viewModel;
+            InitializeComponent();
         }
 
         public TanqueRootOperacaoPopUpViewModel ModeloApresentacao { get; }

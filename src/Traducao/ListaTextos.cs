@@ -3,6 +3,14 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Traducao
     /// <summary>The labels of the screens, in Portuguese.</summary>
     public static class ListaTextos
     {
+        public static string AvaliarCalibracaoProdutoDiferenca { get; } = "Diferença";
+        public static string AvaliarCalibracaoProdutoDoseAplicada { get; } = "Dose aplicada";
+        public static string AvaliarCalibracaoProdutoDoseTeorica { get; } = "Dose teórica";
+        public static string AvaliarCalibracaoProdutoTitulo { get; } = "Avaliar calibração do produto";
+        public static string AvaliarCalibracaoSecaoDiferenca { get; } = "Diferença";
+        public static string AvaliarCalibracaoSecaoDoseAplicada { get; } = "Dose aplicada";
+        public static string AvaliarCalibracaoSecaoDoseTeorica { get; } = "Dose teórica";
+        public static string AvaliarCalibracaoSecaoTitulo { get; } = "Avaliar calibração";
         public static string AvisoDeSensorTrabalhoPopUpTexto { get; } = "O sensor de trabalho indica quando o implemento está em trabalho.";
         public static string AvisoDeSensorTrabalhoPopUpTitulo { get; } = "Sensor de trabalho";
         public static string AvisoDeVelocidadeTrabalhoPopUpInformacaoTitulo { get; } = "Velocidade de trabalho";
@@ -64,6 +72,13 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Traducao
         public static string ConfiguracaoEnderecoSensorDeTrabalhoEnderecoDaSaida { get; } = "Endereço da saída";
         public static string ConfiguracaoEnderecoSensorDeTrabalhoEnderecoDoModulo { get; } = "Endereço do módulo";
         public static string ConfiguracaoEnderecoSensorDeTrabalhoTitulo { get; } = "Configuração de endereço do sensor de trabalho";
+        public static string ConfiguracaoRootControlador { get; } = "Controlador";
+        public static string ConfiguracaoRootCorte { get; } = "Corte";
+        public static string ConfiguracaoRootDisco { get; } = "Disco";
+        public static string ConfiguracaoRootGps { get; } = "GPS";
+        public static string ConfiguracaoRootMotor { get; } = "Motor";
+        public static string ConfiguracaoRootProduto { get; } = "Produto";
+        public static string ConfiguracaoRootSistema { get; } = "Sistema";
         public static string ConfigurarControleDiscoDistribuicaoBotaoConfigurar { get; } = "Configurar";
         public static string ConfigurarControleDiscoDistribuicaoEnderecoEletronica { get; } = "Endereço da eletrônica";
         public static string ConfigurarControleDiscoDistribuicaoTempoAtrasoParaDesligar { get; } = "Tempo de atraso para desligar";
@@ -96,6 +111,9 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Traducao
         public static string EncherTanqueValorDaCalibracao { get; } = "Valor da calibração";
         public static string EnderecoDaEletronicaDiscoDisco { get; } = "Disco";
         public static string EnderecoDaEletronicaDiscoTitulo { get; } = "Endereço da eletrônica do disco";
+        public static string EnderecoDaEletronicaProdutoCorte { get; } = "Corte";
+        public static string EnderecoDaEletronicaProdutoMotor { get; } = "Motor";
+        public static string EnderecoDaEletronicaProdutoTitulo { get; } = "Endereço da eletrônica do produto";
         public static string EnderecoDaEletronicaSensorDeTrabalhoSensor { get; } = "Sensor";
         public static string EnderecoDaEletronicaSensorDeTrabalhoTitulo { get; } = "Endereço da eletrônica do sensor de trabalho";
         public static string EstimarVazaoDeOleoCcDoMotorHidraulico { get; } = "cc do motor hidráulico";

@@ -2,7 +2,10 @@
 // user's commands on standard input, printing the screen after each one.
 using System;
 using System.Linq;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel;
+using Solribex.Aplicacao.Login.Aplicacao.Login;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
+using Solribex.Presentation.View;
 
 namespace Host
 {
@@ -14,6 +17,7 @@ namespace Host
         public static int Main(string[] args)
         {
             var configuracao = ConfiguracaoDoDispositivo.Atual;
+            string usuario = null;
             for (var i = 0; i < args.Length; i++)
             {
                 switch (args[i])
@@ -21,14 +25,17 @@ namespace Host
                     case "--config" when i + 1 < args.Length:
                         configuracao = Configuracao(args[++i]);
                         break;
+                    case "--login":
+                        usuario = i + 1 < args.Length && !args[i + 1].StartsWith("--") ? args[++i] : "operador";
+                        break;
                     default:
                         Console.Error.WriteLine($"opção desconhecida: {args[i]}");
-                        Console.Error.WriteLine("uso: Host [--config guia|hidraulico|nenhum]");
+                        Console.Error.WriteLine("uso: Host [--config guia|hidraulico|nenhum] [--login [usuario]]");
                         return 2;
                 }
             }
 
-            var sessao = Sessao.Iniciar(configuracao);
+            var sessao = usuario == null ? Sessao.Iniciar(configuracao) : Entrar(usuario, configuracao);
             Console.WriteLine($"Máquina: {configuracao}. {Ajuda}");
             Console.Write(sessao.Mostrar());
             string linha;
@@ -63,6 +70,11 @@ namespace Host
             Console.WriteLine("Aplicativo encerrado.");
             return 0;
         }
+
+        /// <summary>The sign-in: the user's session starts the main menu (Root), in operation.</summary>
+        public static Sessao Entrar(string usuario, ConfiguracaoDoDispositivo configuracao = null) =>
+            Sessao.IniciarCom(app => app.Contexto.RunAsync<RootViewModel, (SessaoUsuario sessaoUsuario, bool operacao), Void>(
+                (new SessaoUsuario(usuario), true)), configuracao);
 
         static ConfiguracaoDoDispositivo Configuracao(string nome)
         {

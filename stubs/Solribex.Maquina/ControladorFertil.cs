@@ -187,7 +187,7 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
             var dose = ComandoAtual.DoseProduto1;
             Sensores.DoseTeorica = Sensores.DoseTeoricaUm = dose;
             var aplicando = Controlador.StatusControlador.Status;
-            Sensores.DoseReal = Sensores.DoseRealUm = aplicando ? dose : 0f;
+            Sensores.DoseReal = Sensores.DoseRealUm = aplicando ? dose * FatorDeEntrega() : 0f;
             Sensores.Velocidade = new KilometrePerHour(aplicando ? VelocidadeDeTrabalho() : 0f);
         }
 

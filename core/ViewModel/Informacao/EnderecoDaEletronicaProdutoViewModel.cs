@@ -1,10 +1,54 @@
+using System.Collections.Generic;
+using System.Linq;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.Estados;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
+using Solribex.Maquina.Controladores.ModeloAplicacao;
+using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class EnderecoDaEletronicaProdutoViewModel : PresentationModelBase<Void, Void>
+    /// <summary>
+    /// The product's electronics address: the table of its motor and section cuts, a node for each
+    /// motor (opening the motor's advanced configuration popup) and for each cut (opening the cut's
+    /// address popup).
+    /// </summary>
+    public class EnderecoDaEletronicaProdutoViewModel : ModeloApresentacaoEnderecoDaEletronica
     {
+        public EnderecoDaEletronicaProdutoViewModel(Dispositivo dispositivo)
+            : base(dispositivo, TipoComponenteEletronico.Motor, TipoComponenteEletronico.Corte)
+        {
+            BtnConfiguracaoAvancadaMotor = new SynchronizedCommand(() => Contexto.RunAsync<MotorConfiguracaoAvancadaPopUpViewModel, Void, Void>(Void.Value));
+            BtnEnderecoCorte = new SynchronizedCommand(() => Contexto.RunAsync<CorteEnderecoPopUpViewModel, Void, Void>(Void.Value));
+        }
+
+        public IReadOnlyList<NodoDaEletronica> Motores { get; private set; }
+
+        public IReadOnlyList<NodoDaEletronica> Cortadores { get; private set; }
+
+        public SynchronizedCommand BtnConfiguracaoAvancadaMotor { get; }
+
+        public SynchronizedCommand BtnEnderecoCorte { get; }
+
+        protected override void Carregar()
+        {
+            base.Carregar();
+            Motores = Componentes(TipoComponenteEletronico.Motor).Select(c => new NodoDaEletronica(c.Componente, Estado(new[] { c }))).ToList();
+            Cortadores = Componentes(TipoComponenteEletronico.Corte).Select(c => new NodoDaEletronica(c.Componente, Estado(new[] { c }))).ToList();
+        }
+    }
+
+    /// <summary>A component's node: its name, coloured by its answer.</summary>
+    public class NodoDaEletronica
+    {
+        public NodoDaEletronica(string nome, EstadosDoBotao estado)
+        {
+            Nome = nome;
+            EstadosDoBotao = estado;
+        }
+
+        public string Nome { get; }
+
+        public EstadosDoBotao EstadosDoBotao { get; }
     }
 }

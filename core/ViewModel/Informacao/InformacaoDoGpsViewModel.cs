@@ -3,8 +3,14 @@ using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
+    /// <summary>The GPS information page: it shows its data; back closes it.</summary>
     public class InformacaoDoGpsViewModel : PresentationModelBase<Void, Void>
     {
+        public InformacaoDoGpsViewModel()
+        {
+            BtnVoltar = new SynchronizedCommand(() => Finish(Void.Value));
+        }
+
+        public SynchronizedCommand BtnVoltar { get; }
     }
 }

@@ -3,8 +3,14 @@ using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
+    /// <summary>The system information page: it shows its data; back closes it.</summary>
     public class InformacaoDoSistemaViewModel : PresentationModelBase<Void, Void>
     {
+        public InformacaoDoSistemaViewModel()
+        {
+            BtnVoltar = new SynchronizedCommand(() => Finish(Void.Value));
+        }
+
+        public SynchronizedCommand BtnVoltar { get; }
     }
 }

@@ -1,10 +1,7 @@
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
-
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class AvisoTesteCalibracaoPopUpViewModel : PresentationModelBase<Void, bool?>
+    /// <summary>The warning before the calibration test.</summary>
+    public class AvisoTesteCalibracaoPopUpViewModel : ModeloApresentacaoAvisoDeTeste
     {
     }
 }

@@ -1,10 +1,16 @@
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class DiscoEnderecoPopUpViewModel : PresentationModelBase<Void, Void>
+    /// <summary>The disc node's popup: "Endereço" opens the disc's address screen.</summary>
+    public class DiscoEnderecoPopUpViewModel : ModeloApresentacaoPopUp
     {
+        public DiscoEnderecoPopUpViewModel()
+        {
+            BtnConfigurarEnderecoDisco = Abrir<ConfiguracaoEnderecoDiscoViewModel>();
+        }
+
+        public SynchronizedCommand BtnConfigurarEnderecoDisco { get; }
     }
 }

@@ -1,10 +1,19 @@
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.Estados;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao;
 using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class GpsPopUpViewModel : PresentationModelBase<Void, Void>
+    /// <summary>The GPS popup on the main menu: "Informação" opens the GPS information.</summary>
+    public class GpsPopUpViewModel : ModeloApresentacaoPopUp
     {
+        public GpsPopUpViewModel()
+        {
+            BtnInformacaoDoGps = Abrir<InformacaoDoGpsViewModel>();
+        }
+
+        public EstadosDoBotao ConfiguracaoEstadoBtnInformacaoGps { get; } = EstadosDoBotao.Normal;
+
+        public SynchronizedCommand BtnInformacaoDoGps { get; }
     }
 }

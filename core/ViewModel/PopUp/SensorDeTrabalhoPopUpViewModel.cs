@@ -1,10 +1,16 @@
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class SensorDeTrabalhoPopUpViewModel : PresentationModelBase<Void, Void>
+    /// <summary>The work sensor node's popup: "Endereço" opens the sensor's address screen.</summary>
+    public class SensorDeTrabalhoPopUpViewModel : ModeloApresentacaoPopUp
     {
+        public SensorDeTrabalhoPopUpViewModel()
+        {
+            BtnConfigurarEnderecoSensorTrabalho = Abrir<ConfiguracaoEnderecoSensorDeTrabalhoViewModel>();
+        }
+
+        public SynchronizedCommand BtnConfigurarEnderecoSensorTrabalho { get; }
     }
 }

@@ -1,10 +1,19 @@
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.Estados;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class TanqueRootOperacaoPopUpViewModel : PresentationModelBase<Void, Void>
+    /// <summary>The tank's popup on the main menu in operation: "Encher" opens the tank filling screen.</summary>
+    public class TanqueRootOperacaoPopUpViewModel : ModeloApresentacaoPopUp
     {
+        public TanqueRootOperacaoPopUpViewModel()
+        {
+            BtnEncherTanque = Abrir<EncherTanqueViewModel>();
+        }
+
+        public EstadosDoBotao OperacaoBtnEstadoEncherTanque { get; } = EstadosDoBotao.Normal;
+
+        public SynchronizedCommand BtnEncherTanque { get; }
     }
 }

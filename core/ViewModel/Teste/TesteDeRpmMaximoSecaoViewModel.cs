@@ -1,10 +1,47 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.Estados;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
+using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Teste
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class TesteDeRpmMaximoSecaoViewModel : PresentationModelBase<Void, Void>
+    /// <summary>
+    /// The maximum RPM test: the machine opens the valve fully and keeps the highest RPM the motor
+    /// reaches, which the screen shows and the oil flow estimate reads.
+    /// </summary>
+    public class TesteDeRpmMaximoSecaoViewModel : ModeloApresentacaoDeTeste<AvisoTesteRpmPopUpViewModel>
     {
+        public TesteDeRpmMaximoSecaoViewModel(Dispositivo dispositivo) : base(dispositivo)
+        {
+            BtnConfigurarEstimarVazaoOleo = new SynchronizedCommand(() => Contexto.RunAsync<EstimarVazaoOleoViewModel, Void, Void>(Void.Value));
+        }
+
+        /// <summary>Normal when idle; Desabilitado (red, "Parar") while the test runs.</summary>
+        public EstadosDoBotao TestePressionado { get; private set; }
+
+        public EstadosDoBotao EstimaVazaoOleoPressionado { get; } = EstadosDoBotao.Normal;
+
+        public SynchronizedCommand BtnConfigurarEstimarVazaoOleo { get; }
+
+        /// <summary>The maximum RPM the machine measured last.</summary>
+        public float? ValorRpmMaximo { get; private set; }
+
+        protected override void AoIniciar(Void input)
+        {
+            base.AoIniciar(input);
+            ValorRpmMaximo = Controlador.RpmMaximoMedido;
+        }
+
+        protected override void MostrarEstado(bool emExecucao) =>
+            TestePressionado = emExecucao ? EstadosDoBotao.Desabilitado : EstadosDoBotao.Normal;
+
+        protected override Task<bool> Executar(Action<double> progresso, CancellationToken cancelar) =>
+            Controlador.TestarRpmMaximo(progresso, cancelar);
+
+        protected override void AoConcluir() => ValorRpmMaximo = Controlador.RpmMaximoMedido;
     }
 }

@@ -59,6 +59,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.InversaoDependencia
                 // Unlike every other entry, the main page is not given its own WithAbstractions
                 // call, so it relies only on the sequence-wide call in the constructor.
                 yield return CreateSingleton<PaginaPrincipal>();
+                // The main menu the sign-in starts.
+                yield return CreateSingleton<Root>().WithAbstractions();
                 yield return CreateSingleton<ConfigurarAntena>().WithAbstractions();
               
                 // Settings screens. A new settings page needs a line in this group, or the
@@ -97,12 +99,31 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.InversaoDependencia
                 // Test screens, followed by the evaluation screen.
                 yield return CreateSingleton<TesteDeCalibracaoSecao>().WithAbstractions();
                 yield return CreateSingleton<TesteDeRpmMaximoSecao>().WithAbstractions();
+                yield return CreateSingleton<TesteDePesoSecao>().WithAbstractions();
 
                 yield return CreateSingleton<AvaliarCalibracaoSecao>().WithAbstractions();
+                yield return CreateSingleton<AvaliarCalibracaoProduto>().WithAbstractions();
 
                 // Pop-ups are singletons like the pages, so the same instance is shown again each
                 // time.
                 yield return CreateSingleton<AvisoDeVelocidadeTrabalhoPopUp>().WithAbstractions();
+                yield return CreateSingleton<AvisoTesteRpmPopUp>().WithAbstractions();
+                yield return CreateSingleton<AvisoTesteCalibracaoPopUp>().WithAbstractions();
+                yield return CreateSingleton<AvisoTesteDePesoPopUp>().WithAbstractions();
+                yield return CreateSingleton<DiscoEnderecoPopUp>().WithAbstractions();
+                yield return CreateSingleton<SensorTrabalhoPopUp>().WithAbstractions();
+                yield return CreateSingleton<CorteEnderecoPopUp>().WithAbstractions();
+                yield return CreateSingleton<MotorConfiguracaoAvancadaPopUp>().WithAbstractions();
+                yield return CreateSingleton<TanqueRootOperacaoPopUp>().WithAbstractions();
+                yield return CreateSingleton<SistemaPopUp>().WithAbstractions();
+                yield return CreateSingleton<GpsPopUp>().WithAbstractions();
+                yield return CreateSingleton<MotorRootPopUp>().WithAbstractions();
+                yield return CreateSingleton<ControladorRootPopUp>().WithAbstractions();
+                yield return CreateSingleton<RootProdutoPopUp>().WithAbstractions();
+                yield return CreateSingleton<ProdutoRootConfiguracaoAvancadaPopUp>().WithAbstractions();
+                yield return CreateSingleton<ProdutoConfiguracaoAvancadaPopUp>().WithAbstractions();
+                yield return CreateSingleton<RootCortePopUp>().WithAbstractions();
+                yield return CreateSingleton<RootDiscoPopUp>().WithAbstractions();
 
 				yield return CreateSingleton<PaginaListaDeLinhasRetaPopUp>().WithAbstractions();
                 yield return CreateSingleton<PaginaListaDeLinhasCurvaPopUp>().WithAbstractions();
