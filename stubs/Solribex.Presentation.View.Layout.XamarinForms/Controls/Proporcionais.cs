@@ -1,0 +1,40 @@
+// Stand-in for the maker's layout library: the grid, frame, label and entry the views lay out with
+// (replacement, plain Xamarin.Forms views; no proportional scaling happens here).
+using Xamarin.Forms;
+
+namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
+{
+    public class ProportionalGrid : Grid
+    {
+    }
+
+    /// <summary>A frame; PressedColor and BorderThickness are kept for a renderer to draw.</summary>
+    public class ProportionalFrame : Frame
+    {
+        public static readonly BindableProperty PressedColorProperty =
+            BindableProperty.Create(nameof(PressedColor), typeof(Color), typeof(ProportionalFrame), Color.Default);
+
+        public static readonly BindableProperty BorderThicknessProperty =
+            BindableProperty.Create(nameof(BorderThickness), typeof(double), typeof(ProportionalFrame), 1d);
+
+        public Color PressedColor
+        {
+            get => (Color)GetValue(PressedColorProperty);
+            set => SetValue(PressedColorProperty, value);
+        }
+
+        public double BorderThickness
+        {
+            get => (double)GetValue(BorderThicknessProperty);
+            set => SetValue(BorderThicknessProperty, value);
+        }
+    }
+
+    public class ProportionalLabel : Label
+    {
+    }
+
+    public class ProportionalEntry : Entry
+    {
+    }
+}
