@@ -1,11 +1,13 @@
 // Stand-in for the maker's layout library: the page header (replacement, plain Xamarin.Forms
 // views): the centre text and the buttons "Voltar", "Cancelar" and "Confirmar", each shown when its
 // command is set and running it when tapped.
+using System;
 using System.Windows.Input;
 using Xamarin.Forms;
 
 namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalhos
 {
+    [TypeConverter(typeof(EnumTipoHeaderConverter))]
     public enum EnumTipoHeader
     {
         Padrao,
@@ -17,6 +19,13 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalh
 
         /// <summary>A header without the confirm (save) button.</summary>
         SemBotoaoSalvar
+    }
+
+    /// <summary>Reads a header type from XAML by its name or by its number ("2").</summary>
+    public class EnumTipoHeaderConverter : TypeConverter
+    {
+        public override object ConvertFromInvariantString(string value) =>
+            Enum.Parse(typeof(EnumTipoHeader), value.Trim());
     }
 
     public class Cabecalho : ContentView
@@ -77,7 +86,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalh
             set => SetValue(TipoCabecalhoProperty, value);
         }
 
-        static BindableProperty Criar(string nome, System.Type tipo, object padrao) =>
+        static BindableProperty Criar(string nome, Type tipo, object padrao) =>
             BindableProperty.Create(nome, tipo, typeof(Cabecalho), padrao,
                 propertyChanged: (b, o, n) => ((Cabecalho)b).Atualizar());
 
