@@ -87,6 +87,14 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao
             set => SetValue(ExibirBarraFiltroProperty, value);
         }
 
+        /// <summary>A disabled list can't be picked from.</summary>
+        protected override void OnPropertyChanged(string propertyName = null)
+        {
+            base.OnPropertyChanged(propertyName);
+            if (propertyName == IsEnabledProperty.PropertyName)
+                picker.IsEnabled = filtro.IsEnabled = IsEnabled;
+        }
+
         static BindableProperty Criar(string nome, System.Type tipo, object padrao) =>
             BindableProperty.Create(nome, tipo, typeof(ListaSelecaoBorda), padrao,
                 propertyChanged: (b, o, n) => ((ListaSelecaoBorda)b).Atualizar());
