@@ -4,8 +4,6 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using Solribex.Presentation.View.Components.XamarinForms.Mensagem;
-using Solribex.Presentation.View.Components.XamarinForms.Mensagem.Models;
 
 using Solribex.Presentation.View.UseCase;
 using Solribex.Presentation.View;
@@ -16,7 +14,6 @@ using Solribex.Aplicacao.Fertil.BasicFertil.Traducao;
 
 using Solribex.Validation;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls.FormField.Entry;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Teste
 {

@@ -9,14 +9,20 @@ using Xamarin.Forms;
 
 namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
 {
-    public class MapaShapeMaquinaUI : ContentView
+    public class MapaShapeMaquinaUI : MapaShapeUI
     {
         public static readonly BindableProperty ColecaoDeInformacaoShapeLinhaMutableProperty = CriarColecao(nameof(ColecaoDeInformacaoShapeLinhaMutable));
         public static readonly BindableProperty ColecaoDeInformacaoShapePoligonoMutableProperty = CriarColecao(nameof(ColecaoDeInformacaoShapePoligonoMutable));
         public static readonly BindableProperty ColecaoDeInformacaoShapePontoMutableProperty = CriarColecao(nameof(ColecaoDeInformacaoShapePontoMutable));
+        public static readonly BindableProperty ColecaoDeColecaoTelemetriaContinuaProperty = CriarColecao(nameof(ColecaoDeColecaoTelemetriaContinua));
+        public static readonly BindableProperty ImplementsProperty = CriarColecao(nameof(Implements));
+        public static readonly BindableProperty VeiculosProperty = CriarColecao(nameof(Veiculos));
+        public static readonly BindableProperty SelectedVehicleProperty =
+            BindableProperty.Create(nameof(SelectedVehicle), typeof(object), typeof(MapaShapeMaquinaUI), null,
+                propertyChanged: (b, o, n) => ((MapaShapeMaquinaUI)b).Mostrar());
 
         readonly Label texto = new Label();
-        bool navigationMode, perspectiveMode, vistaAerea, centralizado, imagensOcultas;
+        bool vistaAerea, centralizado, imagensOcultas;
         int nivelZoom;
 
         public MapaShapeMaquinaUI()
@@ -46,28 +52,38 @@ namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
             set => SetValue(ColecaoDeInformacaoShapePontoMutableProperty, value);
         }
 
-        /// <summary>True: the map follows the machine as it moves.</summary>
-        public bool NavigationMode
+        /// <summary>The recorded trails of the machine.</summary>
+        public IEnumerable ColecaoDeColecaoTelemetriaContinua
         {
-            get => navigationMode;
-            set
-            {
-                navigationMode = value;
-                vistaAerea &= !value;
-                Mostrar();
-            }
+            get => (IEnumerable)GetValue(ColecaoDeColecaoTelemetriaContinuaProperty);
+            set => SetValue(ColecaoDeColecaoTelemetriaContinuaProperty, value);
         }
 
-        /// <summary>True: the map is seen in perspective (3D); false: from above (2D).</summary>
-        public bool PerspectiveMode
+        /// <summary>The implements drawn behind the vehicles.</summary>
+        public IEnumerable Implements
         {
-            get => perspectiveMode;
-            set
-            {
-                perspectiveMode = value;
-                vistaAerea &= !value;
-                Mostrar();
-            }
+            get => (IEnumerable)GetValue(ImplementsProperty);
+            set => SetValue(ImplementsProperty, value);
+        }
+
+        public IEnumerable Veiculos
+        {
+            get => (IEnumerable)GetValue(VeiculosProperty);
+            set => SetValue(VeiculosProperty, value);
+        }
+
+        /// <summary>The vehicle the map follows.</summary>
+        public object SelectedVehicle
+        {
+            get => GetValue(SelectedVehicleProperty);
+            set => SetValue(SelectedVehicleProperty, value);
+        }
+
+        /// <summary>Navigation or perspective ends the aerial view.</summary>
+        protected override void AoMudarVista()
+        {
+            vistaAerea &= !NavigationMode && !PerspectiveMode;
+            Mostrar();
         }
 
         /// <summary>Doubles the zoom.</summary>
@@ -125,6 +141,8 @@ namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
         void Mostrar()
         {
             var zoom = System.Math.Pow(2, nivelZoom).ToString("0.###", CultureInfo.CurrentCulture);
+            if (texto == null)
+                return;
             var partes = new[]
             {
                 $"zoom {zoom}x",
@@ -133,7 +151,9 @@ namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
                 vistaAerea ? "vista aérea" : null,
                 centralizado ? "centralizado" : null,
                 $"{Contar(ColecaoDeInformacaoShapeLinhaMutable)} linhas, {Contar(ColecaoDeInformacaoShapePoligonoMutable)} polígonos, {Contar(ColecaoDeInformacaoShapePontoMutable)} pontos",
-                imagensOcultas ? "imagens ocultas" : "imagens visíveis"
+                imagensOcultas ? "imagens ocultas" : "imagens visíveis",
+                Veiculos == null ? null : $"{Contar(Veiculos)} veículos, {Contar(Implements)} implementos, {Contar(ColecaoDeColecaoTelemetriaContinua)} trilhas",
+                SelectedVehicle == null ? null : $"segue {SelectedVehicle}"
             };
             texto.Text = "Mapa: " + string.Join(" · ", partes.Where(p => p != null));
         }

@@ -15,7 +15,10 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
         Porcentagem,
 
         /// <summary>"40 de 100".</summary>
-        Texto
+        Texto,
+
+        /// <summary>No legend.</summary>
+        Nenhuma
     }
 
     public class BarraProgresso : ContentView
@@ -26,6 +29,8 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
         public static readonly BindableProperty LarguraBordaProperty = Criar(nameof(LarguraBorda), typeof(double), 0d);
         public static readonly BindableProperty TamanhoFonteLegendaProperty = Criar(nameof(TamanhoFonteLegenda), typeof(double), 14d);
         public static readonly BindableProperty TipoLegendaProperty = Criar(nameof(TipoLegenda), typeof(TipoLegendaBarraProgresso), TipoLegendaBarraProgresso.Percentual);
+        public static readonly BindableProperty ValorMaximoProperty = Criar(nameof(ValorMaximo), typeof(double), 100d);
+        public static readonly BindableProperty RaioBordaProperty = Criar(nameof(RaioBorda), typeof(float), 0f);
 
         readonly Grid grade = new Grid { ColumnSpacing = 0, RowSpacing = 0 };
         readonly BoxView barra = new BoxView();
@@ -41,7 +46,20 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
             Atualizar();
         }
 
-        /// <summary>Progress in percent, 0 to 100.</summary>
+        /// <summary>The value at which the bar is full.</summary>
+        public double ValorMaximo
+        {
+            get => (double)GetValue(ValorMaximoProperty);
+            set => SetValue(ValorMaximoProperty, value);
+        }
+
+        public float RaioBorda
+        {
+            get => (float)GetValue(RaioBordaProperty);
+            set => SetValue(RaioBordaProperty, value);
+        }
+
+        /// <summary>Progress, 0 to ValorMaximo (100 unless set: percent).</summary>
         public double ValorAtual
         {
             get => (double)GetValue(ValorAtualProperty);
@@ -84,7 +102,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
 
         void Atualizar()
         {
-            var feito = Math.Max(0, Math.Min(100, ValorAtual));
+            var feito = ValorMaximo > 0 ? Math.Max(0, Math.Min(100, ValorAtual * 100 / ValorMaximo)) : 0;
             grade.ColumnDefinitions[0].Width = new GridLength(feito, GridUnitType.Star);
             grade.ColumnDefinitions[1].Width = new GridLength(100 - feito, GridUnitType.Star);
             grade.BackgroundColor = CorFundo;
@@ -93,7 +111,9 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
             barra.IsVisible = feito > 0;
             legenda.FontSize = TamanhoFonteLegenda;
             var valor = feito.ToString("0.#", CultureInfo.CurrentCulture);
-            legenda.Text = TipoLegenda == TipoLegendaBarraProgresso.Texto ? $"{valor} de 100" : $"{valor}%";
+            legenda.Text = TipoLegenda == TipoLegendaBarraProgresso.Nenhuma ? null
+                : TipoLegenda == TipoLegendaBarraProgresso.Texto ? $"{ValorAtual.ToString("0.#", CultureInfo.CurrentCulture)} de {ValorMaximo.ToString("0.#", CultureInfo.CurrentCulture)}"
+                : $"{valor}%";
         }
     }
 }

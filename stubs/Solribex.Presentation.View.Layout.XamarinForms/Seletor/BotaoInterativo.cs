@@ -10,7 +10,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
     /// The frame, title label and tap the buttons share. The button follows its model: title and
     /// Habilitado (a disabled button does not act).
     /// </summary>
-    public abstract class BotaoInterativoBase : Frame
+    public abstract class BotaoInterativoBase : Controls.ProportionalFrame
     {
         public static readonly BindableProperty CorFundoProperty = Criar(nameof(CorFundo), typeof(Color), Color.Default);
         public static readonly BindableProperty CorTituloProperty = Criar(nameof(CorTitulo), typeof(Color), Color.Default);
@@ -89,27 +89,34 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
         protected override ModeloApresentacaoBotaoInterativo Modelo => ModeloApresentacaoBotaoInterativo;
     }
 
-    /// <summary>
-    /// A button that stays selected: while its model is Selecionado it shows "Selecionado" under
-    /// the title on CorFundoSelecionado. The pressed effect and shadow are kept for a renderer.
-    /// </summary>
-    public class BotaoInterativoSelecionavel : BotaoInterativoBase
+    /// <summary>The selectable buttons' model and selected colour.</summary>
+    public abstract class BotaoInterativoSelecionavelBase : BotaoInterativoBase
     {
         public static readonly BindableProperty ModeloApresentacaoBotaoInterativoSelecionavelProperty =
-            Criar(nameof(ModeloApresentacaoBotaoInterativoSelecionavel), typeof(ModeloApresentacaoBotaoInterativoSelecionavel), null, typeof(BotaoInterativoSelecionavel));
+            Criar(nameof(ModeloApresentacaoBotaoInterativoSelecionavel), typeof(ModeloApresentacaoBotaoInterativoSelecionavel), null, typeof(BotaoInterativoSelecionavelBase));
 
         public static readonly BindableProperty CorFundoSelecionadoProperty =
-            Criar(nameof(CorFundoSelecionado), typeof(Color), Color.Default, typeof(BotaoInterativoSelecionavel));
+            Criar(nameof(CorFundoSelecionado), typeof(Color), Color.Default, typeof(BotaoInterativoSelecionavelBase));
 
-        public static readonly BindableProperty PressedEffectIntervalProperty =
-            BindableProperty.Create(nameof(PressedEffectInterval), typeof(double), typeof(BotaoInterativoSelecionavel), 0d);
+        public ModeloApresentacaoBotaoInterativoSelecionavel ModeloApresentacaoBotaoInterativoSelecionavel
+        {
+            get => (ModeloApresentacaoBotaoInterativoSelecionavel)GetValue(ModeloApresentacaoBotaoInterativoSelecionavelProperty);
+            set => SetValue(ModeloApresentacaoBotaoInterativoSelecionavelProperty, value);
+        }
 
-        public static readonly BindableProperty ShadowColorProperty =
-            BindableProperty.Create(nameof(ShadowColor), typeof(Color), typeof(BotaoInterativoSelecionavel), Color.Default);
+        public Color CorFundoSelecionado
+        {
+            get => (Color)GetValue(CorFundoSelecionadoProperty);
+            set => SetValue(CorFundoSelecionadoProperty, value);
+        }
+    }
 
-        public static readonly BindableProperty ShadowThicknessProperty =
-            BindableProperty.Create(nameof(ShadowThickness), typeof(double), typeof(BotaoInterativoSelecionavel), 0d);
-
+    /// <summary>
+    /// A button that stays selected: while its model is Selecionado it shows "Selecionado" under
+    /// the title on CorFundoSelecionado.
+    /// </summary>
+    public class BotaoInterativoSelecionavel : BotaoInterativoSelecionavelBase
+    {
         Label selecionado;
 
         public ModeloApresentacaoBotaoInterativoSelecionavel ModeloApresentacaoBotaoInterativoSelecionavel

@@ -6,5 +6,16 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloF
     // SHELL: compile-only placeholder, to be replaced by the real view model.
     public class ConteudoCentralConfiguracaoFertilMotorHidraulicoViewModel : PresentationModelBase<Void, Void>
     {
+        public System.Windows.Input.ICommand ComandoConfiguracao { get; set; }
+
+        public System.Windows.Input.ICommand ComandoConfiguracaoProduto { get; set; }
+
+        public System.Windows.Input.ICommand ComandoConfigurarAntena { get; set; }
+
+        public System.Windows.Input.ICommand ComandoInformacaoDoDispositivo { get; set; }
+
+        public System.Windows.Input.ICommand ComandoInformacaoGps { get; set; }
+
+        public Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.MenusInterativosDoPopUp MenusInterativosDoPopUp { get; set; }
     }
 }

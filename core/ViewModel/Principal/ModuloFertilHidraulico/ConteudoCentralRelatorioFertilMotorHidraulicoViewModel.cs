@@ -6,5 +6,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloF
     // SHELL: compile-only placeholder, to be replaced by the real view model.
     public class ConteudoCentralRelatorioFertilMotorHidraulicoViewModel : PresentationModelBase<Void, Void>
     {
+        public bool MenuVistaAbre { get; set; }
+
+        public bool MenuVistaFecha { get; set; }
     }
 }

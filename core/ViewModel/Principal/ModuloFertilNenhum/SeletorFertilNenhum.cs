@@ -5,5 +5,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloF
     // SHELL: compile-only placeholder, to be replaced by the real view model.
     public class SeletorFertilNenhum : ConfiguracaoFertil, ISeletorModeloApresentacaoFertil
     {
+        public object ConteudoAtual { get; set; }
     }
 }
