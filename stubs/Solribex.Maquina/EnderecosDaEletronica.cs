@@ -6,21 +6,15 @@ using System.Linq;
 
 namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
 {
+    /// <summary>The electronic address (module and output) of each component on the controller's bus.</summary>
     public partial class ParametrosFertil
     {
-        /// <summary>Module of the product's motor; its section cuts sit on the same module.</summary>
-        public int? EnderecoModuloProduto { get; set; } = 1;
-
-        /// <summary>Output of the product's motor; section N is on the N-th output after it.</summary>
-        public int? EnderecoSaidaProduto { get; set; } = 1;
-
-        public int? EnderecoModuloDisco { get; set; } = 2;
-
-        public int? EnderecoSaidaDisco { get; set; } = 1;
-
-        public int? EnderecoModuloSensorDeTrabalho { get; set; } = 3;
-
-        public int? EnderecoSaidaSensorDeTrabalho { get; set; } = 1;
+        public int EnderecoModuloMotorProduto { get; set; } = 1;
+        public int EnderecoSaidaMotorProduto { get; set; } = 1;
+        public int EnderecoModuloDisco { get; set; } = 1;
+        public int EnderecoSaidaDisco { get; set; } = 2;
+        public int EnderecoModuloSensorDeTrabalho { get; set; } = 2;
+        public int EnderecoSaidaSensorDeTrabalho { get; set; } = 1;
     }
 
     /// <summary>The kinds of electronic component on the machine.</summary>
@@ -55,31 +49,32 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
         /// <summary>The harness the component is wired to.</summary>
         public string MapaCabo { get; }
 
-        /// <summary>True when the component answers: its address is set and no other component uses it.</summary>
+        /// <summary>True when the component answers: no other component is at its address.</summary>
         public bool Respondendo { get; internal set; }
     }
 
     public partial class ModeloAplicacaoControladorFertil
     {
-        /// <summary>The components at the addresses of the applied parameters, each with its answer.</summary>
+        /// <summary>
+        /// The components at the addresses of the applied parameters, each with its answer. The
+        /// section cuts are driven through the product's module, so they have no output of their
+        /// own and answer when the motor does.
+        /// </summary>
         public IReadOnlyList<ComponenteEletronico> ComponentesEletronicos()
         {
             var p = Parametros;
-            var componentes = new List<ComponenteEletronico>
+            var motor = new ComponenteEletronico(TipoComponenteEletronico.Motor, "Motor 1", p.EnderecoModuloMotorProduto, p.EnderecoSaidaMotorProduto, "Chicote do produto");
+            var comSaida = new[]
             {
-                new ComponenteEletronico(TipoComponenteEletronico.Motor, "Motor 1", p.EnderecoModuloProduto, p.EnderecoSaidaProduto, "Chicote do produto")
+                motor,
+                new ComponenteEletronico(TipoComponenteEletronico.Disco, "Disco 1", p.EnderecoModuloDisco, p.EnderecoSaidaDisco, "Chicote do disco"),
+                new ComponenteEletronico(TipoComponenteEletronico.Sensor, "Sensor de trabalho", p.EnderecoModuloSensorDeTrabalho, p.EnderecoSaidaSensorDeTrabalho, "Chicote do sensor")
             };
-            foreach (var secao in Controlador.Secoes)
-                componentes.Add(new ComponenteEletronico(TipoComponenteEletronico.Corte, secao.ToString(), p.EnderecoModuloProduto,
-                    p.EnderecoSaidaProduto + secao.Numero, "Chicote do produto"));
-            componentes.Add(new ComponenteEletronico(TipoComponenteEletronico.Disco, "Disco 1", p.EnderecoModuloDisco, p.EnderecoSaidaDisco, "Chicote do disco"));
-            componentes.Add(new ComponenteEletronico(TipoComponenteEletronico.Sensor, "Sensor de trabalho", p.EnderecoModuloSensorDeTrabalho,
-                p.EnderecoSaidaSensorDeTrabalho, "Chicote do sensor"));
-
-            foreach (var componente in componentes)
-                componente.Respondendo = componente.EnderecoModulo.HasValue && componente.EnderecoSaida.HasValue
-                    && componentes.Count(c => c.EnderecoModulo == componente.EnderecoModulo && c.EnderecoSaida == componente.EnderecoSaida) == 1;
-            return componentes;
+            foreach (var componente in comSaida)
+                componente.Respondendo = comSaida.Count(c => c.EnderecoModulo == componente.EnderecoModulo && c.EnderecoSaida == componente.EnderecoSaida) == 1;
+            var cortes = Controlador.Secoes.Select(secao => new ComponenteEletronico(TipoComponenteEletronico.Corte, secao.ToString(),
+                p.EnderecoModuloMotorProduto, null, "Chicote do produto") { Respondendo = motor.Respondendo });
+            return comSaida.Take(1).Concat(cortes).Concat(comSaida.Skip(1)).ToList();
         }
     }
 }

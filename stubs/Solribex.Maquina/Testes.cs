@@ -28,8 +28,8 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
         /// <summary>The motor's speed now, RPM.</summary>
         public float RpmDoMotor { get; private set; }
 
-        /// <summary>Highest RPM read in the last complete maximum-RPM test; null before one.</summary>
-        public float? RpmMaximoMedido { get; private set; }
+        /// <summary>Highest motor RPM the max-RPM test measured; 0 before any test.</summary>
+        public float RpmMaximoMedido { get; set; }
 
         /// <summary>Motor revolutions of the last complete calibration collection; null before one.</summary>
         public float? RotacoesDaColeta { get; private set; }
@@ -84,7 +84,7 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
         /// <summary>One second at half the maximum RPM, at most the revolutions left; the product leaves the tank.</summary>
         float Girar(float restantes)
         {
-            RpmDoMotor = (RpmMaximoMedido ?? RotacaoLivreDoMotor) / 2f;
+            RpmDoMotor = (RpmMaximoMedido > 0 ? RpmMaximoMedido : RotacaoLivreDoMotor) / 2f;
             var rotacoes = Math.Min(RpmDoMotor / 60f, restantes);
             Indicadores.QuantidadeProduto1 = Math.Max(0f, Indicadores.QuantidadeProduto1 - rotacoes * EntregaPorRotacao);
             return rotacoes;

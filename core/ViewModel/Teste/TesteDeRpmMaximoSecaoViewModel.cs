@@ -27,13 +27,13 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Teste
 
         public SynchronizedCommand BtnConfigurarEstimarVazaoOleo { get; }
 
-        /// <summary>The maximum RPM the machine measured last.</summary>
+        /// <summary>The maximum RPM the machine measured last; empty before a test.</summary>
         public float? ValorRpmMaximo { get; private set; }
 
         protected override void AoIniciar(Void input)
         {
             base.AoIniciar(input);
-            ValorRpmMaximo = Controlador.RpmMaximoMedido;
+            LerRpmMaximo();
         }
 
         protected override void MostrarEstado(bool emExecucao) =>
@@ -42,6 +42,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Teste
         protected override Task<bool> Executar(Action<double> progresso, CancellationToken cancelar) =>
             Controlador.TestarRpmMaximo(progresso, cancelar);
 
-        protected override void AoConcluir() => ValorRpmMaximo = Controlador.RpmMaximoMedido;
+        protected override void AoConcluir() => LerRpmMaximo();
+
+        void LerRpmMaximo() => ValorRpmMaximo = Controlador.RpmMaximoMedido > 0 ? Controlador.RpmMaximoMedido : (float?)null;
     }
 }
