@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 
@@ -20,12 +22,26 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.InversaoDependencia
             // Modules: selectors and their central contents.
 
             // Settings screens.
+            yield return CreateSingleton<ConfiguracaoDeInstalacaoViewModel>();
+            yield return CreateSingleton<ConfigurarProdutoViewModel>();
+            yield return CreateSingleton<ConfigurarSensorDeTrabalhoViewModel>();
+            yield return CreateSingleton<ConfigurarControleDoDiscoDistribuicaoViewModel>();
+            yield return CreateSingleton<ConfigurarSecaoViewModel>();
+            yield return CreateSingleton<TamanhoDasSecoesViewModel<object, object>>();
+            yield return CreateSingleton<DistanciaEntreGpsAplicacaoViewModel<object, object>>();
+            yield return CreateSingleton<DoseTeoricaViewModel>();
+            yield return CreateSingleton<EstimarVazaoOleoViewModel>();
 
             // Information and electronics address screens.
 
             // Tests and calibration checks.
 
             // Pop-ups.
+            yield return CreateSingleton<AvisoDeSensorTrabalhoPopUpViewModel>();
+            yield return CreateSingleton<AvisoDeVelocidadeTrabalhoPopUpViewModel>();
+            yield return CreateSingleton<AvisoVazaoDeOleoCilindradaPopUpViewModel>();
+            yield return CreateSingleton<AvisoVazaoDeOleoValorRpmPopUpViewModel>();
+            yield return CreateSingleton<AvisoVazaoDeOleoVazaoPopUpViewModel>();
 
             // Main menu reached from sign-in.
         }

@@ -1,10 +1,59 @@
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using System.Collections.ObjectModel;
+using System.Linq;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.DataStruct.Configuracao.Produto.Controlador;
+using Solribex.Maquina.Controladores.ModeloAplicacao;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class ConfigurarProdutoViewModel : PresentationModelBase<Void, Void>
+    /// <summary>
+    /// The controller's setup: with a PID loop per section the section count is fixed; otherwise
+    /// it is chosen from the counts the controller can cut. A machine with no motor has nothing to
+    /// set up by hand.
+    /// </summary>
+    public class ConfigurarProdutoViewModel : ModeloApresentacaoDeConfiguracao
     {
+        readonly Dispositivo dispositivo;
+
+        public ConfigurarProdutoViewModel(Dispositivo dispositivo)
+        {
+            this.dispositivo = dispositivo;
+        }
+
+        /// <summary>The machine's controllers, each shown by the template that fits it.</summary>
+        public ObservableCollection<AConfiguracaoAplicacaoDoControlador> ListaDeControladores { get; } = new ObservableCollection<AConfiguracaoAplicacaoDoControlador>();
+
+        public ObservableCollection<int> ListaQuantidadeDeSecoes { get; } = new ObservableCollection<int>();
+
+        public int? QuantidadeDeSecoesSelecionadas { get; set; }
+
+        public int QuantidadeDeMotores { get; set; }
+
+        protected override void Carregar()
+        {
+            var controlador = dispositivo.ControladorFertil;
+            ListaQuantidadeDeSecoes.Clear();
+            foreach (var quantidade in Enumerable.Range(1, controlador.QuantidadeMaximaDeSecoes))
+                ListaQuantidadeDeSecoes.Add(quantidade);
+            QuantidadeDeSecoesSelecionadas = controlador.Parametros.QuantidadeDeSecoes;
+            QuantidadeDeMotores = dispositivo.QuantidadeDeMotores;
+            ListaDeControladores.Clear();
+            ListaDeControladores.Add(new ConfiguracaoAplicacaoDoControladorFertil
+            {
+                PreenchimentoManual = QuantidadeDeMotores > 0,
+                QuantidadePIDs = controlador.QuantidadeDePids
+            });
+        }
+
+        protected override void Salvar()
+        {
+            var configuracao = ListaDeControladores.FirstOrDefault();
+            if (configuracao == null || !configuracao.PreenchimentoManual)
+                return;
+            var controlador = dispositivo.ControladorFertil;
+            controlador.ParametrosEditavel.QuantidadeDeSecoes = configuracao.QuantidadePIDs > 0
+                ? configuracao.QuantidadePIDs
+                : QuantidadeDeSecoesSelecionadas ?? controlador.Parametros.QuantidadeDeSecoes;
+            controlador.ComandoAlteraParametro.Execute(null);
+        }
     }
 }

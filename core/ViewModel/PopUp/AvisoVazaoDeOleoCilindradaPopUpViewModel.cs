@@ -1,10 +1,7 @@
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
-
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class AvisoVazaoDeOleoCilindradaPopUpViewModel : PresentationModelBase<Void, Void>
+    /// <summary>Info popup on the hydraulic motor's displacement; back or a tap outside closes it.</summary>
+    public class AvisoVazaoDeOleoCilindradaPopUpViewModel : ModeloApresentacaoPopUp
     {
     }
 }

@@ -1,10 +1,7 @@
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
-
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class AvisoVazaoDeOleoValorRpmPopUpViewModel : PresentationModelBase<Void, Void>
+    /// <summary>Info popup on where the max RPM comes from; back or a tap outside closes it.</summary>
+    public class AvisoVazaoDeOleoValorRpmPopUpViewModel : ModeloApresentacaoPopUp
     {
     }
 }

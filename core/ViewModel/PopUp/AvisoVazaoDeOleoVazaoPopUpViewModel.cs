@@ -1,10 +1,7 @@
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
-
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class AvisoVazaoDeOleoVazaoPopUpViewModel : PresentationModelBase<Void, Void>
+    /// <summary>Info popup on how the oil flow is estimated; back or a tap outside closes it.</summary>
+    public class AvisoVazaoDeOleoVazaoPopUpViewModel : ModeloApresentacaoPopUp
     {
     }
 }
