@@ -69,6 +69,10 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Traducao
         public static string ConfigurarControleDiscoDistribuicaoTempoAtrasoParaDesligar { get; } = "Tempo de atraso para desligar";
         public static string ConfigurarControleDiscoDistribuicaoTitulo { get; } = "Controle do disco de distribuição";
         public static string ConfigurarControleDiscoDistribuicaoVelocidade { get; } = "Velocidade";
+        public static string ConfigurarProdutoConfiguracoesDoControlador { get; } = "Configurações do controlador";
+        public static string ConfigurarProdutoQuantidadeDeSecoes { get; } = "Quantidade de seções";
+        public static string ConfigurarProdutoQuantidadeMotores { get; } = "Quantidade de motores";
+        public static string ConfigurarProdutoTitulo { get; } = "Configurar produto";
         public static string ConfigurarSecaoImplemento { get; } = "Implemento";
         public static string ConfigurarSecaoLarguraDeAplicacao { get; } = "Largura de aplicação";
         public static string ConfigurarSecaoTitulo { get; } = "Configurar seção";
@@ -90,6 +94,15 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Traducao
         public static string DiscoEnderecoPopUpDiscoEndereco { get; } = "Endereço";
         public static string DiscoEnderecoPopUpDiscoTitulo { get; } = "Disco";
         public static string DistanciaEntreGpsAplicacaoTitulo { get; } = "Distância entre GPS e aplicação";
+        public static string DoseTeoricaAumentarZoom { get; } = "Aumentar zoom";
+        public static string DoseTeoricaCentralizar { get; } = "Centralizar";
+        public static string DoseTeoricaConfiguracao { get; } = "Configuração";
+        public static string DoseTeoricaDiminuirZoom { get; } = "Diminuir zoom";
+        public static string DoseTeoricaDose1 { get; } = "Dose 1";
+        public static string DoseTeoricaDose2 { get; } = "Dose 2";
+        public static string DoseTeoricaImportarArquivo { get; } = "Importar arquivo";
+        public static string DoseTeoricaMapaProduto { get; } = "Mapa do produto";
+        public static string DoseTeoricaTitulo { get; } = "Dose teórica";
         public static string EncherTanqueCapacidadePresenteNoTanque { get; } = "Capacidade presente no tanque";
         public static string EncherTanqueCompletar { get; } = "Completar";
         public static string EncherTanqueTitulo { get; } = "Encher tanque";

@@ -1,15 +1,17 @@
 // Stand-in for the tablet that hosts the app: starts it on the host platform and takes the
 // user's commands on standard input, printing the screen after each one.
 using System;
+using System.IO;
 using System.Linq;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
+using Xamarin.Essentials;
 
 namespace Host
 {
     public static class Program
     {
         const string Ajuda =
-            "comandos: show | tap N|texto | type N|\"texto\" valor | pick N|\"texto\" item | back | outside | wait ms | quit";
+            "comandos: show | tap N|texto | type N|\"texto\" valor | pick N|\"texto\" item | back | outside | wait ms | file caminho | quit";
 
         public static int Main(string[] args)
         {
@@ -46,6 +48,7 @@ namespace Host
                         case "back": sessao.Voltar(); break;
                         case "outside": sessao.Fora(); break;
                         case "wait": sessao.Esperar(TimeSpan.FromMilliseconds(int.Parse(alvo))); break;
+                        case "file": EscolherArquivo(alvo + (valor.Length > 0 ? " " + valor : "")); break;
                         case "quit": return 0;
                         default: Console.WriteLine(Ajuda); continue;
                     }
@@ -73,6 +76,14 @@ namespace Host
                 case "nenhum": return new ConfiguracaoDoDispositivo(Acionamento.Nenhum, false);
                 default: throw new ArgumentException($"configuração desconhecida: {nome} (guia, hidraulico ou nenhum)");
             }
+        }
+
+        /// <summary>"file mapa.shp": the file the user picks in the next file dialog (the next after it, and so on).</summary>
+        static void EscolherArquivo(string caminho)
+        {
+            if (!File.Exists(caminho))
+                throw new FileNotFoundException($"arquivo não encontrado: {caminho}");
+            FilePicker.Escolhas.Enqueue(Path.GetFullPath(caminho));
         }
 
         /// <summary>"tap 3", "type 2 Adubo", "type \"Nome do produto\" Adubo".</summary>

@@ -6,9 +6,9 @@ using Solribex.Maquina.Controladores.ModeloAplicacao;
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao
 {
     /// <summary>
-    /// The controller's setup: with a PID loop per section the section count is fixed; otherwise
-    /// it is chosen from the counts the controller can cut. A machine with no motor has nothing to
-    /// set up by hand.
+    /// The controller's setup, by hand: with a PID loop per section the section count is fixed;
+    /// otherwise it is chosen from the counts the controller can cut. A machine with no motor has
+    /// no controller to set up.
     /// </summary>
     public class ConfigurarProdutoViewModel : ModeloApresentacaoDeConfiguracao
     {
@@ -37,17 +37,18 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao
             QuantidadeDeSecoesSelecionadas = controlador.Parametros.QuantidadeDeSecoes;
             QuantidadeDeMotores = dispositivo.QuantidadeDeMotores;
             ListaDeControladores.Clear();
-            ListaDeControladores.Add(new ConfiguracaoAplicacaoDoControladorFertil
-            {
-                PreenchimentoManual = QuantidadeDeMotores > 0,
-                QuantidadePIDs = controlador.QuantidadeDePids
-            });
+            if (QuantidadeDeMotores > 0)
+                ListaDeControladores.Add(new ConfiguracaoAplicacaoDoControladorFertil
+                {
+                    PreenchimentoManual = true,
+                    QuantidadePIDs = controlador.QuantidadeDePids
+                });
         }
 
         protected override void Salvar()
         {
             var configuracao = ListaDeControladores.FirstOrDefault();
-            if (configuracao == null || !configuracao.PreenchimentoManual)
+            if (configuracao == null)
                 return;
             var controlador = dispositivo.ControladorFertil;
             controlador.ParametrosEditavel.QuantidadeDeSecoes = configuracao.QuantidadePIDs > 0
