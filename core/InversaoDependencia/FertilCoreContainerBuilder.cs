@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 
@@ -20,6 +21,18 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.InversaoDependencia
             // Modules: selectors and their central contents.
 
             // Settings screens.
+            yield return CreateSingleton<ConfiguracaoAplicativoViewModel>();
+            yield return CreateSingleton<ConfigurarTanqueProdutoViewModel>();
+            yield return CreateSingleton<ConfigurarVelocidadeDeTrabalhoViewModel>();
+            yield return CreateSingleton<FaixaDeErroDaDoseViewModel>();
+            yield return CreateSingleton<InerciaDoCorteDeSecaoViewModel>();
+            yield return CreateSingleton<ConfiguracaoDePulsosViewModel>();
+            yield return CreateSingleton<ConfiguracaoDeControleViewModel>();
+            yield return CreateSingleton<ConfiguracaoDeEnderecoViewModel>();
+            yield return CreateSingleton<ConfiguracaoEnderecoDiscoViewModel>();
+            yield return CreateSingleton<ConfiguracaoEnderecoSensorDeTrabalhoViewModel>();
+            yield return CreateSingleton<ConfigurarAntenaViewModel>();
+            yield return CreateSingleton<EncherTanqueViewModel>();
 
             // Information and electronics address screens.
 

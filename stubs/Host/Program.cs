@@ -2,6 +2,7 @@
 // user's commands on standard input, printing the screen after each one.
 using System;
 using System.Linq;
+using Solribex.Maquina.Comunicacao;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 
 namespace Host
@@ -21,9 +22,12 @@ namespace Host
                     case "--config" when i + 1 < args.Length:
                         configuracao = Configuracao(args[++i]);
                         break;
+                    case "--portas" when i + 1 < args.Length:
+                        PortasSeriais.Detectadas = args[++i].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                        break;
                     default:
                         Console.Error.WriteLine($"opção desconhecida: {args[i]}");
-                        Console.Error.WriteLine("uso: Host [--config guia|hidraulico|nenhum]");
+                        Console.Error.WriteLine("uso: Host [--config guia|hidraulico|nenhum] [--portas COM1,COM2]");
                         return 2;
                 }
             }

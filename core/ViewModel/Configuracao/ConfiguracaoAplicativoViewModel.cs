@@ -1,10 +1,38 @@
+using System.Threading.Tasks;
+using Solribex.Maquina.Controladores.ModeloAplicacao;
+using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class ConfiguracaoAplicativoViewModel : PresentationModelBase<Void, Void>
+    /// <summary>
+    /// "Configuração do Aplicativo": the view edits the product name and the implement width on the
+    /// controller's editable parameters, so Confirm sends them and Cancel puts the copy back.
+    /// </summary>
+    public class ConfiguracaoAplicativoViewModel : ModeloApresentacaoDeConfiguracao
     {
+        public ConfiguracaoAplicativoViewModel(Dispositivo dispositivo)
+        {
+            ModeloAplicacaoControladorFertil = dispositivo.ControladorFertil;
+            BtnConfigurarTanque = new SynchronizedCommand(() => Abrir<ConfigurarTanqueProdutoViewModel>());
+            BtnConfigurarVelocidade = new SynchronizedCommand(() => Abrir<ConfigurarVelocidadeDeTrabalhoViewModel>());
+        }
+
+        /// <summary>The view reaches the controller as ConfiguracaoFertil.ModeloAplicacaoControladorFertil.</summary>
+        public ConfiguracaoAplicativoViewModel ConfiguracaoFertil => this;
+
+        public ModeloAplicacaoControladorFertil ModeloAplicacaoControladorFertil { get; }
+
+        public SynchronizedCommand BtnConfigurarTanque { get; }
+
+        public SynchronizedCommand BtnConfigurarVelocidade { get; }
+
+        protected override void Carregar() => ModeloAplicacaoControladorFertil.DescartarEdicao();
+
+        protected override void Salvar() => ModeloAplicacaoControladorFertil.ComandoAlteraParametro.Execute(null);
+
+        protected override void Descartar() => ModeloAplicacaoControladorFertil.DescartarEdicao();
+
+        Task Abrir<TModelo>() => Contexto.RunAsync<TModelo, Void, Void>(Void.Value);
     }
 }
