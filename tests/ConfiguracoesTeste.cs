@@ -206,6 +206,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             Assert.Equal("COM2", controlador.Parametros.NomeDaPortaSerial);
             Assert.Equal(9600, controlador.Parametros.Baudrate);
             Assert.Contains("[4] Picker \"COM2\"", sessao.Mostrar());
+            Assert.Empty(sessao.Avisos);
         }
 
         [Theory]
@@ -250,6 +251,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
                 ((NavigationPage)app.MainPage).PushAsync((Page)app.Servicos.GetService(typeof(ConfiguracaoAvancadaVeiculo))));
 
             Assert.Contains("Welcome to Xamarin.Forms!", sessao.Mostrar());
+            Assert.Empty(sessao.Avisos);
         }
     }
 }
