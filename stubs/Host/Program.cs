@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Solribex.Maquina.Comunicacao;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Xamarin.Essentials;
 
@@ -23,9 +24,12 @@ namespace Host
                     case "--config" when i + 1 < args.Length:
                         configuracao = Configuracao(args[++i]);
                         break;
+                    case "--portas" when i + 1 < args.Length:
+                        PortasSeriais.Detectadas = args[++i].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                        break;
                     default:
                         Console.Error.WriteLine($"opção desconhecida: {args[i]}");
-                        Console.Error.WriteLine("uso: Host [--config guia|hidraulico|nenhum]");
+                        Console.Error.WriteLine("uso: Host [--config guia|hidraulico|nenhum] [--portas COM1,COM2]");
                         return 2;
                 }
             }
