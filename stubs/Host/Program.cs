@@ -16,7 +16,7 @@ namespace Host
 
         public static int Main(string[] args)
         {
-            var configuracao = ConfiguracaoDoDispositivo.Atual;
+            var configuracao = ConfiguracaoDoDispositivo.Padrao;
             for (var i = 0; i < args.Length; i++)
             {
                 switch (args[i])

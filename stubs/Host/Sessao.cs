@@ -21,7 +21,7 @@ namespace Host
             Plataforma = Plataforma.Iniciar();
             while (PopupNavigation.Instance.PopupStack.Count > 0)
                 PopupNavigation.Instance.PopAsync();
-            ConfiguracaoDoDispositivo.Atual = configuracao ?? ConfiguracaoDoDispositivo.Atual;
+            ConfiguracaoDoDispositivo.Atual = configuracao ?? ConfiguracaoDoDispositivo.Padrao;
             App = new App();
             Application.Current = App;
             Tela = new Tela(typeof(App).Assembly);

@@ -26,7 +26,10 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao
             VeiculoGuia = veiculoGuia;
         }
 
-        public static ConfiguracaoDoDispositivo Atual { get; set; } = new ConfiguracaoDoDispositivo(Acionamento.MotorHidraulico, true);
+        /// <summary>Hydraulic motor with a guidance vehicle.</summary>
+        public static ConfiguracaoDoDispositivo Padrao { get; } = new ConfiguracaoDoDispositivo(Acionamento.MotorHidraulico, true);
+
+        public static ConfiguracaoDoDispositivo Atual { get; set; } = Padrao;
 
         public Acionamento Acionamento { get; }
 
