@@ -138,11 +138,12 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             Assert.Equal(EstadosDoBotao.Pressionado, Modelo(sessao).OperacaoEstadoBtnTanque);
             sessao.Tocar("Encher");
             Assert.Equal("EncherTanque", sessao.Tela.Pagina.GetType().Name);
-            sessao.Digitar("Capacidade presente no tanque", "600");
+            sessao.Tocar("Completar");
+            sessao.Esperar(TimeSpan.FromMilliseconds(300));
             sessao.Tocar("Confirmar");
 
             Assert.Equal("Root", sessao.Tela.Pagina.GetType().Name);
-            Assert.Contains("\"Tanque: 600 / 800\"", sessao.Mostrar());
+            Assert.Contains($"\"Tanque: {Maquina(sessao).Parametros.CapacidadeDoTanqueP1} / 800\"", sessao.Mostrar());
             Assert.Equal(EstadosDoBotao.Normal, Modelo(sessao).OperacaoEstadoBtnTanque);
         }
 

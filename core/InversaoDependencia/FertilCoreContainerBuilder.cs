@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Avaliacao;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Teste;
@@ -24,6 +25,27 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.InversaoDependencia
             // Modules: selectors and their central contents.
 
             // Settings screens.
+            yield return CreateSingleton<ConfiguracaoAplicativoViewModel>();
+            yield return CreateSingleton<ConfigurarTanqueProdutoViewModel>();
+            yield return CreateSingleton<ConfigurarVelocidadeDeTrabalhoViewModel>();
+            yield return CreateSingleton<FaixaDeErroDaDoseViewModel>();
+            yield return CreateSingleton<InerciaDoCorteDeSecaoViewModel>();
+            yield return CreateSingleton<ConfiguracaoDePulsosViewModel>();
+            yield return CreateSingleton<ConfiguracaoDeControleViewModel>();
+            yield return CreateSingleton<ConfiguracaoDeEnderecoViewModel>();
+            yield return CreateSingleton<ConfiguracaoEnderecoDiscoViewModel>();
+            yield return CreateSingleton<ConfiguracaoEnderecoSensorDeTrabalhoViewModel>();
+            yield return CreateSingleton<ConfigurarAntenaViewModel>();
+            yield return CreateSingleton<EncherTanqueViewModel>();
+            yield return CreateSingleton<ConfiguracaoDeInstalacaoViewModel>();
+            yield return CreateSingleton<ConfigurarProdutoViewModel>();
+            yield return CreateSingleton<ConfigurarSensorDeTrabalhoViewModel>();
+            yield return CreateSingleton<ConfigurarControleDoDiscoDistribuicaoViewModel>();
+            yield return CreateSingleton<ConfigurarSecaoViewModel>();
+            yield return CreateSingleton<TamanhoDasSecoesViewModel<object, object>>();
+            yield return CreateSingleton<DistanciaEntreGpsAplicacaoViewModel<object, object>>();
+            yield return CreateSingleton<DoseTeoricaViewModel>();
+            yield return CreateSingleton<EstimarVazaoOleoViewModel>();
 
             // Information and electronics address screens.
             yield return CreateSingleton<InformacaoDoSistemaViewModel>();
@@ -40,6 +62,11 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.InversaoDependencia
             yield return CreateSingleton<AvaliarCalibracaoProdutoViewModel>();
 
             // Pop-ups.
+            yield return CreateSingleton<AvisoDeSensorTrabalhoPopUpViewModel>();
+            yield return CreateSingleton<AvisoDeVelocidadeTrabalhoPopUpViewModel>();
+            yield return CreateSingleton<AvisoVazaoDeOleoCilindradaPopUpViewModel>();
+            yield return CreateSingleton<AvisoVazaoDeOleoValorRpmPopUpViewModel>();
+            yield return CreateSingleton<AvisoVazaoDeOleoVazaoPopUpViewModel>();
             yield return CreateSingleton<DiscoEnderecoPopUpViewModel>();
             yield return CreateSingleton<SensorDeTrabalhoPopUpViewModel>();
             yield return CreateSingleton<CorteEnderecoPopUpViewModel>();

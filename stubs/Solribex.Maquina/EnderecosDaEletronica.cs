@@ -1,22 +1,10 @@
-// Stand-in for the spreader's controller (a device, not rebuilt): the addresses of its electronic
-// components on the machine's bus (module and output), which the address screens set, and the
-// components found at those addresses.
+// Stand-in for the spreader's controller (a device, not rebuilt): its electronic components at the
+// bus addresses (module and output) the address screens set, and whether each one answers.
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
 {
-    /// <summary>The electronic address (module and output) of each component on the controller's bus.</summary>
-    public partial class ParametrosFertil
-    {
-        public int EnderecoModuloMotorProduto { get; set; } = 1;
-        public int EnderecoSaidaMotorProduto { get; set; } = 1;
-        public int EnderecoModuloDisco { get; set; } = 1;
-        public int EnderecoSaidaDisco { get; set; } = 2;
-        public int EnderecoModuloSensorDeTrabalho { get; set; } = 2;
-        public int EnderecoSaidaSensorDeTrabalho { get; set; } = 1;
-    }
-
     /// <summary>The kinds of electronic component on the machine.</summary>
     public enum TipoComponenteEletronico
     {

@@ -28,9 +28,6 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
         /// <summary>The motor's speed now, RPM.</summary>
         public float RpmDoMotor { get; private set; }
 
-        /// <summary>Highest motor RPM the max-RPM test measured; 0 before any test.</summary>
-        public float RpmMaximoMedido { get; set; }
-
         /// <summary>Motor revolutions of the last complete calibration collection; null before one.</summary>
         public float? RotacoesDaColeta { get; private set; }
 
