@@ -21,6 +21,11 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
     {
         static Sessao Abrir<TModelo>() => Sessao.IniciarCom(app => app.Contexto.RunAsync<TModelo, Void, Void>(Void.Value));
 
+        static Sessao Abrir(string pagina) =>
+            pagina == "disco" ? Abrir<EnderecoDaEletronicaDiscoViewModel>()
+            : pagina == "sensor" ? Abrir<EnderecoDaEletronicaSensorDeTrabalhoViewModel>()
+            : Abrir<EnderecoDaEletronicaProdutoViewModel>();
+
         static ModeloAplicacaoControladorFertilMotorHidraulico Maquina(Sessao sessao) =>
             ((Dispositivo)sessao.App.Servicos.GetService(typeof(Dispositivo))).ControladorFertil;
 
@@ -59,38 +64,21 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             Assert.Empty(sessao.Avisos);
         }
 
-        [Fact]
-        public void EnderecosDoProdutoListamOsComponentesComOsEnderecosDaMaquina()
-        {
-            var sessao = Abrir<EnderecoDaEletronicaProdutoViewModel>();
-            AlterarParametros(sessao, p =>
-            {
-                p.EnderecoModuloMotorProduto = 4;
-                p.EnderecoSaidaMotorProduto = 7;
-            });
-
-            var textos = Textos(sessao);
-
-            Assert.Contains("Motor|Motor 1|4|7|Chicote do produto", textos);
-            Assert.Contains("Corte|Seção 2|4|Chicote do produto", textos);
-            Assert.Empty(sessao.Avisos);
-        }
-
         [Theory]
-        [InlineData("disco")]
-        [InlineData("sensor")]
-        public void EnderecoDoDiscoEDoSensorMostraOEnderecoEONodo(string pagina)
+        [InlineData("disco", "frmDiscoEndereco", "Disco 1|5|7|Chicote do disco")]
+        [InlineData("sensor", "frmSensorEnderecoTrabalho", "Sensor de trabalho|5|7|Chicote do sensor")]
+        [InlineData("produto", "Motor 1", "Motor|Motor 1|5|7|Chicote do produto|Corte|Seção 1|5|Chicote do produto")]
+        public void TabelaMostraOEnderecoConfiguradoNaTelaDeEndereco(string pagina, string nodo, string linha)
         {
-            var sessao = pagina == "disco" ? Abrir<EnderecoDaEletronicaDiscoViewModel>() : Abrir<EnderecoDaEletronicaSensorDeTrabalhoViewModel>();
-            AlterarParametros(sessao, p =>
-            {
-                p.EnderecoModuloDisco = 5;
-                p.EnderecoSaidaDisco = 6;
-                p.EnderecoModuloSensorDeTrabalho = 5;
-                p.EnderecoSaidaSensorDeTrabalho = 8;
-            });
+            var sessao = Abrir(pagina);
 
-            Assert.Contains(pagina == "disco" ? "Disco 1|5|6|Chicote do disco" : "Sensor de trabalho|5|8|Chicote do sensor", Textos(sessao));
+            sessao.Tocar(nodo);
+            sessao.Tocar("Endereço");
+            sessao.Escolher("3", "5");
+            sessao.Escolher("4", "7");
+            sessao.Tocar("Confirmar");
+
+            Assert.Contains(linha, Textos(sessao));
             Assert.Empty(sessao.Avisos);
         }
 
@@ -119,9 +107,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         [InlineData("produto", "Seção 1", "Endereço", "ConfiguracaoDeEndereco")]
         public void NodoAbreSeuPopUpEOItemAbreSuaTela(string pagina, string nodo, string item, string tela)
         {
-            var sessao = pagina == "disco" ? Abrir<EnderecoDaEletronicaDiscoViewModel>()
-                : pagina == "sensor" ? Abrir<EnderecoDaEletronicaSensorDeTrabalhoViewModel>()
-                : Abrir<EnderecoDaEletronicaProdutoViewModel>();
+            var sessao = Abrir(pagina);
 
             sessao.Tocar(nodo);
             Assert.NotNull(sessao.Tela.PopUp);
