@@ -181,13 +181,15 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         }
 
         [Fact]
-        public void EstimarVazaoDeOleoAbreAEstimativa()
+        public void EstimarVazaoDeOleoAbreAEstimativaComORpmMedido()
         {
             var sessao = Abrir<TesteDeRpmMaximoSecaoViewModel>();
+            Maquina(sessao).RpmMaximoMedido = 250f;
 
             sessao.Tocar("Estimar vazão de óleo");
 
             Assert.Equal("EstimarVazaoOleo", sessao.Tela.Pagina.GetType().Name);
+            Assert.Contains("\"250\"", sessao.Mostrar());
         }
 
         [Fact]
