@@ -1,5 +1,10 @@
 using System.Collections.Generic;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilHidraulico;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuia;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilNenhum;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 
@@ -18,6 +23,24 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.InversaoDependencia
             yield return CreateSingleton<ModeloApresentacaoPrincipal>();
 
             // Modules: selectors and their central contents.
+            yield return CreateSingleton<SeletorFertilMotorHidraulico>();
+            yield return CreateSingleton<ConteudoCentralConfiguracaoFertilMotorHidraulicoViewModel>();
+            yield return CreateSingleton<ConteudoCentralOperacaoFertilMotorHidraulicoViewModel>();
+            yield return CreateSingleton<ConteudoCentralNavegacaoFertilMotorHidraulicoViewModel>();
+            yield return CreateSingleton<ConteudoCentralRelatorioFertilMotorHidraulicoViewModel>();
+            yield return CreateSingleton<SeletorFertilNenhum>();
+            yield return CreateSingleton<ConteudoCentralConfiguracaoFertilNenhumViewModel>();
+            yield return CreateSingleton<ConteudoCentralOperacaoFertilNenhumViewModel>();
+            yield return CreateSingleton<ConteudoCentralNavegacaoFertilNenhumViewModel>();
+            yield return CreateSingleton<ConteudoCentralRelatorioFertilNenhumViewModel>();
+            yield return CreateSingleton<SeletorFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuia>();
+            yield return CreateSingleton<ConteudoCentralConfiguracaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel>();
+            yield return CreateSingleton<ConteudoCentralOperacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel>();
+            yield return CreateSingleton<ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel>();
+            yield return CreateSingleton<ConteudoCentralRelatorioFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel>();
+            yield return CreateSingleton<AlarmeViewModel>();
+            yield return CreateSingleton<PaginaListaDeLinhasRetaPopUpViewModel>();
+            yield return CreateSingleton<PaginaListaDeLinhasCurvaPopUpViewModel>();
 
             // Settings screens.
 

@@ -57,11 +57,20 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao
 
         public ModeloAplicacaoControladorVeiculoGuia ControladorVeiculoGuia { get; } = new ModeloAplicacaoControladorVeiculoGuia();
 
-        /// <summary>Opens a work session; with a guidance vehicle, it joins the fertiliser controller.</summary>
+        /// <summary>
+        /// Opens a work session; with a guidance vehicle, the vehicle joins the fertiliser
+        /// controller once the session is open (it answers after the request, on the caller's
+        /// context), so whoever runs the session sees it join.
+        /// </summary>
         public SessaoDoDispositivo AbrirSessao()
         {
             if (Configuracao.VeiculoGuia)
-                ControladorVeiculoGuia.Conectar(ControladorFertil.Controlador);
+            {
+                if (System.Threading.SynchronizationContext.Current is System.Threading.SynchronizationContext contexto)
+                    contexto.Post(_ => ConectarVeiculoGuia(), null);
+                else
+                    ConectarVeiculoGuia();
+            }
             return new SessaoDoDispositivo(++sessoes, Configuracao, DateTime.Now);
         }
     }

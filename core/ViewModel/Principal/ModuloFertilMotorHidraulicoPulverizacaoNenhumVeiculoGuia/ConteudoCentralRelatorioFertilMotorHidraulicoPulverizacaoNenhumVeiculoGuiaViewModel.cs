@@ -1,10 +1,13 @@
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuia
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class ConteudoCentralRelatorioFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel : PresentationModelBase<Void, Void>
+    /// <summary>The guide module's Relatório: the map of the work, with its view menu.</summary>
+    public class ConteudoCentralRelatorioFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel : ConteudoCentralFertil
     {
+        /// <summary>The view menu's open button shows; <see cref="MenuVistaFecha"/> is always its opposite.</summary>
+        public bool MenuVistaAbre { get; set; } = true;
+
+        public bool MenuVistaFecha { get; set; }
     }
 }

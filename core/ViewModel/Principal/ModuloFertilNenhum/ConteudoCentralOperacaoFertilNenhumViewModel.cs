@@ -1,10 +1,9 @@
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilNenhum
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class ConteudoCentralOperacaoFertilNenhumViewModel : PresentationModelBase<Void, Void>
+    /// <summary>The Operação of the module with no drive: its view is a placeholder that only shows.</summary>
+    public class ConteudoCentralOperacaoFertilNenhumViewModel : ConteudoCentralFertil
     {
     }
 }

@@ -1,9 +1,18 @@
+using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilNenhum
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
+    /// <summary>The module of a spreader with no drive: its four contents and the left bar.</summary>
     public class SeletorFertilNenhum : ConfiguracaoFertil, ISeletorModeloApresentacaoFertil
     {
+        public SeletorFertilNenhum(Dispositivo dispositivo,
+            ConteudoCentralConfiguracaoFertilNenhumViewModel configuracao,
+            ConteudoCentralOperacaoFertilNenhumViewModel operacao,
+            ConteudoCentralNavegacaoFertilNenhumViewModel navegacao,
+            ConteudoCentralRelatorioFertilNenhumViewModel relatorio)
+            : base(dispositivo, configuracao, operacao, navegacao, relatorio)
+        {
+        }
     }
 }
