@@ -787,8 +787,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
                     ModeloApresentacao.BotaoRealinharBordadura, null)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_realinhar_fundo_preto.png"),
-                    Titulo = "Realinhar",
-                    Habilitado = false
+                    Titulo = "Realinhar"
                 };
 
                 botaoPontoA =  new ModeloApresentacaoBotaoInterativoBiFasico(

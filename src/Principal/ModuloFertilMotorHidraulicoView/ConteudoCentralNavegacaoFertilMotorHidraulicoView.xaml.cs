@@ -151,9 +151,24 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
 
         private void TaskBtnPinturaTrajetoria() { }
         private void TaskBtnManobra() { }
-        private void TaskBtnRealinhamentoDireita() { }
-        private void TaskBtnRealinhamentoCentral() { }
-        private void TaskBtnRealinhamentoEsquerda() { }
+        private void TaskBtnRealinhamentoDireita()
+        {
+            Conteudo.TimerRealinhar.Change(5000, -1);
+
+            Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraDireita.Execute(new object());
+        }
+        private void TaskBtnRealinhamentoCentral()
+        {
+            Conteudo.TimerRealinhar.Change(5000, -1);
+
+            Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraCentro.Execute(new object());
+        }
+        private void TaskBtnRealinhamentoEsquerda()
+        {
+            Conteudo.TimerRealinhar.Change(5000, -1);
+
+            Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraEsquerda.Execute(new object());
+        }
 
         #endregion
     }

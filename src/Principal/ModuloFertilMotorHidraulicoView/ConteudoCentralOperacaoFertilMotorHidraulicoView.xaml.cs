@@ -105,17 +105,32 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
 
         public void TaskBotaoDose1()
         {
+            Conteudo.ModeloAplicacaoControladorFertilMotorHidraulico.ComandoAtual.DoseProduto1 = Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.Parametros.Dose1 ?? 0;
+            Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.ComandoAlterarComando.Execute(null);
 
+            ModeloApresentacaoBotaoInterativoDoseUm.Selecionado = true;
+            ModeloApresentacaoBotaoInterativoDoseDois.Selecionado = false;
+            ModeloApresentacaoBotaoInterativoDoseTres.Selecionado = false;
         }
 
         public void TaskBotaoDose2()
         {
+            Conteudo.ModeloAplicacaoControladorFertilMotorHidraulico.ComandoAtual.DoseProduto1 = Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.Parametros.Dose2 ?? 0;
+            Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.ComandoAlterarComando.Execute(null);
 
+            ModeloApresentacaoBotaoInterativoDoseUm.Selecionado = false;
+            ModeloApresentacaoBotaoInterativoDoseDois.Selecionado = true;
+            ModeloApresentacaoBotaoInterativoDoseTres.Selecionado = false;
         }
 
         public void TaskBotaoDose3()
         {
+            Conteudo.ModeloAplicacaoControladorFertilMotorHidraulico.ComandoAtual.DoseProduto1 = Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.Parametros.Dose3 ?? 0;
+            Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.ComandoAlterarComando.Execute(null);
 
+            ModeloApresentacaoBotaoInterativoDoseUm.Selecionado = false;
+            ModeloApresentacaoBotaoInterativoDoseDois.Selecionado = false;
+            ModeloApresentacaoBotaoInterativoDoseTres.Selecionado = true;
         }
 
         /// <summary>

@@ -103,6 +103,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.InversaoDependencia
                 // Pop-ups are singletons like the pages, so the same instance is shown again each
                 // time.
                 yield return CreateSingleton<AvisoDeVelocidadeTrabalhoPopUp>().WithAbstractions();
+                yield return CreateSingleton<MotorConfiguracaoAvancadaPopUp>().WithAbstractions();
 
 				yield return CreateSingleton<PaginaListaDeLinhasRetaPopUp>().WithAbstractions();
                 yield return CreateSingleton<PaginaListaDeLinhasCurvaPopUp>().WithAbstractions();
