@@ -30,7 +30,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp
 
         void Posicionar()
         {
-            if (!(Content is View conteudo))
+            if (!(Content is Xamarin.Forms.View conteudo))
                 return;
             if (Ancora == null)
             {

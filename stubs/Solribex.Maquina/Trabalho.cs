@@ -65,6 +65,7 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao
                 ControladorFertil.Controlador.PropertyChanged += AoMudarStatus;
             }
             ControladorVeiculoGuia.Conectar(ControladorFertil.Controlador);
+            VeiculoTrabalhando();
         }
 
         void AoMudarSensores(object sender, PropertyChangedEventArgs e)

@@ -62,6 +62,9 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal
 
         public ModeloAplicacaoControladorVeiculoGuia ModeloAplicacaoControladorVeiculo => Dispositivo.ControladorVeiculoGuia;
 
+        /// <summary>The controllers and the vehicles working, as the map shows them.</summary>
+        public MonitorDispositivos MonitorDispositivos => Dispositivo.MonitorDispositivos;
+
         /// <summary>The machine's critical alarms, the newest first.</summary>
         public ObservableCollection<AlarmeDaMaquina> ListaAlarmesCriticos => Dispositivo.Alarmes.AlarmesCriticos;
 

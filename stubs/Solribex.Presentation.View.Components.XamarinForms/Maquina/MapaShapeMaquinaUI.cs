@@ -1,6 +1,7 @@
 // Stand-in for the maker's drawing components: the field map around the machine (plain
 // Xamarin.Forms views). It keeps what it holds and how it is viewed (zoom, 2D/3D, navigation,
-// aerial view, lines, polygons and points, images shown) and shows that as text.
+// aerial view, lines, polygons and points, telemetry, implements and vehicles, images shown) and
+// shows that as text.
 using System.Collections;
 using System.Collections.Specialized;
 using System.Globalization;
@@ -9,14 +10,21 @@ using Xamarin.Forms;
 
 namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
 {
-    public class MapaShapeMaquinaUI : ContentView
+    public class MapaShapeMaquinaUI : MapaShapeUI
     {
         public static readonly BindableProperty ColecaoDeInformacaoShapeLinhaMutableProperty = CriarColecao(nameof(ColecaoDeInformacaoShapeLinhaMutable));
         public static readonly BindableProperty ColecaoDeInformacaoShapePoligonoMutableProperty = CriarColecao(nameof(ColecaoDeInformacaoShapePoligonoMutable));
         public static readonly BindableProperty ColecaoDeInformacaoShapePontoMutableProperty = CriarColecao(nameof(ColecaoDeInformacaoShapePontoMutable));
+        public static readonly BindableProperty ColecaoDeColecaoTelemetriaContinuaProperty = CriarColecao(nameof(ColecaoDeColecaoTelemetriaContinua));
+        public static readonly BindableProperty ImplementsProperty = CriarColecao(nameof(Implements));
+        public static readonly BindableProperty VeiculosProperty = CriarColecao(nameof(Veiculos));
+
+        public static readonly BindableProperty SelectedVehicleProperty =
+            BindableProperty.Create(nameof(SelectedVehicle), typeof(object), typeof(MapaShapeMaquinaUI), null,
+                propertyChanged: (b, o, n) => ((MapaShapeMaquinaUI)b).Mostrar());
 
         readonly Label texto = new Label();
-        bool navigationMode, perspectiveMode, vistaAerea, centralizado, imagensOcultas;
+        bool vistaAerea, centralizado, imagensOcultas;
         int nivelZoom;
 
         public MapaShapeMaquinaUI()
@@ -46,28 +54,38 @@ namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
             set => SetValue(ColecaoDeInformacaoShapePontoMutableProperty, value);
         }
 
-        /// <summary>True: the map follows the machine as it moves.</summary>
-        public bool NavigationMode
+        /// <summary>The tracks recorded while working.</summary>
+        public IEnumerable ColecaoDeColecaoTelemetriaContinua
         {
-            get => navigationMode;
-            set
-            {
-                navigationMode = value;
-                vistaAerea &= !value;
-                Mostrar();
-            }
+            get => (IEnumerable)GetValue(ColecaoDeColecaoTelemetriaContinuaProperty);
+            set => SetValue(ColecaoDeColecaoTelemetriaContinuaProperty, value);
         }
 
-        /// <summary>True: the map is seen in perspective (3D); false: from above (2D).</summary>
-        public bool PerspectiveMode
+        /// <summary>The implements (controllers) drawn behind the vehicles.</summary>
+        public IEnumerable Implements
         {
-            get => perspectiveMode;
-            set
-            {
-                perspectiveMode = value;
-                vistaAerea &= !value;
-                Mostrar();
-            }
+            get => (IEnumerable)GetValue(ImplementsProperty);
+            set => SetValue(ImplementsProperty, value);
+        }
+
+        /// <summary>The vehicles working on the field.</summary>
+        public IEnumerable Veiculos
+        {
+            get => (IEnumerable)GetValue(VeiculosProperty);
+            set => SetValue(VeiculosProperty, value);
+        }
+
+        /// <summary>The vehicle the map follows.</summary>
+        public object SelectedVehicle
+        {
+            get => GetValue(SelectedVehicleProperty);
+            set => SetValue(SelectedVehicleProperty, value);
+        }
+
+        protected override void AoMudarVista(bool ligada)
+        {
+            vistaAerea &= !ligada;
+            Mostrar();
         }
 
         /// <summary>Doubles the zoom.</summary>
@@ -133,6 +151,9 @@ namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
                 vistaAerea ? "vista aérea" : null,
                 centralizado ? "centralizado" : null,
                 $"{Contar(ColecaoDeInformacaoShapeLinhaMutable)} linhas, {Contar(ColecaoDeInformacaoShapePoligonoMutable)} polígonos, {Contar(ColecaoDeInformacaoShapePontoMutable)} pontos",
+                ColecaoDeColecaoTelemetriaContinua != null ? $"{Contar(ColecaoDeColecaoTelemetriaContinua)} trechos de telemetria" : null,
+                Implements != null ? $"{Contar(Implements)} implementos" : null,
+                Veiculos != null ? $"{Contar(Veiculos)} veículos" + (SelectedVehicle != null ? $" (seguindo {SelectedVehicle})" : "") : null,
                 imagensOcultas ? "imagens ocultas" : "imagens visíveis"
             };
             texto.Text = "Mapa: " + string.Join(" · ", partes.Where(p => p != null));

@@ -1,5 +1,6 @@
 // Stand-in for the maker's layout library: a progress bar with its legend (replacement, plain
-// Xamarin.Forms views): a coloured BoxView as wide as the share done and a Label such as "40%".
+// Xamarin.Forms views): a coloured BoxView as wide as the share done (of ValorMaximo, 100 unless
+// set) and a Label such as "40%".
 using System;
 using System.Globalization;
 using Xamarin.Forms;
@@ -8,6 +9,9 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
 {
     public enum TipoLegendaBarraProgresso
     {
+        /// <summary>No legend.</summary>
+        Nenhuma,
+
         /// <summary>"40%".</summary>
         Percentual,
 
@@ -21,6 +25,8 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
     public class BarraProgresso : ContentView
     {
         public static readonly BindableProperty ValorAtualProperty = Criar(nameof(ValorAtual), typeof(double), 0d);
+        public static readonly BindableProperty ValorMaximoProperty = Criar(nameof(ValorMaximo), typeof(double), 100d);
+        public static readonly BindableProperty RaioBordaProperty = Criar(nameof(RaioBorda), typeof(float), 0f);
         public static readonly BindableProperty CorProperty = Criar(nameof(Cor), typeof(Color), Color.Default);
         public static readonly BindableProperty CorFundoProperty = Criar(nameof(CorFundo), typeof(Color), Color.Default);
         public static readonly BindableProperty LarguraBordaProperty = Criar(nameof(LarguraBorda), typeof(double), 0d);
@@ -41,11 +47,25 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
             Atualizar();
         }
 
-        /// <summary>Progress in percent, 0 to 100.</summary>
+        /// <summary>Progress, 0 to ValorMaximo.</summary>
         public double ValorAtual
         {
             get => (double)GetValue(ValorAtualProperty);
             set => SetValue(ValorAtualProperty, value);
+        }
+
+        /// <summary>The value of a full bar.</summary>
+        public double ValorMaximo
+        {
+            get => (double)GetValue(ValorMaximoProperty);
+            set => SetValue(ValorMaximoProperty, value);
+        }
+
+        /// <summary>Kept for a renderer to round the bar's corners.</summary>
+        public float RaioBorda
+        {
+            get => (float)GetValue(RaioBordaProperty);
+            set => SetValue(RaioBordaProperty, value);
         }
 
         public Color Cor
@@ -84,7 +104,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
 
         void Atualizar()
         {
-            var feito = Math.Max(0, Math.Min(100, ValorAtual));
+            var feito = ValorMaximo > 0 ? Math.Max(0, Math.Min(100, ValorAtual / ValorMaximo * 100)) : 0;
             grade.ColumnDefinitions[0].Width = new GridLength(feito, GridUnitType.Star);
             grade.ColumnDefinitions[1].Width = new GridLength(100 - feito, GridUnitType.Star);
             grade.BackgroundColor = CorFundo;
@@ -93,6 +113,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
             barra.IsVisible = feito > 0;
             legenda.FontSize = TamanhoFonteLegenda;
             var valor = feito.ToString("0.#", CultureInfo.CurrentCulture);
+            legenda.IsVisible = TipoLegenda != TipoLegendaBarraProgresso.Nenhuma;
             legenda.Text = TipoLegenda == TipoLegendaBarraProgresso.Texto ? $"{valor} de 100" : $"{valor}%";
         }
     }

@@ -10,17 +10,17 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
     public class ImageSolribex : ContentView
     {
         public static readonly BindableProperty SourceProperty =
-            BindableProperty.Create(nameof(Source), typeof(string), typeof(ImageSolribex), null,
+            BindableProperty.Create(nameof(Source), typeof(ImageSource), typeof(ImageSolribex), null,
                 propertyChanged: (b, o, n) => ((ImageSolribex)b).Carregar());
 
         public static readonly BindableProperty SourcePathProperty =
             BindableProperty.Create(nameof(SourcePath), typeof(string), typeof(ImageSolribex), null,
                 propertyChanged: (b, o, n) => ((ImageSolribex)b).Carregar());
 
-        /// <summary>The embedded resource name, e.g. "Empresa.App.Imagens.icone.png".</summary>
-        public string Source
+        /// <summary>The embedded resource name, e.g. "Empresa.App.Imagens.icone.png", as a file source.</summary>
+        public ImageSource Source
         {
-            get => (string)GetValue(SourceProperty);
+            get => (ImageSource)GetValue(SourceProperty);
             set => SetValue(SourceProperty, value);
         }
 
@@ -33,7 +33,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
 
         void Carregar()
         {
-            var nome = string.IsNullOrEmpty(SourcePath) ? Source : SourcePath;
+            var nome = string.IsNullOrEmpty(SourcePath) ? (Source as FileImageSource)?.File : SourcePath;
             var assembly = string.IsNullOrEmpty(nome) ? null : AssemblyCom(nome);
             Content = assembly == null
                 ? null

@@ -8,9 +8,21 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
     {
     }
 
-    /// <summary>A frame; PressedColor and BorderThickness are kept for a renderer to draw.</summary>
+    /// <summary>
+    /// A frame; PressedColor, BorderThickness, the pressed effect and the shadow are kept for a
+    /// renderer to draw.
+    /// </summary>
     public class ProportionalFrame : Frame
     {
+        public static readonly BindableProperty PressedEffectIntervalProperty =
+            BindableProperty.Create(nameof(PressedEffectInterval), typeof(double), typeof(ProportionalFrame), 0d);
+
+        public static readonly BindableProperty ShadowColorProperty =
+            BindableProperty.Create(nameof(ShadowColor), typeof(Color), typeof(ProportionalFrame), Color.Default);
+
+        public static readonly BindableProperty ShadowThicknessProperty =
+            BindableProperty.Create(nameof(ShadowThickness), typeof(double), typeof(ProportionalFrame), 0d);
+
         public static readonly BindableProperty PressedColorProperty =
             BindableProperty.Create(nameof(PressedColor), typeof(Color), typeof(ProportionalFrame), Color.Default);
 
@@ -27,6 +39,24 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
         {
             get => (double)GetValue(BorderThicknessProperty);
             set => SetValue(BorderThicknessProperty, value);
+        }
+
+        public double PressedEffectInterval
+        {
+            get => (double)GetValue(PressedEffectIntervalProperty);
+            set => SetValue(PressedEffectIntervalProperty, value);
+        }
+
+        public Color ShadowColor
+        {
+            get => (Color)GetValue(ShadowColorProperty);
+            set => SetValue(ShadowColorProperty, value);
+        }
+
+        public double ShadowThickness
+        {
+            get => (double)GetValue(ShadowThicknessProperty);
+            set => SetValue(ShadowThicknessProperty, value);
         }
     }
 

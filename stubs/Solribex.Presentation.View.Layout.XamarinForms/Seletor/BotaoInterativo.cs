@@ -2,6 +2,7 @@
 // Xamarin.Forms views): a frame showing the model's title whose tap calls the model's Acionar().
 using System.ComponentModel;
 using Solribex.Presentation.View.Components;
+using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 using Xamarin.Forms;
 
 namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
@@ -10,7 +11,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
     /// The frame, title label and tap the buttons share. The button follows its model: title and
     /// Habilitado (a disabled button does not act).
     /// </summary>
-    public abstract class BotaoInterativoBase : Frame
+    public abstract class BotaoInterativoBase : ProportionalFrame
     {
         public static readonly BindableProperty CorFundoProperty = Criar(nameof(CorFundo), typeof(Color), Color.Default);
         public static readonly BindableProperty CorTituloProperty = Criar(nameof(CorTitulo), typeof(Color), Color.Default);
@@ -89,28 +90,14 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
         protected override ModeloApresentacaoBotaoInterativo Modelo => ModeloApresentacaoBotaoInterativo;
     }
 
-    /// <summary>
-    /// A button that stays selected: while its model is Selecionado it shows "Selecionado" under
-    /// the title on CorFundoSelecionado. The pressed effect and shadow are kept for a renderer.
-    /// </summary>
-    public class BotaoInterativoSelecionavel : BotaoInterativoBase
+    /// <summary>The model and the selected colour of the buttons that stay selected.</summary>
+    public abstract class BotaoInterativoSelecionavelBase : BotaoInterativoBase
     {
         public static readonly BindableProperty ModeloApresentacaoBotaoInterativoSelecionavelProperty =
-            Criar(nameof(ModeloApresentacaoBotaoInterativoSelecionavel), typeof(ModeloApresentacaoBotaoInterativoSelecionavel), null, typeof(BotaoInterativoSelecionavel));
+            Criar(nameof(ModeloApresentacaoBotaoInterativoSelecionavel), typeof(ModeloApresentacaoBotaoInterativoSelecionavel), null, typeof(BotaoInterativoSelecionavelBase));
 
         public static readonly BindableProperty CorFundoSelecionadoProperty =
-            Criar(nameof(CorFundoSelecionado), typeof(Color), Color.Default, typeof(BotaoInterativoSelecionavel));
-
-        public static readonly BindableProperty PressedEffectIntervalProperty =
-            BindableProperty.Create(nameof(PressedEffectInterval), typeof(double), typeof(BotaoInterativoSelecionavel), 0d);
-
-        public static readonly BindableProperty ShadowColorProperty =
-            BindableProperty.Create(nameof(ShadowColor), typeof(Color), typeof(BotaoInterativoSelecionavel), Color.Default);
-
-        public static readonly BindableProperty ShadowThicknessProperty =
-            BindableProperty.Create(nameof(ShadowThickness), typeof(double), typeof(BotaoInterativoSelecionavel), 0d);
-
-        Label selecionado;
+            Criar(nameof(CorFundoSelecionado), typeof(Color), Color.Default, typeof(BotaoInterativoSelecionavelBase));
 
         public ModeloApresentacaoBotaoInterativoSelecionavel ModeloApresentacaoBotaoInterativoSelecionavel
         {
@@ -123,24 +110,15 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
             get => (Color)GetValue(CorFundoSelecionadoProperty);
             set => SetValue(CorFundoSelecionadoProperty, value);
         }
+    }
 
-        public double PressedEffectInterval
-        {
-            get => (double)GetValue(PressedEffectIntervalProperty);
-            set => SetValue(PressedEffectIntervalProperty, value);
-        }
-
-        public Color ShadowColor
-        {
-            get => (Color)GetValue(ShadowColorProperty);
-            set => SetValue(ShadowColorProperty, value);
-        }
-
-        public double ShadowThickness
-        {
-            get => (double)GetValue(ShadowThicknessProperty);
-            set => SetValue(ShadowThicknessProperty, value);
-        }
+    /// <summary>
+    /// A button that stays selected: while its model is Selecionado it shows "Selecionado" under
+    /// the title on CorFundoSelecionado. The pressed effect and shadow are kept for a renderer.
+    /// </summary>
+    public class BotaoInterativoSelecionavel : BotaoInterativoSelecionavelBase
+    {
+        Label selecionado;
 
         protected override ModeloApresentacaoBotaoInterativo Modelo => ModeloApresentacaoBotaoInterativoSelecionavel;
 

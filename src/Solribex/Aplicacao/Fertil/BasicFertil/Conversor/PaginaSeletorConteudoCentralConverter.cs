@@ -18,7 +18,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Conversor
             var nome = value.GetType().Name;
             nome = nome.Substring(0, nome.Length - "ViewModel".Length);
             var tipoDaView = typeof(App).Assembly.GetTypes()
-                .FirstOrDefault(t => typeof(View).IsAssignableFrom(t) && (t.Name == nome + "View" || t.Name == nome));
+                .FirstOrDefault(t => typeof(Xamarin.Forms.View).IsAssignableFrom(t) && (t.Name == nome + "View" || t.Name == nome));
             return tipoDaView == null ? null : ((App)Application.Current).Servicos.GetService(tipoDaView);
         }
 
