@@ -189,6 +189,19 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         }
 
         [Theory]
+        [InlineData("Configuração", "Dose", "DoseTeorica #")]
+        [InlineData("Operação", "Alarme", "Alarme #")]
+        public void ABarraDireitaDoModuloGuiaAbreSuasTelas(string conteudo, string botao, string tela)
+        {
+            var sessao = AbrirModulo("guia");
+            sessao.Tocar(conteudo);
+
+            sessao.Tocar(botao);
+
+            Assert.Contains(tela, sessao.Mostrar());
+        }
+
+        [Theory]
         [InlineData("guia", "Dose 2", 250f)]
         [InlineData("hidraulico", "Dose 3", 300f)]
         public void UmaDoseEnviaADoseDosParametrosAoControlador(string configuracao, string botao, float dose)

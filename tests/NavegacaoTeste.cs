@@ -200,6 +200,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             sessao.Esperar(TimeSpan.FromMilliseconds(500));
             sessao.Tocar("Power");
             Assert.Single(MaquinaDe(sessao).Trabalhos);
+            Assert.True(MaquinaDe(sessao).ControladorVeiculoGuia.Indicadores.AreaTrabalhada > 0);
 
             sessao.Tocar("Power");
             sessao.Tocar("Relatorio");
