@@ -43,6 +43,18 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.InversaoDependencia
             yield return CreateSingleton<PaginaListaDeLinhasCurvaPopUpViewModel>();
 
             // Settings screens.
+            yield return CreateSingleton<ConfiguracaoAplicativoViewModel>();
+            yield return CreateSingleton<ConfigurarTanqueProdutoViewModel>();
+            yield return CreateSingleton<ConfigurarVelocidadeDeTrabalhoViewModel>();
+            yield return CreateSingleton<FaixaDeErroDaDoseViewModel>();
+            yield return CreateSingleton<InerciaDoCorteDeSecaoViewModel>();
+            yield return CreateSingleton<ConfiguracaoDePulsosViewModel>();
+            yield return CreateSingleton<ConfiguracaoDeControleViewModel>();
+            yield return CreateSingleton<ConfiguracaoDeEnderecoViewModel>();
+            yield return CreateSingleton<ConfiguracaoEnderecoDiscoViewModel>();
+            yield return CreateSingleton<ConfiguracaoEnderecoSensorDeTrabalhoViewModel>();
+            yield return CreateSingleton<ConfigurarAntenaViewModel>();
+            yield return CreateSingleton<EncherTanqueViewModel>();
 
             // Information and electronics address screens.
 

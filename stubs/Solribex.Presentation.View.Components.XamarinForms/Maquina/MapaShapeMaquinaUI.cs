@@ -1,7 +1,6 @@
 // Stand-in for the maker's drawing components: the field map around the machine (plain
 // Xamarin.Forms views). It keeps what it holds and how it is viewed (zoom, 2D/3D, navigation,
-// aerial view, lines, polygons and points, telemetry, implements and vehicles, images shown) and
-// shows that as text.
+// aerial view, lines, polygons and points, images shown) and shows that as text.
 using System.Collections;
 using System.Collections.Specialized;
 using System.Globalization;
@@ -18,7 +17,6 @@ namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
         public static readonly BindableProperty ColecaoDeColecaoTelemetriaContinuaProperty = CriarColecao(nameof(ColecaoDeColecaoTelemetriaContinua));
         public static readonly BindableProperty ImplementsProperty = CriarColecao(nameof(Implements));
         public static readonly BindableProperty VeiculosProperty = CriarColecao(nameof(Veiculos));
-
         public static readonly BindableProperty SelectedVehicleProperty =
             BindableProperty.Create(nameof(SelectedVehicle), typeof(object), typeof(MapaShapeMaquinaUI), null,
                 propertyChanged: (b, o, n) => ((MapaShapeMaquinaUI)b).Mostrar());
@@ -54,21 +52,20 @@ namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
             set => SetValue(ColecaoDeInformacaoShapePontoMutableProperty, value);
         }
 
-        /// <summary>The tracks recorded while working.</summary>
+        /// <summary>The recorded trails of the machine.</summary>
         public IEnumerable ColecaoDeColecaoTelemetriaContinua
         {
             get => (IEnumerable)GetValue(ColecaoDeColecaoTelemetriaContinuaProperty);
             set => SetValue(ColecaoDeColecaoTelemetriaContinuaProperty, value);
         }
 
-        /// <summary>The implements (controllers) drawn behind the vehicles.</summary>
+        /// <summary>The implements drawn behind the vehicles.</summary>
         public IEnumerable Implements
         {
             get => (IEnumerable)GetValue(ImplementsProperty);
             set => SetValue(ImplementsProperty, value);
         }
 
-        /// <summary>The vehicles working on the field.</summary>
         public IEnumerable Veiculos
         {
             get => (IEnumerable)GetValue(VeiculosProperty);
@@ -82,9 +79,10 @@ namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
             set => SetValue(SelectedVehicleProperty, value);
         }
 
-        protected override void AoMudarVista(bool ligada)
+        /// <summary>Navigation or perspective ends the aerial view.</summary>
+        protected override void AoMudarVista()
         {
-            vistaAerea &= !ligada;
+            vistaAerea &= !NavigationMode && !PerspectiveMode;
             Mostrar();
         }
 
@@ -143,6 +141,8 @@ namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
         void Mostrar()
         {
             var zoom = System.Math.Pow(2, nivelZoom).ToString("0.###", CultureInfo.CurrentCulture);
+            if (texto == null)
+                return;
             var partes = new[]
             {
                 $"zoom {zoom}x",
@@ -151,10 +151,9 @@ namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
                 vistaAerea ? "vista aérea" : null,
                 centralizado ? "centralizado" : null,
                 $"{Contar(ColecaoDeInformacaoShapeLinhaMutable)} linhas, {Contar(ColecaoDeInformacaoShapePoligonoMutable)} polígonos, {Contar(ColecaoDeInformacaoShapePontoMutable)} pontos",
-                ColecaoDeColecaoTelemetriaContinua != null ? $"{Contar(ColecaoDeColecaoTelemetriaContinua)} trechos de telemetria" : null,
-                Implements != null ? $"{Contar(Implements)} implementos" : null,
-                Veiculos != null ? $"{Contar(Veiculos)} veículos" + (SelectedVehicle != null ? $" (seguindo {SelectedVehicle})" : "") : null,
-                imagensOcultas ? "imagens ocultas" : "imagens visíveis"
+                imagensOcultas ? "imagens ocultas" : "imagens visíveis",
+                Veiculos == null ? null : $"{Contar(Veiculos)} veículos, {Contar(Implements)} implementos, {Contar(ColecaoDeColecaoTelemetriaContinua)} trilhas",
+                SelectedVehicle == null ? null : $"segue {SelectedVehicle}"
             };
             texto.Text = "Mapa: " + string.Join(" · ", partes.Where(p => p != null));
         }

@@ -1,6 +1,5 @@
 // Stand-in for the maker's layout library: a progress bar with its legend (replacement, plain
-// Xamarin.Forms views): a coloured BoxView as wide as the share done (of ValorMaximo, 100 unless
-// set) and a Label such as "40%".
+// Xamarin.Forms views): a coloured BoxView as wide as the share done and a Label such as "40%".
 using System;
 using System.Globalization;
 using Xamarin.Forms;
@@ -9,9 +8,6 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
 {
     public enum TipoLegendaBarraProgresso
     {
-        /// <summary>No legend.</summary>
-        Nenhuma,
-
         /// <summary>"40%".</summary>
         Percentual,
 
@@ -19,19 +15,22 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
         Porcentagem,
 
         /// <summary>"40 de 100".</summary>
-        Texto
+        Texto,
+
+        /// <summary>No legend.</summary>
+        Nenhuma
     }
 
     public class BarraProgresso : ContentView
     {
         public static readonly BindableProperty ValorAtualProperty = Criar(nameof(ValorAtual), typeof(double), 0d);
-        public static readonly BindableProperty ValorMaximoProperty = Criar(nameof(ValorMaximo), typeof(double), 100d);
-        public static readonly BindableProperty RaioBordaProperty = Criar(nameof(RaioBorda), typeof(float), 0f);
         public static readonly BindableProperty CorProperty = Criar(nameof(Cor), typeof(Color), Color.Default);
         public static readonly BindableProperty CorFundoProperty = Criar(nameof(CorFundo), typeof(Color), Color.Default);
         public static readonly BindableProperty LarguraBordaProperty = Criar(nameof(LarguraBorda), typeof(double), 0d);
         public static readonly BindableProperty TamanhoFonteLegendaProperty = Criar(nameof(TamanhoFonteLegenda), typeof(double), 14d);
         public static readonly BindableProperty TipoLegendaProperty = Criar(nameof(TipoLegenda), typeof(TipoLegendaBarraProgresso), TipoLegendaBarraProgresso.Percentual);
+        public static readonly BindableProperty ValorMaximoProperty = Criar(nameof(ValorMaximo), typeof(double), 100d);
+        public static readonly BindableProperty RaioBordaProperty = Criar(nameof(RaioBorda), typeof(float), 0f);
 
         readonly Grid grade = new Grid { ColumnSpacing = 0, RowSpacing = 0 };
         readonly BoxView barra = new BoxView();
@@ -47,25 +46,24 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
             Atualizar();
         }
 
-        /// <summary>Progress, 0 to ValorMaximo.</summary>
-        public double ValorAtual
-        {
-            get => (double)GetValue(ValorAtualProperty);
-            set => SetValue(ValorAtualProperty, value);
-        }
-
-        /// <summary>The value of a full bar.</summary>
+        /// <summary>The value at which the bar is full.</summary>
         public double ValorMaximo
         {
             get => (double)GetValue(ValorMaximoProperty);
             set => SetValue(ValorMaximoProperty, value);
         }
 
-        /// <summary>Kept for a renderer to round the bar's corners.</summary>
         public float RaioBorda
         {
             get => (float)GetValue(RaioBordaProperty);
             set => SetValue(RaioBordaProperty, value);
+        }
+
+        /// <summary>Progress, 0 to ValorMaximo (100 unless set: percent).</summary>
+        public double ValorAtual
+        {
+            get => (double)GetValue(ValorAtualProperty);
+            set => SetValue(ValorAtualProperty, value);
         }
 
         public Color Cor
@@ -104,7 +102,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
 
         void Atualizar()
         {
-            var feito = ValorMaximo > 0 ? Math.Max(0, Math.Min(100, ValorAtual / ValorMaximo * 100)) : 0;
+            var feito = ValorMaximo > 0 ? Math.Max(0, Math.Min(100, ValorAtual * 100 / ValorMaximo)) : 0;
             grade.ColumnDefinitions[0].Width = new GridLength(feito, GridUnitType.Star);
             grade.ColumnDefinitions[1].Width = new GridLength(100 - feito, GridUnitType.Star);
             grade.BackgroundColor = CorFundo;
@@ -113,8 +111,9 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
             barra.IsVisible = feito > 0;
             legenda.FontSize = TamanhoFonteLegenda;
             var valor = feito.ToString("0.#", CultureInfo.CurrentCulture);
-            legenda.IsVisible = TipoLegenda != TipoLegendaBarraProgresso.Nenhuma;
-            legenda.Text = TipoLegenda == TipoLegendaBarraProgresso.Texto ? $"{valor} de 100" : $"{valor}%";
+            legenda.Text = TipoLegenda == TipoLegendaBarraProgresso.Nenhuma ? null
+                : TipoLegenda == TipoLegendaBarraProgresso.Texto ? $"{ValorAtual.ToString("0.#", CultureInfo.CurrentCulture)} de {ValorMaximo.ToString("0.#", CultureInfo.CurrentCulture)}"
+                : $"{valor}%";
         }
     }
 }

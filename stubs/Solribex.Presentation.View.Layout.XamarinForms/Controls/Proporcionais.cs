@@ -8,12 +8,15 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
     {
     }
 
-    /// <summary>
-    /// A frame; PressedColor, BorderThickness, the pressed effect and the shadow are kept for a
-    /// renderer to draw.
-    /// </summary>
+    /// <summary>A frame; the pressed effect, border and shadow are kept for a renderer to draw.</summary>
     public class ProportionalFrame : Frame
     {
+        public static readonly BindableProperty PressedColorProperty =
+            BindableProperty.Create(nameof(PressedColor), typeof(Color), typeof(ProportionalFrame), Color.Default);
+
+        public static readonly BindableProperty BorderThicknessProperty =
+            BindableProperty.Create(nameof(BorderThickness), typeof(double), typeof(ProportionalFrame), 1d);
+
         public static readonly BindableProperty PressedEffectIntervalProperty =
             BindableProperty.Create(nameof(PressedEffectInterval), typeof(double), typeof(ProportionalFrame), 0d);
 
@@ -21,25 +24,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
             BindableProperty.Create(nameof(ShadowColor), typeof(Color), typeof(ProportionalFrame), Color.Default);
 
         public static readonly BindableProperty ShadowThicknessProperty =
-            BindableProperty.Create(nameof(ShadowThickness), typeof(double), typeof(ProportionalFrame), 0d);
-
-        public static readonly BindableProperty PressedColorProperty =
-            BindableProperty.Create(nameof(PressedColor), typeof(Color), typeof(ProportionalFrame), Color.Default);
-
-        public static readonly BindableProperty BorderThicknessProperty =
-            BindableProperty.Create(nameof(BorderThickness), typeof(double), typeof(ProportionalFrame), 1d);
-
-        public Color PressedColor
-        {
-            get => (Color)GetValue(PressedColorProperty);
-            set => SetValue(PressedColorProperty, value);
-        }
-
-        public double BorderThickness
-        {
-            get => (double)GetValue(BorderThicknessProperty);
-            set => SetValue(BorderThicknessProperty, value);
-        }
+            BindableProperty.Create(nameof(ShadowThickness), typeof(float), typeof(ProportionalFrame), 0f);
 
         public double PressedEffectInterval
         {
@@ -53,10 +38,22 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
             set => SetValue(ShadowColorProperty, value);
         }
 
-        public double ShadowThickness
+        public float ShadowThickness
         {
-            get => (double)GetValue(ShadowThicknessProperty);
+            get => (float)GetValue(ShadowThicknessProperty);
             set => SetValue(ShadowThicknessProperty, value);
+        }
+
+        public Color PressedColor
+        {
+            get => (Color)GetValue(PressedColorProperty);
+            set => SetValue(PressedColorProperty, value);
+        }
+
+        public double BorderThickness
+        {
+            get => (double)GetValue(BorderThicknessProperty);
+            set => SetValue(BorderThicknessProperty, value);
         }
     }
 

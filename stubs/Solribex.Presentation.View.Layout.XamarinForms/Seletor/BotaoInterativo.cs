@@ -2,7 +2,6 @@
 // Xamarin.Forms views): a frame showing the model's title whose tap calls the model's Acionar().
 using System.ComponentModel;
 using Solribex.Presentation.View.Components;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 using Xamarin.Forms;
 
 namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
@@ -11,7 +10,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
     /// The frame, title label and tap the buttons share. The button follows its model: title and
     /// Habilitado (a disabled button does not act).
     /// </summary>
-    public abstract class BotaoInterativoBase : ProportionalFrame
+    public abstract class BotaoInterativoBase : Controls.ProportionalFrame
     {
         public static readonly BindableProperty CorFundoProperty = Criar(nameof(CorFundo), typeof(Color), Color.Default);
         public static readonly BindableProperty CorTituloProperty = Criar(nameof(CorTitulo), typeof(Color), Color.Default);
@@ -90,7 +89,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
         protected override ModeloApresentacaoBotaoInterativo Modelo => ModeloApresentacaoBotaoInterativo;
     }
 
-    /// <summary>The model and the selected colour of the buttons that stay selected.</summary>
+    /// <summary>The selectable buttons' model and selected colour.</summary>
     public abstract class BotaoInterativoSelecionavelBase : BotaoInterativoBase
     {
         public static readonly BindableProperty ModeloApresentacaoBotaoInterativoSelecionavelProperty =
@@ -114,11 +113,41 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
 
     /// <summary>
     /// A button that stays selected: while its model is Selecionado it shows "Selecionado" under
-    /// the title on CorFundoSelecionado. The pressed effect and shadow are kept for a renderer.
+    /// the title on CorFundoSelecionado.
     /// </summary>
     public class BotaoInterativoSelecionavel : BotaoInterativoSelecionavelBase
     {
         Label selecionado;
+
+        public ModeloApresentacaoBotaoInterativoSelecionavel ModeloApresentacaoBotaoInterativoSelecionavel
+        {
+            get => (ModeloApresentacaoBotaoInterativoSelecionavel)GetValue(ModeloApresentacaoBotaoInterativoSelecionavelProperty);
+            set => SetValue(ModeloApresentacaoBotaoInterativoSelecionavelProperty, value);
+        }
+
+        public Color CorFundoSelecionado
+        {
+            get => (Color)GetValue(CorFundoSelecionadoProperty);
+            set => SetValue(CorFundoSelecionadoProperty, value);
+        }
+
+        public double PressedEffectInterval
+        {
+            get => (double)GetValue(PressedEffectIntervalProperty);
+            set => SetValue(PressedEffectIntervalProperty, value);
+        }
+
+        public Color ShadowColor
+        {
+            get => (Color)GetValue(ShadowColorProperty);
+            set => SetValue(ShadowColorProperty, value);
+        }
+
+        public double ShadowThickness
+        {
+            get => (double)GetValue(ShadowThicknessProperty);
+            set => SetValue(ShadowThicknessProperty, value);
+        }
 
         protected override ModeloApresentacaoBotaoInterativo Modelo => ModeloApresentacaoBotaoInterativoSelecionavel;
 

@@ -1,5 +1,5 @@
 // Stand-in for the maker's layout library: a button with an image and a text (replacement,
-// plain Xamarin.Forms views): a frame showing the text whose tap runs Comando.
+// plain Xamarin.Forms views); a tap runs Comando.
 using System.Windows.Input;
 using Xamarin.Forms;
 
@@ -11,28 +11,30 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesCo
             BindableProperty.Create(nameof(Comando), typeof(ICommand), typeof(BotaoComImagem), null,
                 propertyChanged: (b, o, n) => ((BotaoComImagem)b).toque.Command = (ICommand)n);
 
+        public static readonly BindableProperty ImagemProperty =
+            BindableProperty.Create(nameof(Imagem), typeof(string), typeof(BotaoComImagem), null,
+                propertyChanged: (b, o, n) => ((BotaoComImagem)b).imagem.Source = (string)n);
+
         public static readonly BindableProperty TextoProperty =
             BindableProperty.Create(nameof(Texto), typeof(string), typeof(BotaoComImagem), null,
-                propertyChanged: (b, o, n) => ((BotaoComImagem)b).rotulo.Text = (string)n);
+                propertyChanged: (b, o, n) => ((BotaoComImagem)b).texto.Text = (string)n);
 
         public static readonly BindableProperty CorTextoProperty =
             BindableProperty.Create(nameof(CorTexto), typeof(Color), typeof(BotaoComImagem), Color.Default,
-                propertyChanged: (b, o, n) => ((BotaoComImagem)b).rotulo.TextColor = (Color)n);
+                propertyChanged: (b, o, n) => ((BotaoComImagem)b).texto.TextColor = (Color)n);
 
         public static readonly BindableProperty TamanhoTextoProperty =
             BindableProperty.Create(nameof(TamanhoTexto), typeof(float), typeof(BotaoComImagem), 14f,
-                propertyChanged: (b, o, n) => ((BotaoComImagem)b).rotulo.FontSize = (float)n);
-
-        /// <summary>The image's embedded resource; kept for a renderer, the text is what shows here.</summary>
-        public static readonly BindableProperty ImagemProperty =
-            BindableProperty.Create(nameof(Imagem), typeof(string), typeof(BotaoComImagem), null);
+                propertyChanged: (b, o, n) => ((BotaoComImagem)b).texto.FontSize = (float)n);
 
         readonly TapGestureRecognizer toque = new TapGestureRecognizer();
-        readonly Label rotulo = new Label { HorizontalTextAlignment = TextAlignment.Center };
+        readonly ImageSolribex imagem = new ImageSolribex();
+        readonly Label texto = new Label { HorizontalTextAlignment = TextAlignment.Center };
 
         public BotaoComImagem()
         {
-            Content = rotulo;
+            Padding = 0;
+            Content = new StackLayout { Spacing = 0, Children = { imagem, texto } };
             GestureRecognizers.Add(toque);
         }
 
@@ -40,6 +42,12 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesCo
         {
             get => (ICommand)GetValue(ComandoProperty);
             set => SetValue(ComandoProperty, value);
+        }
+
+        public string Imagem
+        {
+            get => (string)GetValue(ImagemProperty);
+            set => SetValue(ImagemProperty, value);
         }
 
         public string Texto
@@ -58,12 +66,6 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesCo
         {
             get => (float)GetValue(TamanhoTextoProperty);
             set => SetValue(TamanhoTextoProperty, value);
-        }
-
-        public string Imagem
-        {
-            get => (string)GetValue(ImagemProperty);
-            set => SetValue(ImagemProperty, value);
         }
     }
 }

@@ -1,24 +1,25 @@
 // Stand-in for the maker's layout library: a floating reading of the operation (replacement,
-// plain Xamarin.Forms views): a label with the reading's name, value and unit.
+// plain Xamarin.Forms views): its kind and its value, as text.
 using System.Globalization;
 using Xamarin.Forms;
 
 namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.IndicadoresFlutuantes
 {
-    /// <summary>What a reading shows.</summary>
     public enum EnumTipoIndicador
     {
-        Velocidade
+        Velocidade,
+        AreaAplicada,
+        Dose
     }
 
     public class IndicadorDeOperacao : ContentView
     {
-        public static readonly BindableProperty ValorProperty =
-            BindableProperty.Create(nameof(Valor), typeof(object), typeof(IndicadorDeOperacao), null,
-                propertyChanged: (b, o, n) => ((IndicadorDeOperacao)b).Mostrar());
-
         public static readonly BindableProperty TipoIndicadorProperty =
             BindableProperty.Create(nameof(TipoIndicador), typeof(EnumTipoIndicador), typeof(IndicadorDeOperacao), EnumTipoIndicador.Velocidade,
+                propertyChanged: (b, o, n) => ((IndicadorDeOperacao)b).Mostrar());
+
+        public static readonly BindableProperty ValorProperty =
+            BindableProperty.Create(nameof(Valor), typeof(object), typeof(IndicadorDeOperacao), null,
                 propertyChanged: (b, o, n) => ((IndicadorDeOperacao)b).Mostrar());
 
         public static readonly BindableProperty CorDeFundoTituloProperty =
@@ -32,17 +33,16 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Indicado
             Mostrar();
         }
 
-        /// <summary>The reading: a number, or a text when it cannot be read.</summary>
-        public object Valor
-        {
-            get => GetValue(ValorProperty);
-            set => SetValue(ValorProperty, value);
-        }
-
         public EnumTipoIndicador TipoIndicador
         {
             get => (EnumTipoIndicador)GetValue(TipoIndicadorProperty);
             set => SetValue(TipoIndicadorProperty, value);
+        }
+
+        public object Valor
+        {
+            get => GetValue(ValorProperty);
+            set => SetValue(ValorProperty, value);
         }
 
         public Color CorDeFundoTitulo
@@ -53,8 +53,8 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Indicado
 
         void Mostrar()
         {
-            var valor = Valor is float numero ? numero.ToString("0.0", CultureInfo.CurrentCulture) : Valor?.ToString() ?? "-";
-            texto.Text = $"Velocidade: {valor} km/h";
+            var unidade = TipoIndicador == EnumTipoIndicador.Velocidade ? "km/h" : TipoIndicador == EnumTipoIndicador.AreaAplicada ? "ha" : "kg/ha";
+            texto.Text = string.Format(CultureInfo.CurrentCulture, "{0}: {1:0.0} {2}", TipoIndicador, Valor ?? 0f, unidade);
         }
     }
 }
