@@ -55,12 +55,26 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.InversaoDependencia
             yield return CreateSingleton<ConfiguracaoEnderecoSensorDeTrabalhoViewModel>();
             yield return CreateSingleton<ConfigurarAntenaViewModel>();
             yield return CreateSingleton<EncherTanqueViewModel>();
+            yield return CreateSingleton<ConfiguracaoDeInstalacaoViewModel>();
+            yield return CreateSingleton<ConfigurarProdutoViewModel>();
+            yield return CreateSingleton<ConfigurarSensorDeTrabalhoViewModel>();
+            yield return CreateSingleton<ConfigurarControleDoDiscoDistribuicaoViewModel>();
+            yield return CreateSingleton<ConfigurarSecaoViewModel>();
+            yield return CreateSingleton<TamanhoDasSecoesViewModel<object, object>>();
+            yield return CreateSingleton<DistanciaEntreGpsAplicacaoViewModel<object, object>>();
+            yield return CreateSingleton<DoseTeoricaViewModel>();
+            yield return CreateSingleton<EstimarVazaoOleoViewModel>();
 
             // Information and electronics address screens.
 
             // Tests and calibration checks.
 
             // Pop-ups.
+            yield return CreateSingleton<AvisoDeSensorTrabalhoPopUpViewModel>();
+            yield return CreateSingleton<AvisoDeVelocidadeTrabalhoPopUpViewModel>();
+            yield return CreateSingleton<AvisoVazaoDeOleoCilindradaPopUpViewModel>();
+            yield return CreateSingleton<AvisoVazaoDeOleoValorRpmPopUpViewModel>();
+            yield return CreateSingleton<AvisoVazaoDeOleoVazaoPopUpViewModel>();
 
             // Main menu reached from sign-in.
         }

@@ -104,6 +104,10 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.InversaoDependencia
                 // time.
                 yield return CreateSingleton<AvisoDeVelocidadeTrabalhoPopUp>().WithAbstractions();
                 yield return CreateSingleton<MotorConfiguracaoAvancadaPopUp>().WithAbstractions();
+                yield return CreateSingleton<AvisoDeSensorTrabalhoPopUp>().WithAbstractions();
+                yield return CreateSingleton<AvisoVazaoDeOleoCilindradaPopUp>().WithAbstractions();
+                yield return CreateSingleton<AvisoVazaoDeOleoValorRpmPopUp>().WithAbstractions();
+                yield return CreateSingleton<AvisoVazaoDeOleoVazaoPopUp>().WithAbstractions();
 
 				yield return CreateSingleton<PaginaListaDeLinhasRetaPopUp>().WithAbstractions();
                 yield return CreateSingleton<PaginaListaDeLinhasCurvaPopUp>().WithAbstractions();
