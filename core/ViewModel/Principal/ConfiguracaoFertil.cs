@@ -1,109 +1,170 @@
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.Enums;
+using Solribex.Maquina.Cadastro.DominioCapacidade.Mensagens.ModuloBase.Trabalhos.Dados;
+using Solribex.Maquina.Controladores.ModeloAplicacao;
+using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
+using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo;
 using Solribex.Maquina.Mensagens.ModuloOperacao.SessoesDoDispositivo.Dados;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.Components.Seletor;
+using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
+    /// <summary>
+    /// A work module on a device session: the machine it drives, its four central contents
+    /// (Configuração, Operação, Navegação, Relatório) and the left bar that switches them; Sair
+    /// finishes the module. The guide module adds its right bar (see
+    /// <see cref="ISeletorModeloApresentacaoFertil"/>); in the other modules those commands are null.
+    /// </summary>
     public abstract class ConfiguracaoFertil : PresentationModelBase<SessaoDoDispositivo, Void>
     {
-        public System.Windows.Input.ICommand BotaoApagarLinhaTiroReto { get; set; }
+        readonly List<ConteudoCentralFertil> conteudos;
 
-        public System.Windows.Input.ICommand BotaoBussola { get; set; }
+        protected ConfiguracaoFertil(Dispositivo dispositivo, ConteudoCentralFertil configuracao, ConteudoCentralFertil operacao,
+            ConteudoCentralFertil navegacao, ConteudoCentralFertil relatorio)
+        {
+            Dispositivo = dispositivo;
+            conteudos = new List<ConteudoCentralFertil> { configuracao, operacao, navegacao, relatorio };
+            foreach (var conteudo in conteudos)
+                conteudo.ConfiguracaoFertil = this;
+            ConteudosPrincipais = new ObservableCollection<IModeloApresentacaoConteudoPrincipal>(conteudos);
 
-        public System.Windows.Input.ICommand BotaoCriarBandeira { get; set; }
+            ExibirConfiguracao = new SynchronizedCommand(() => Exibir(EnumTelaRoot.Configuracao));
+            ExibirOperacao = new SynchronizedCommand(() => Exibir(EnumTelaRoot.Operacao));
+            ExibirNavegacao = new SynchronizedCommand(() => Exibir(EnumTelaRoot.Navegacao));
+            ExibirRelatorio = new SynchronizedCommand(() => Exibir(EnumTelaRoot.Relatorio));
+            Sair = new SynchronizedCommand(Encerrar);
+            BotaoPower = new SynchronizedCommand(() =>
+                ModeloAplicacaoControladorFertil.DefinirAplicacao(!ModeloAplicacaoControladorFertil.Controlador.StatusControlador.Status));
 
-        public System.Windows.Input.ICommand BotaoCriarBordadura { get; set; }
+            EnumTelaRoot = EnumTelaRoot.Configuracao;
+            ConteudoAtual = configuracao;
+        }
 
-        public System.Windows.Input.ICommand BotaoCurvaAB { get; set; }
+        protected Dispositivo Dispositivo { get; }
 
-        public System.Windows.Input.ICommand BotaoCurvaLivre { get; set; }
+        /// <summary>The session the module runs on.</summary>
+        public SessaoDoDispositivo Sessao { get; private set; }
 
-        public System.Windows.Input.ICommand BotaoGerenciarABCurva { get; set; }
+        public ObservableCollection<IModeloApresentacaoConteudoPrincipal> ConteudosPrincipais { get; }
 
-        public System.Windows.Input.ICommand BotaoGerenciarABReta { get; set; }
+        /// <summary>The content shown in the centre; the page follows its PropertyChanged.</summary>
+        public IModeloApresentacaoConteudoPrincipal ConteudoAtual { get; private set; }
 
-        public System.Windows.Input.ICommand BotaoGravarCurvaLivre { get; set; }
+        /// <summary>Which of the four contents is shown; set before <see cref="ConteudoAtual"/>.</summary>
+        public EnumTelaRoot EnumTelaRoot { get; private set; }
 
-        public System.Windows.Input.ICommand BotaoMostrarOcultarBordadura { get; set; }
+        public ModeloAplicacaoControladorFertil ModeloAplicacaoControladorFertil => Dispositivo.ControladorFertil;
 
-        public System.Windows.Input.ICommand BotaoMostrarOcultarMargemBordadura { get; set; }
+        public ModeloAplicacaoControladorVeiculoGuia ModeloAplicacaoControladorVeiculo => Dispositivo.ControladorVeiculoGuia;
 
-        public System.Windows.Input.ICommand BotaoOcultarExibirBandeira { get; set; }
+        /// <summary>The controllers and the vehicles working, as the map shows them.</summary>
+        public MonitorDispositivos MonitorDispositivos => Dispositivo.MonitorDispositivos;
 
-        public System.Windows.Input.ICommand BotaoPontoA { get; set; }
+        /// <summary>The machine's critical alarms, the newest first.</summary>
+        public ObservableCollection<AlarmeDaMaquina> ListaAlarmesCriticos => Dispositivo.Alarmes.AlarmesCriticos;
 
-        public System.Windows.Input.ICommand BotaoPontoB { get; set; }
+        /// <summary>The work maps loaded on the first power-on that found one.</summary>
+        public ObservableCollection<InformacaoShapePoligono> ColecaoDeInformacaoShapePoligono { get; } =
+            new ObservableCollection<InformacaoShapePoligono>();
 
-        public System.Windows.Input.ICommand BotaoPower { get; set; }
+        public ICommand ExibirConfiguracao { get; }
 
-        public System.Windows.Input.ICommand BotaoReajustar { get; set; }
+        public ICommand ExibirOperacao { get; }
 
-        public System.Windows.Input.ICommand BotaoRealinhar { get; set; }
+        public ICommand ExibirNavegacao { get; }
 
-        public System.Windows.Input.ICommand BotaoRealinharBordadura { get; set; }
+        public ICommand ExibirRelatorio { get; }
 
-        public System.Windows.Input.ICommand BotaoRetaAB { get; set; }
+        public ICommand Sair { get; }
 
-        public System.Windows.Input.ICommand BotaoTesoura { get; set; }
+        /// <summary>Switches the application on the machine on or off.</summary>
+        public ICommand BotaoPower { get; }
 
-        public System.Windows.Input.ICommand BotaoVoltarMenu { get; set; }
+        public ICommand ExibirDose { get; protected set; }
+        public ICommand ExibirAlarme { get; protected set; }
+        public ICommand ExibirTrabalho { get; protected set; }
+        public ICommand BotaoCriarBordadura { get; protected set; }
+        public ICommand BotaoMostrarOcultarBordadura { get; protected set; }
+        public ICommand BotaoMostrarOcultarMargemBordadura { get; protected set; }
+        public ICommand BotaoRealinharBordadura { get; protected set; }
+        public ICommand BotaoPontoA { get; protected set; }
+        public ICommand BotaoPontoB { get; protected set; }
+        public ICommand BotaoBussola { get; protected set; }
+        public ICommand BotaoReajustar { get; protected set; }
+        public ICommand BotaoApagarLinhaTiroReto { get; protected set; }
+        public ICommand BotaoGravarCurvaLivre { get; protected set; }
+        public ICommand BotaoCriarBandeira { get; protected set; }
+        public ICommand BotaoOcultarExibirBandeira { get; protected set; }
+        public ICommand BotaoTesoura { get; protected set; }
+        public ICommand BotaoRealinhar { get; protected set; }
+        public ICommand BotaoVoltarMenu { get; protected set; }
+        public ICommand BotaoGerenciarABCurva { get; protected set; }
+        public ICommand BotaoGerenciarABReta { get; protected set; }
+        public ICommand BotaoRetaAB { get; protected set; }
+        public ICommand BotaoCurvaAB { get; protected set; }
+        public ICommand BotaoCurvaLivre { get; protected set; }
 
-        public System.Windows.Input.ICommand ExibirAlarme { get; set; }
+        /// <summary>The machine's work recorded so far, or null while nothing has been applied.</summary>
+        public Task<InformacaoShapePoligono> CarregarShapeAoInicializar() => Task.FromResult(Dispositivo.CarregarTrabalhos());
 
-        public System.Windows.Input.ICommand ExibirConfiguracao { get; set; }
+        /// <summary>The contents run with the module, so their commands open screens in its context.</summary>
+        protected override void AoIniciar(SessaoDoDispositivo input)
+        {
+            Sessao = input;
+            foreach (var conteudo in conteudos)
+                conteudo.RunAsync(Void.Value, Contexto);
+        }
 
-        public System.Windows.Input.ICommand ExibirDose { get; set; }
+        void Exibir(EnumTelaRoot tela)
+        {
+            EnumTelaRoot = tela;
+            ConteudoAtual = conteudos[(int)tela];
+        }
 
-        public System.Windows.Input.ICommand ExibirNavegacao { get; set; }
-
-        public System.Windows.Input.ICommand ExibirOperacao { get; set; }
-
-        public System.Windows.Input.ICommand ExibirRelatorio { get; set; }
-
-        public System.Windows.Input.ICommand ExibirTrabalho { get; set; }
-
-        public System.Windows.Input.ICommand Sair { get; set; }
-
-        public System.Collections.ObjectModel.ObservableCollection<Solribex.Presentation.View.Components.Seletor.IModeloApresentacaoConteudoPrincipal> ConteudosPrincipais { get; set; }
-
-        public Solribex.Presentation.View.Components.Seletor.IModeloApresentacaoConteudoPrincipal ConteudoAtual { get; set; }
-
-        public Solribex.Aplicacao.Fertil.BasicFertil.Core.Enums.EnumTelaRoot EnumTelaRoot { get; set; }
-
-        public Solribex.Maquina.Controladores.ModeloAplicacao.Fertil.ModeloAplicacaoControladorFertilMotorHidraulico ModeloAplicacaoControladorFertil { get; set; }
-
-        public System.Collections.ObjectModel.ObservableCollection<Solribex.Maquina.Cadastro.DominioCapacidade.Mensagens.ModuloBase.Trabalhos.Dados.InformacaoShapePoligono> ColecaoDeInformacaoShapePoligono { get; set; }
-
-        public System.Threading.Tasks.Task<Solribex.Maquina.Cadastro.DominioCapacidade.Mensagens.ModuloBase.Trabalhos.Dados.InformacaoShapePoligono> CarregarShapeAoInicializar() => null;
+        void Encerrar()
+        {
+            foreach (var conteudo in conteudos)
+                conteudo.Finish(Void.Value);
+            Finish(Void.Value);
+        }
     }
 
-    // SHELL: compile-only placeholder.
+    /// <summary>What the module page's bars run: the left bar and the guide module's right bar.</summary>
     public interface ISeletorModeloApresentacaoFertil
     {
-    }
-}
-
-namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal
-{
-    // SHELL: compile-only placeholder.
-    public class MenusInterativosDoPopUp
-    {
-        public System.Windows.Input.ICommand ComandoBtnAvaliarCalibracaoSecao { get; set; }
-
-        public System.Windows.Input.ICommand ComandoBtnConfiguracaoDeControle { get; set; }
-
-        public System.Windows.Input.ICommand ComandoBtnConfiguracaoDePulsos { get; set; }
-
-        public System.Windows.Input.ICommand ComandoBtnConfigurarTanque { get; set; }
-
-        public System.Windows.Input.ICommand ComandoBtnEncherTanque { get; set; }
-
-        public System.Windows.Input.ICommand ComandoBtnEnderecoDaEletronicaProduto { get; set; }
-
-        public System.Windows.Input.ICommand ComandoBtnTesteCalibracaoSecao { get; set; }
-
-        public System.Windows.Input.ICommand ComandoBtnTesteRpmMaximo { get; set; }
-
+        ICommand ExibirConfiguracao { get; }
+        ICommand ExibirOperacao { get; }
+        ICommand ExibirNavegacao { get; }
+        ICommand ExibirRelatorio { get; }
+        ICommand Sair { get; }
+        ICommand BotaoPower { get; }
+        ICommand ExibirDose { get; }
+        ICommand ExibirAlarme { get; }
+        ICommand ExibirTrabalho { get; }
+        ICommand BotaoCriarBordadura { get; }
+        ICommand BotaoMostrarOcultarBordadura { get; }
+        ICommand BotaoMostrarOcultarMargemBordadura { get; }
+        ICommand BotaoRealinharBordadura { get; }
+        ICommand BotaoPontoA { get; }
+        ICommand BotaoPontoB { get; }
+        ICommand BotaoBussola { get; }
+        ICommand BotaoReajustar { get; }
+        ICommand BotaoApagarLinhaTiroReto { get; }
+        ICommand BotaoGravarCurvaLivre { get; }
+        ICommand BotaoCriarBandeira { get; }
+        ICommand BotaoOcultarExibirBandeira { get; }
+        ICommand BotaoTesoura { get; }
+        ICommand BotaoRealinhar { get; }
+        ICommand BotaoVoltarMenu { get; }
+        ICommand BotaoGerenciarABCurva { get; }
+        ICommand BotaoGerenciarABReta { get; }
+        ICommand BotaoRetaAB { get; }
+        ICommand BotaoCurvaAB { get; }
+        ICommand BotaoCurvaLivre { get; }
     }
 }

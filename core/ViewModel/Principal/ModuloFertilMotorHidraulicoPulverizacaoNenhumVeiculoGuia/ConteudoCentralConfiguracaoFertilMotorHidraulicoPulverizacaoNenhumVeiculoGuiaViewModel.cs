@@ -1,33 +1,56 @@
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using System.Windows.Input;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuia
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class ConteudoCentralConfiguracaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel : PresentationModelBase<Void, Void>
+    /// <summary>
+    /// The guide module's Configuração: the system, GPS, motor, tank and calibration menus, and
+    /// the vehicle's advanced settings. "Configuração do Guia" and "Configuração de Barra de Luz"
+    /// have no screen to open.
+    /// </summary>
+    public class ConteudoCentralConfiguracaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel : ConteudoCentralFertil
     {
-        public System.Windows.Input.ICommand ComandoConfiguracao { get; set; }
+        public ConteudoCentralConfiguracaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel()
+        {
+            ComandoInformacaoDoDispositivo = Abrir<InformacaoDoSistemaViewModel>();
+            ComandoConfiguracaoProduto = Abrir<ConfiguracaoAplicativoViewModel>();
+            ComandoInformacaoGps = Abrir<InformacaoDoGpsViewModel>();
+            ComandoConfigurarAntena = Abrir<ConfigurarAntenaViewModel>();
+            ComandoConfiguracao = Abrir<MotorConfiguracaoAvancadaPopUpViewModel>();
+            ComandoConfigurarImplemento = Abrir<ConfigurarSecaoViewModel>();
+            ComandoConfiguracaoDeslocamentoDeAntena = new Solribex.Presentation.View.SynchronizedCommand(() =>
+                Contexto.RunAsync<DistanciaEntreGpsAplicacaoViewModel<object, object>, object, object>(null));
+            ComandoConfiguracaoDeSecao = Abrir<ConfigurarSecaoViewModel>();
+            MenusInterativosDoPopUp = CriarMenusInterativos();
+        }
 
-        public System.Windows.Input.ICommand ComandoConfiguracaoBarraDeLuz { get; set; }
+        /// <summary>True while no popup menu of this content is opening.</summary>
+        public bool Esperar { get; set; } = true;
 
-        public System.Windows.Input.ICommand ComandoConfiguracaoDeSecao { get; set; }
+        public ICommand ComandoInformacaoDoDispositivo { get; }
 
-        public System.Windows.Input.ICommand ComandoConfiguracaoDeslocamentoDeAntena { get; set; }
+        public ICommand ComandoConfiguracaoProduto { get; }
 
-        public System.Windows.Input.ICommand ComandoConfiguracaoProduto { get; set; }
+        public ICommand ComandoInformacaoGps { get; }
 
-        public System.Windows.Input.ICommand ComandoConfigurarAntena { get; set; }
+        public ICommand ComandoConfigurarAntena { get; }
 
-        public System.Windows.Input.ICommand ComandoConfigurarGuia { get; set; }
+        /// <summary>The motor's "Configuração Avançada": control, pulses and address.</summary>
+        public ICommand ComandoConfiguracao { get; }
 
-        public System.Windows.Input.ICommand ComandoConfigurarImplemento { get; set; }
+        public ICommand ComandoConfigurarGuia { get; }
 
-        public System.Windows.Input.ICommand ComandoInformacaoDoDispositivo { get; set; }
+        public ICommand ComandoConfigurarImplemento { get; }
 
-        public System.Windows.Input.ICommand ComandoInformacaoGps { get; set; }
+        public ICommand ComandoConfiguracaoDeslocamentoDeAntena { get; }
 
-        public bool Esperar { get; set; }
+        public ICommand ComandoConfiguracaoDeSecao { get; }
 
-        public Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.MenusInterativosDoPopUp MenusInterativosDoPopUp { get; set; }
+        public ICommand ComandoConfiguracaoBarraDeLuz { get; }
+
+        public MenusInterativosDoPopUp MenusInterativosDoPopUp { get; }
     }
 }

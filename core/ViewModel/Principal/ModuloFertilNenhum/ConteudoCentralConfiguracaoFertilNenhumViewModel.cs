@@ -1,17 +1,27 @@
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using System.Windows.Input;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilNenhum
 {
-    // SHELL: compile-only placeholder, to be replaced by the real view model.
-    public class ConteudoCentralConfiguracaoFertilNenhumViewModel : PresentationModelBase<Void, Void>
+    /// <summary>The Configuração of the module with no drive: system, GPS, motor settings, tank and calibration.</summary>
+    public class ConteudoCentralConfiguracaoFertilNenhumViewModel : ConteudoCentralFertil
     {
-        public System.Windows.Input.ICommand ComandoConfiguracaoProduto { get; set; }
+        public ConteudoCentralConfiguracaoFertilNenhumViewModel()
+        {
+            ComandoInformacaoDoSistema = Abrir<InformacaoDoSistemaViewModel>();
+            ComandoConfiguracaoProduto = Abrir<ConfiguracaoAplicativoViewModel>();
+            ComandoInformacaoGps = Abrir<InformacaoDoGpsViewModel>();
+            MenusInterativosDoPopUp = CriarMenusInterativos();
+        }
 
-        public System.Windows.Input.ICommand ComandoInformacaoDoSistema { get; set; }
+        public ICommand ComandoInformacaoDoSistema { get; }
 
-        public System.Windows.Input.ICommand ComandoInformacaoGps { get; set; }
+        public ICommand ComandoConfiguracaoProduto { get; }
 
-        public Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.MenusInterativosDoPopUp MenusInterativosDoPopUp { get; set; }
+        public ICommand ComandoInformacaoGps { get; }
+
+        public MenusInterativosDoPopUp MenusInterativosDoPopUp { get; }
     }
 }
