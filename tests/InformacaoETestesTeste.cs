@@ -181,6 +181,26 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         }
 
         [Fact]
+        public void VoltarDoAparelhoNoMeioDoTesteParaSemResultado()
+        {
+            var sessao = Sessao.Iniciar();
+            sessao.Tocar("Fertil+Guia");
+            sessao.Tocar("btnCalibrar");
+            sessao.Tocar("Teste de RPM Máximo");
+            var modelo = ((TesteDeRpmMaximoSecao)sessao.Tela.Pagina).ModeloApresentacao;
+
+            sessao.Tocar("Testar");
+            sessao.Tocar("Testar");
+            EsperarProgresso(sessao, () => modelo.BarraDeProgressoValorAtual);
+            sessao.Voltar();
+            sessao.Esperar(TimeSpan.FromMilliseconds(200));
+
+            Assert.False(Maquina(sessao).TestandoMotor);
+            Assert.Equal(0f, Maquina(sessao).RpmMaximoMedido);
+            Assert.DoesNotContain("TesteDeRpmMaximoSecao", sessao.Mostrar());
+        }
+
+        [Fact]
         public void EstimarVazaoDeOleoAbreAEstimativaComORpmMedido()
         {
             var sessao = Abrir<TesteDeRpmMaximoSecaoViewModel>();

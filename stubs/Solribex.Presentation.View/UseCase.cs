@@ -41,7 +41,11 @@ namespace Solribex.Presentation.View.UseCase
             var atual = execucao = new TaskCompletionSource<TOutput>();
             Contexto = context;
             // A run cancelled from outside (the page closed by the platform) ends with no result.
-            cancellationToken.Register(() => atual.TrySetResult(default));
+            cancellationToken.Register(() =>
+            {
+                if (atual.TrySetResult(default))
+                    AoFecharDeFora();
+            });
             try
             {
                 AoIniciar(input);
@@ -55,6 +59,11 @@ namespace Solribex.Presentation.View.UseCase
 
         /// <summary>Runs when the screen opens, before the user acts.</summary>
         protected virtual void AoIniciar(TInput input)
+        {
+        }
+
+        /// <summary>Runs when the platform closed the screen (hardware back) before it finished.</summary>
+        protected virtual void AoFecharDeFora()
         {
         }
 

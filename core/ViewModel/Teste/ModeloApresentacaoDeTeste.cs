@@ -11,7 +11,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Teste
     /// <summary>
     /// A test screen. Its button asks through the test's warning popup (TAviso) and, when the user
     /// confirms and the value the test needs is given, runs the test on the machine, the bar
-    /// following its progress; pressed while the test runs, it stops it. Back stops it and closes.
+    /// following its progress; pressed while the test runs, it stops it. Back, the header's or the hardware one, stops it and closes.
     /// </summary>
     public abstract class ModeloApresentacaoDeTeste<TAviso> : PresentationModelBase<Void, Void>
     {
@@ -62,6 +62,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Teste
         }
 
         protected void Parar() => parar?.Cancel();
+
+        protected override void AoFecharDeFora() => Parar();
 
         /// <summary>
         /// Asks through the warning and starts the test if confirmed. Without its value the
