@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Rg.Plugins.Popup.Services;
 using Solribex.Aplicacao.Fertil.BasicFertil;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
@@ -21,6 +22,9 @@ namespace Host
             Plataforma = Plataforma.Iniciar();
             while (PopupNavigation.Instance.PopupStack.Count > 0)
                 PopupNavigation.Instance.PopAsync();
+            while (FilePicker.Escolhas.TryDequeue(out _))
+            {
+            }
             ConfiguracaoDoDispositivo.Atual = configuracao ?? ConfiguracaoDoDispositivo.Padrao;
             App = new App();
             Application.Current = App;
