@@ -1,49 +1,20 @@
 using System.Collections.ObjectModel;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp
 {
-    /// <summary>
-    /// "Gerenciar AB" of the curved AB lines: lists the lines the guidance controller recorded;
-    /// a tap on one selects it and closes the list, the bin deletes it, a tap outside closes.
-    /// </summary>
-    public class PaginaListaDeLinhasCurvaPopUpViewModel : PresentationModelBase<Void, Void>
+    /// <summary>"Gerenciar AB" of the curved AB lines.</summary>
+    public class PaginaListaDeLinhasCurvaPopUpViewModel : ModeloApresentacaoListaDeLinhas
     {
-        readonly ModeloAplicacaoControladorVeiculoGuia guia;
-
-        public PaginaListaDeLinhasCurvaPopUpViewModel(Dispositivo dispositivo)
+        public PaginaListaDeLinhasCurvaPopUpViewModel(Dispositivo dispositivo) : base(dispositivo, TipoDeLinha.CurvaAB)
         {
-            guia = dispositivo.ControladorVeiculoGuia;
         }
 
-        /// <summary>The names of the recorded lines.</summary>
-        public ObservableCollection<string> TipoDeLinhaCurva { get; } = new ObservableCollection<string>();
+        public ObservableCollection<string> TipoDeLinhaCurva => Linhas;
 
-        protected override void AoIniciar(Void input) => Listar();
+        public void LinhaSelecionadaCurvaPopUp(string nome) => Selecionar(nome);
 
-        public void LinhaSelecionadaCurvaPopUp(string nome)
-        {
-            guia.SelecionarLinha(nome);
-            Finish(Void.Value);
-        }
-
-        public void ApagarLinhaCurvaSelecionadaGerenciarAb(string nome)
-        {
-            guia.ApagarLinha(nome);
-            Listar();
-        }
-
-        /// <summary>Closes the list; the argument is what the tapped area holds, not a line.</summary>
-        public void FecharPopUpGerenciarAB(string origem) => Finish(Void.Value);
-
-        void Listar()
-        {
-            TipoDeLinhaCurva.Clear();
-            foreach (var nome in guia.NomesDasLinhas(TipoDeLinha.CurvaAB))
-                TipoDeLinhaCurva.Add(nome);
-        }
+        public void ApagarLinhaCurvaSelecionadaGerenciarAb(string nome) => Apagar(nome);
     }
 }
