@@ -62,7 +62,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel
             LerTanque();
         }
 
-        SynchronizedCommand Abrir<TPopUp>() => new SynchronizedCommand(() => Contexto.RunAsync<TPopUp, Void, Void>(Void.Value));
+        SynchronizedCommand Abrir<TPopUp>() => BotaoDeTela.Abrir<TPopUp>(() => Contexto);
 
         /// <summary>The tank's popup is the operation's: out of operation the card opens nothing.</summary>
         async Task AbrirTanque()

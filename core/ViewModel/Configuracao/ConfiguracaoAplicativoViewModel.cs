@@ -1,4 +1,3 @@
-using System.Threading.Tasks;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 using Solribex.Presentation.View;
@@ -14,8 +13,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao
         public ConfiguracaoAplicativoViewModel(Dispositivo dispositivo)
         {
             ModeloAplicacaoControladorFertil = dispositivo.ControladorFertil;
-            BtnConfigurarTanque = new SynchronizedCommand(() => Abrir<ConfigurarTanqueProdutoViewModel>());
-            BtnConfigurarVelocidade = new SynchronizedCommand(() => Abrir<ConfigurarVelocidadeDeTrabalhoViewModel>());
+            BtnConfigurarTanque = BotaoDeTela.Abrir<ConfigurarTanqueProdutoViewModel>(() => Contexto);
+            BtnConfigurarVelocidade = BotaoDeTela.Abrir<ConfigurarVelocidadeDeTrabalhoViewModel>(() => Contexto);
         }
 
         /// <summary>The view reaches the controller as ConfiguracaoFertil.ModeloAplicacaoControladorFertil.</summary>
@@ -32,7 +31,5 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao
         protected override void Salvar() => ModeloAplicacaoControladorFertil.ComandoAlteraParametro.Execute(null);
 
         protected override void Descartar() => ModeloAplicacaoControladorFertil.DescartarEdicao();
-
-        Task Abrir<TModelo>() => Contexto.RunAsync<TModelo, Void, Void>(Void.Value);
     }
 }

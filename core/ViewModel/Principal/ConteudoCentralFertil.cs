@@ -14,8 +14,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal
         public ConfiguracaoFertil ConfiguracaoFertil { get; internal set; }
 
         /// <summary>A command that opens the screen whose view model is TModel.</summary>
-        protected SynchronizedCommand Abrir<TModel>() =>
-            new SynchronizedCommand(() => Contexto.RunAsync<TModel, Void, Void>(Void.Value));
+        protected SynchronizedCommand Abrir<TModel>() => BotaoDeTela.Abrir<TModel>(() => Contexto);
 
         /// <summary>The popup menus' commands, each opening the screen its name gives.</summary>
         protected MenusInterativosDoPopUp CriarMenusInterativos() => new MenusInterativosDoPopUp(() => Contexto);

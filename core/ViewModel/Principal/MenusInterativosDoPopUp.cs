@@ -41,7 +41,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal
 
         public SynchronizedCommand ComandoBtnEnderecoDaEletronicaProduto { get; }
 
-        SynchronizedCommand Abrir<TModel>() =>
-            new SynchronizedCommand(() => contexto().RunAsync<TModel, Void, Void>(Void.Value));
+        SynchronizedCommand Abrir<TModel>() => BotaoDeTela.Abrir<TModel>(contexto);
     }
 }

@@ -78,8 +78,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloF
 
         public AlarmeDaMaquina UltimoAlarmeCritico { get; private set; }
 
-        SynchronizedCommand Abrir<TModel>() =>
-            new SynchronizedCommand(() => Contexto.RunAsync<TModel, Void, Void>(Void.Value));
+        SynchronizedCommand Abrir<TModel>() => BotaoDeTela.Abrir<TModel>(() => Contexto);
 
         void AoMudarAlarmes(object sender, PropertyChangedEventArgs e)
         {
