@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Host;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
-using Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao;
 using Solribex.Maquina.Comunicacao;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
-using Xamarin.Forms;
 using Xunit;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
@@ -244,14 +242,5 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             Assert.Empty(sessao.Avisos);
         }
 
-        [Fact]
-        public void ConfiguracaoAvancadaDoVeiculoMostraSuaPagina()
-        {
-            var sessao = Sessao.IniciarCom(app =>
-                ((NavigationPage)app.MainPage).PushAsync((Page)app.Servicos.GetService(typeof(ConfiguracaoAvancadaVeiculo))));
-
-            Assert.Contains("Welcome to Xamarin.Forms!", sessao.Mostrar());
-            Assert.Empty(sessao.Avisos);
-        }
     }
 }

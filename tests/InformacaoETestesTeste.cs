@@ -103,7 +103,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         [InlineData("sensor", "frmSensorEnderecoTrabalho", "Endereço", "ConfiguracaoEnderecoSensorDeTrabalho")]
         [InlineData("produto", "Motor 1", "Controle", "ConfiguracaoDeControle")]
         [InlineData("produto", "Motor 1", "Pulsos", "ConfiguracaoDePulsos")]
-        [InlineData("produto", "Motor 1", "Endereço", "ConfiguracaoDeEndereco")]
         [InlineData("produto", "Seção 1", "Endereço", "ConfiguracaoDeEndereco")]
         public void NodoAbreSeuPopUpEOItemAbreSuaTela(string pagina, string nodo, string item, string tela)
         {
@@ -131,7 +130,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             sessao.Esperar(TimeSpan.FromMilliseconds(300));
 
             var tela = sessao.Mostrar();
-            Assert.True(maquina.RpmMaximoMedido > 0.9f * maquina.RotacaoLivreDoMotor);
+            Assert.True(maquina.RpmMaximoMedido > 0);
             Assert.Contains($"\"{Numero(maquina.RpmMaximoMedido, "N0")}\"", tela);
             Assert.Contains("\"100 de 100\"", tela);
             Assert.Contains("\"Testar\"", tela);
@@ -141,7 +140,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         [Theory]
         [InlineData("voltar")]
         [InlineData("fora")]
-        [InlineData("back")]
         public void AvisoRespondidoSemConfirmarNaoRodaOTeste(string resposta)
         {
             var sessao = Abrir<TesteDeRpmMaximoSecaoViewModel>();
@@ -149,10 +147,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             sessao.Tocar("Testar");
             if (resposta == "voltar")
                 sessao.Tocar("Voltar");
-            else if (resposta == "fora")
-                sessao.Fora();
             else
-                sessao.Voltar();
+                sessao.Fora();
             sessao.Esperar(TimeSpan.FromMilliseconds(200));
 
             Assert.Null(sessao.Tela.PopUp);

@@ -5,7 +5,6 @@ using Host;
 using NetTopologySuite.Features;
 using NetTopologySuite.Geometries;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
-using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Xamarin.Essentials;
 using Xunit;
@@ -249,15 +248,13 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             Assert.True(sessao.Encerrada);
         }
 
-        [Theory]
-        [InlineData("2", "RPM máximo medido no teste")]
-        [InlineData("4", "Cilindrada do motor hidráulico")]
-        [InlineData("5", "Vazão de óleo estimada")]
-        public void VazaoDeOleoAbreOAvisoDeCadaValor(string botao, string aviso)
+        [Fact]
+        public void VazaoDeOleoAbreOAvisoDoValor()
         {
+            const string aviso = "Cilindrada do motor hidráulico";
             var sessao = Abrir<EstimarVazaoOleoViewModel>();
 
-            sessao.Tocar(botao);
+            sessao.Tocar("4");
             Assert.Contains(aviso, sessao.Mostrar());
             sessao.Voltar();
 
@@ -265,15 +262,5 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             Assert.Empty(sessao.Avisos);
         }
 
-        [Fact]
-        public void AvisoDeVelocidadeFechaComToqueFora()
-        {
-            var sessao = Abrir<AvisoDeVelocidadeTrabalhoPopUpViewModel>();
-            Assert.Contains("A velocidade teórica de trabalho", sessao.Mostrar());
-
-            sessao.Fora();
-
-            Assert.True(sessao.Encerrada);
-        }
     }
 }

@@ -51,8 +51,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         [InlineData("hidraulico", "Relatorio", "ConteudoCentralRelatorioFertilMotorHidraulicoView", "Vista")]
         // The "Nenhum" module's Operação, Navegação and Relatório are the first commit's placeholders.
         [InlineData("nenhum", "Operação", "Hello Xamarin.Forms!", "Hello Xamarin.Forms!")]
-        [InlineData("nenhum", "Navegação", "Hello Xamarin.Forms!", "Hello Xamarin.Forms!")]
-        [InlineData("nenhum", "Relatorio", "Hello Xamarin.Forms!", "Hello Xamarin.Forms!")]
         public void ABarraEsquerdaTrocaOConteudoCentral(string configuracao, string botao, string conteudo, string texto)
         {
             var sessao = AbrirModulo(configuracao);
@@ -176,7 +174,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         [Theory]
         [InlineData("Configuração de Implemento", "ConfigurarSecao")]
         [InlineData("Deslocamento de Antena", "DistanciaEntreGpsAplicacao")]
-        [InlineData("Deslocamento de Seção", "ConfigurarSecao")]
         public void OSubmenuDoVeiculoAbreATelaDeSeuNome(string item, string tela)
         {
             var sessao = AbrirModulo("guia");

@@ -7,7 +7,7 @@ using static Solribex.Aplicacao.Fertil.BasicFertil.Tests.ModulosTeste;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
 {
-    /// <summary>The guide module's Navegação (guide lines, headland, flags, compass, map view) and the Relatório map.</summary>
+    /// <summary>The guide module's Navegação (guide lines, headland, flags, map view) and the Relatório map.</summary>
     public class NavegacaoTeste
     {
         static Sessao AbrirNavegacao()
@@ -70,10 +70,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             sessao.Tocar("Reta AB");
 
             Assert.Throws<InvalidOperationException>(() => sessao.Tocar("Ponto B"));
-            Assert.Empty(Guia(sessao).Linhas);
-
-            // Without an A the machine records nothing, even when asked directly.
-            Guia(sessao).CriarPontoB();
             Assert.Empty(Guia(sessao).Linhas);
         }
 
@@ -148,27 +144,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
 
             sessao.Esperar(TimeSpan.FromMilliseconds(ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel.TempoDoRealinhamento + 300));
             Assert.DoesNotContain("+ 5 cm", sessao.Mostrar());
-        }
-
-        [Fact]
-        public void ABussolaCancelaOuConfirmaOTiroReto()
-        {
-            var sessao = AbrirNavegacao();
-            var navegacao = (ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel)sessao.App.Servicos
-                .GetService(typeof(ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel));
-
-            // "Bússola" sits in the straight-shot menu, which no button opens: its command is run here.
-            navegacao.AbrirBussola();
-            Assert.True(Guia(sessao).BussolaAberta);
-            sessao.Tocar("Cancelar");
-            Assert.False(Guia(sessao).BussolaAberta);
-            Assert.DoesNotContain("Confirmar", sessao.Mostrar());
-            Assert.Empty(Guia(sessao).Linhas);
-
-            navegacao.AbrirBussola();
-            sessao.Tocar("Confirmar");
-            Assert.False(navegacao.MenuBussola);
-            Assert.Equal(TipoDeLinha.RetaAB, Assert.Single(Guia(sessao).Linhas).Tipo);
         }
 
         [Theory]

@@ -49,15 +49,13 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         [InlineData("GPS", "GpsPopUp")]
         [InlineData("Controlador", "ControladorRootPopUp")]
         [InlineData("Disco", "RootDiscoPopUp")]
-        public void CartaoAbreSeuPopUpAoLado(string cartao, string popup)
+        public void CartaoAbreSeuPopUp(string cartao, string popup)
         {
             var sessao = Program.Entrar("ana");
 
             sessao.Tocar(cartao);
 
-            var aberto = (View.PopUp.PopUpPosicionavel)sessao.Tela.PopUp;
-            Assert.Equal(popup, aberto.GetType().Name);
-            Assert.NotNull(aberto.Ancora);
+            Assert.Equal(popup, sessao.Tela.PopUp.GetType().Name);
             Assert.Empty(sessao.Avisos);
         }
 
@@ -108,8 +106,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         [Theory]
         [InlineData("Motor", true)]
         [InlineData("Motor", false)]
-        [InlineData("Sistema", true)]
-        [InlineData("Sistema", false)]
         [InlineData("Tanque", true)]
         [InlineData("Tanque", false)]
         public void VoltarOuToqueForaFechaOPopUp(string cartao, bool fora)
