@@ -20,7 +20,7 @@ namespace Host
         public static int Main(string[] args)
         {
             var configuracao = ConfiguracaoDoDispositivo.Padrao;
-            string usuario = null;
+            string usuario = null, memoria = null;
             for (var i = 0; i < args.Length; i++)
             {
                 switch (args[i])
@@ -31,15 +31,19 @@ namespace Host
                     case "--portas" when i + 1 < args.Length:
                         PortasSeriais.Detectadas = args[++i].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                         break;
+                    case "--maquina" when i + 1 < args.Length:
+                        memoria = args[++i];
+                        break;
                     case "--login":
                         usuario = i + 1 < args.Length && !args[i + 1].StartsWith("--") ? args[++i] : "operador";
                         break;
                     default:
                         Console.Error.WriteLine($"opção desconhecida: {args[i]}");
-                        Console.Error.WriteLine("uso: Host [--config guia|hidraulico|nenhum] [--portas COM1,COM2] [--login [usuario]]");
+                        Console.Error.WriteLine("uso: Host [--config guia|hidraulico|nenhum] [--portas COM1,COM2] [--login [usuario]] [--maquina arquivo]");
                         return 2;
                 }
             }
+            configuracao = new ConfiguracaoDoDispositivo(configuracao.Acionamento, configuracao.VeiculoGuia, memoria);
 
             var sessao = usuario == null ? Sessao.Iniciar(configuracao) : Entrar(usuario, configuracao);
             Console.WriteLine($"Máquina: {configuracao}. {Ajuda}");

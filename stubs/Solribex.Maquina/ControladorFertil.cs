@@ -1,9 +1,11 @@
 // Stand-in for the spreader's controller (a device, not rebuilt): it keeps the parameters and
 // the state of the fertiliser application and applies the commands the app sends.
 using System.Collections.ObjectModel;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Input;
+using System.Xml.Serialization;
 using Solribex.Maquina.Cadastro.DominioControlador.Mensagens.ModuloBase.Controladores;
 using Solribex.Maquina.Controladores.Mensagens.Fertil;
 using Solribex.Mathematics.Model.Dimensions.Speed;
@@ -122,6 +124,10 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
 
     public partial class ModeloAplicacaoControladorFertil : ModeloNotificavel
     {
+        static readonly XmlSerializer Serializador = new XmlSerializer(typeof(ParametrosFertil));
+
+        string memoria;
+
         public ModeloAplicacaoControladorFertil()
         {
             Parametros = new ParametrosFertil
@@ -169,11 +175,29 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
             AtualizarLeituras();
         }
 
+        /// <summary>
+        /// The machine's memory: takes the parameters kept in the file when it exists, and keeps
+        /// them there each time a change is applied. Without a file the parameters are not kept.
+        /// </summary>
+        internal void Lembrar(string arquivo)
+        {
+            if (File.Exists(arquivo))
+            {
+                using (var leitor = File.OpenRead(arquivo))
+                    ParametrosEditavel.CopiarDe((ParametrosFertil)Serializador.Deserialize(leitor));
+                AplicarParametros();
+            }
+            memoria = arquivo;
+        }
+
         void AplicarParametros()
         {
             Parametros.CopiarDe(ParametrosEditavel);
             Controlador.DefinirQuantidadeDeSecoes(Parametros.QuantidadeDeSecoes);
             AtualizarLeituras();
+            if (memoria != null)
+                using (var escritor = File.Create(memoria))
+                    Serializador.Serialize(escritor, Parametros);
         }
 
         void AplicarComando() => AtualizarLeituras();

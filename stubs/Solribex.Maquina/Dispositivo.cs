@@ -1,5 +1,5 @@
 // Stand-in for the spreader's controller (a device, not rebuilt): the machine as a whole, its
-// configuration (a setting of this stand-in) and the work sessions the app opens on it.
+// configuration and memory (settings of this stand-in) and the work sessions the app opens on it.
 using System;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo;
@@ -20,10 +20,11 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao
     /// </summary>
     public class ConfiguracaoDoDispositivo
     {
-        public ConfiguracaoDoDispositivo(Acionamento acionamento, bool veiculoGuia)
+        public ConfiguracaoDoDispositivo(Acionamento acionamento, bool veiculoGuia, string memoria = null)
         {
             Acionamento = acionamento;
             VeiculoGuia = veiculoGuia;
+            Memoria = memoria;
         }
 
         /// <summary>Hydraulic motor with a guidance vehicle.</summary>
@@ -35,6 +36,9 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao
 
         /// <summary>True when a guidance vehicle is connected.</summary>
         public bool VeiculoGuia { get; }
+
+        /// <summary>The file that keeps the controller's parameters between starts; none: each start begins from the defaults.</summary>
+        public string Memoria { get; }
 
         public override string ToString() =>
             Acionamento == Acionamento.Nenhum ? "Nenhum" : VeiculoGuia ? "Motor hidráulico com veículo guia" : "Motor hidráulico";
@@ -52,6 +56,7 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao
         public Dispositivo(ConfiguracaoDoDispositivo configuracao)
         {
             Configuracao = configuracao;
+            ControladorFertil.Lembrar(configuracao.Memoria);
         }
 
         public ConfiguracaoDoDispositivo Configuracao { get; }
