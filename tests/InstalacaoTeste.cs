@@ -190,17 +190,10 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         public void DoseTeoricaImportaOMapaSoComOsDoisArquivos(int escolhidos, string mapa)
         {
             var pasta = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            var shp = Path.Combine(pasta, "talhao.shp");
             Directory.CreateDirectory(pasta);
             try
             {
-                var fabrica = new GeometryFactory();
-                var talhoes = new List<IFeature>();
-                for (var i = 0; i < 3; i++)
-                    talhoes.Add(new Feature(
-                        fabrica.ToGeometry(new Envelope(i * 10, i * 10 + 10, 0, 20)),
-                        new AttributesTable { { "DOSE", 200.0 + i * 50 } }));
-                NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(talhoes, shp);
+                var shp = Talhao(pasta, 3);
                 var sessao = Sessao.IniciarCom(app =>
                 {
                     ((Dispositivo)app.Servicos.GetService(typeof(Dispositivo))).ControladorFertil.Parametros.ControleTaxaVariada = true;
@@ -228,6 +221,52 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
                 FilePicker.Escolhas.Clear();
                 Directory.Delete(pasta, true);
             }
+        }
+
+        // The machine's memory (host option --maquina): the installation confirmed in one start is what the next start finds.
+        [Fact]
+        public void MaquinaGuardaATaxaVariadaDaInstalacaoEODoseImportaOMapaNoProximoInicio()
+        {
+            var pasta = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(pasta);
+            try
+            {
+                var shp = Talhao(pasta, 2);
+                var maquina = new ConfiguracaoDoDispositivo(Acionamento.MotorHidraulico, true, Path.Combine(pasta, "maquina"));
+                var instalacao = Program.Entrar("operador", maquina);
+                instalacao.Tocar("Sistema");
+                instalacao.Tocar("Configuração");
+                instalacao.Tocar("3");
+                instalacao.Tocar("Confirmar");
+
+                var sessao = Sessao.Iniciar(maquina);
+                sessao.Tocar("Fertil+Guia");
+                sessao.Tocar("Dose");
+                FilePicker.Escolhas.Enqueue(shp);
+                FilePicker.Escolhas.Enqueue(Path.ChangeExtension(shp, ".dbf"));
+                sessao.Tocar("Importar arquivo");
+
+                Assert.Contains("Mapa: 1 arquivo, 2 formas", sessao.Mostrar());
+                Assert.Empty(sessao.Avisos);
+            }
+            finally
+            {
+                Directory.Delete(pasta, true);
+            }
+        }
+
+        /// <summary>A shapefile of plots side by side, each with its dose.</summary>
+        static string Talhao(string pasta, int formas)
+        {
+            var shp = Path.Combine(pasta, "talhao.shp");
+            var fabrica = new GeometryFactory();
+            var talhoes = new List<IFeature>();
+            for (var i = 0; i < formas; i++)
+                talhoes.Add(new Feature(
+                    fabrica.ToGeometry(new Envelope(i * 10, i * 10 + 10, 0, 20)),
+                    new AttributesTable { { "DOSE", 200.0 + i * 50 } }));
+            NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(talhoes, shp);
+            return shp;
         }
 
         [Fact]
