@@ -201,6 +201,19 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             Assert.Contains(tela, sessao.Mostrar());
         }
 
+        [Fact]
+        public void VoltarDoAparelhoFechaOMenuDeContexto()
+        {
+            var sessao = AbrirModulo("guia");
+            sessao.Tocar("btnAplicativo");
+            Assert.Contains("MenuContexto", sessao.Mostrar());
+
+            sessao.Voltar();
+
+            Assert.Null(sessao.Tela.PopUp);
+            Assert.Contains("SeletorFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaView #", sessao.Mostrar());
+        }
+
         [Theory]
         [InlineData("guia", "Dose 2", 250f)]
         [InlineData("hidraulico", "Dose 3", 300f)]

@@ -17,6 +17,9 @@ namespace Rg.Plugins.Popup.Pages
             set => SetValue(AnimationProperty, value);
         }
 
+        /// <summary>False: the back is not handled here, so the platform closes the popup.</summary>
+        protected override bool OnBackButtonPressed() => false;
+
         /// <summary>True: a tap outside the content closes the popup.</summary>
         protected virtual bool OnBackgroundClicked() => true;
 
