@@ -204,12 +204,31 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         public void EstimarVazaoDeOleoAbreAEstimativaComORpmMedido()
         {
             var sessao = Abrir<TesteDeRpmMaximoSecaoViewModel>();
+            var modelo = ((TesteDeRpmMaximoSecao)sessao.Tela.Pagina).ModeloApresentacao;
             Maquina(sessao).RpmMaximoMedido = 250f;
 
             sessao.Tocar("Estimar vazão de óleo");
 
             Assert.Equal("EstimarVazaoOleo", sessao.Tela.Pagina.GetType().Name);
             Assert.Contains("\"250\"", sessao.Mostrar());
+            Assert.Equal(EstadosDoBotao.Pressionado, modelo.EstimaVazaoOleoPressionado);
+            sessao.Tocar("Voltar");
+            Assert.Equal(EstadosDoBotao.Normal, modelo.EstimaVazaoOleoPressionado);
+        }
+
+        [Fact]
+        public void UmaSegundaRodadaComecaComABarraEmZero()
+        {
+            var sessao = Abrir<TesteDeRpmMaximoSecaoViewModel>();
+            sessao.Tocar("Testar");
+            sessao.Tocar("Testar");
+            sessao.Esperar(TimeSpan.FromMilliseconds(300));
+            Assert.Contains("\"100 de 100\"", sessao.Mostrar());
+
+            sessao.Tocar("Testar");
+            sessao.Tocar("Testar");
+
+            Assert.Contains("\"0 de 100\"", sessao.Mostrar());
         }
 
         [Fact]

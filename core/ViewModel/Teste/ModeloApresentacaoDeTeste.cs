@@ -87,6 +87,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Teste
         async Task Rodar()
         {
             parar = new CancellationTokenSource();
+            BarraDeProgressoValorAtual = 0;
             IsTaskEncherTanqueNaoProcessando = false;
             MostrarEstado(true);
             bool concluido;

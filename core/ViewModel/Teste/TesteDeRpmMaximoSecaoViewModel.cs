@@ -17,13 +17,13 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Teste
     {
         public TesteDeRpmMaximoSecaoViewModel(Dispositivo dispositivo) : base(dispositivo)
         {
-            BtnConfigurarEstimarVazaoOleo = new SynchronizedCommand(() => Contexto.RunAsync<EstimarVazaoOleoViewModel, Void, Void>(Void.Value));
+            BtnConfigurarEstimarVazaoOleo = BotaoDeTela.Abrir<EstimarVazaoOleoViewModel>(() => Contexto, e => EstimaVazaoOleoPressionado = e);
         }
 
         /// <summary>Normal when idle; Desabilitado (red, "Parar") while the test runs.</summary>
         public EstadosDoBotao TestePressionado { get; private set; }
 
-        public EstadosDoBotao EstimaVazaoOleoPressionado { get; } = EstadosDoBotao.Normal;
+        public EstadosDoBotao EstimaVazaoOleoPressionado { get; private set; }
 
         public SynchronizedCommand BtnConfigurarEstimarVazaoOleo { get; }
 
