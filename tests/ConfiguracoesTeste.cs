@@ -150,6 +150,26 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         }
 
         [Fact]
+        public void AplicativoCanceladoDepoisDoTanqueConfirmadoGuardaSoOTanque()
+        {
+            var sessao = Abrir("ConfiguracaoAplicativo");
+            var controlador = Controlador(sessao);
+            sessao.Digitar("3", "Ureia");
+            sessao.Digitar("5", "18");
+            sessao.Tocar("4");
+            sessao.Digitar("3", "1500");
+            sessao.Tocar("Confirmar");
+            Assert.Contains("ProportionalEntry \"Ureia\"", sessao.Mostrar());
+
+            sessao.Tocar("Cancelar");
+
+            Assert.Equal(("Produto 1", 12f, 1500f), (controlador.Parametros.NomeProdutoP1, controlador.Parametros.LarguraDoImplemento, controlador.Parametros.CapacidadeDoTanqueP1));
+            var tela = sessao.Mostrar();
+            Assert.Contains("ProportionalEntry \"Produto 1\"", tela);
+            Assert.Contains("ProportionalLabel \"1500Kg\"", tela);
+        }
+
+        [Fact]
         public void AplicativoAbreOTanqueEMostraANovaCapacidade()
         {
             var sessao = Abrir("ConfiguracaoAplicativo", 1);

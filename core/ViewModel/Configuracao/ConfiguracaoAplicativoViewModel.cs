@@ -13,8 +13,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao
         public ConfiguracaoAplicativoViewModel(Dispositivo dispositivo)
         {
             ModeloAplicacaoControladorFertil = dispositivo.ControladorFertil;
-            BtnConfigurarTanque = BotaoDeTela.Abrir<ConfigurarTanqueProdutoViewModel>(() => Contexto);
-            BtnConfigurarVelocidade = BotaoDeTela.Abrir<ConfigurarVelocidadeDeTrabalhoViewModel>(() => Contexto);
+            BtnConfigurarTanque = AbrirSemAsEdicoes<ConfigurarTanqueProdutoViewModel>();
+            BtnConfigurarVelocidade = AbrirSemAsEdicoes<ConfigurarVelocidadeDeTrabalhoViewModel>();
         }
 
         /// <summary>The view reaches the controller as ConfiguracaoFertil.ModeloAplicacaoControladorFertil.</summary>
@@ -25,6 +25,19 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao
         public SynchronizedCommand BtnConfigurarTanque { get; }
 
         public SynchronizedCommand BtnConfigurarVelocidade { get; }
+
+        /// <summary>
+        /// Opens a sub-screen over the machine's applied values, so its Confirm sends none of the
+        /// name and width typed here; they are back in their fields when it closes.
+        /// </summary>
+        SynchronizedCommand AbrirSemAsEdicoes<TModel>() => new SynchronizedCommand(async () =>
+        {
+            var editavel = ModeloAplicacaoControladorFertil.ParametrosEditavel;
+            var (nome, largura) = (editavel.NomeProdutoP1, editavel.LarguraDoImplemento);
+            ModeloAplicacaoControladorFertil.DescartarEdicao();
+            await Contexto.RunAsync<TModel, Void, Void>(Void.Value).WithSync();
+            (editavel.NomeProdutoP1, editavel.LarguraDoImplemento) = (nome, largura);
+        });
 
         protected override void Carregar() => ModeloAplicacaoControladorFertil.DescartarEdicao();
 
