@@ -75,6 +75,19 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         }
 
         [Theory]
+        [InlineData("ConfiguracaoAplicativo", "5", "", "[5] OutlinedFloatEntry \"12\"")]
+        [InlineData("FaixaDeErroDaDose", "3", "abc", "[3] ProportionalFloatEntry \"5\"")]
+        public void CampoRecusadoMostraOValorDaMaquinaAoReabrir(string tela, string campo, string digitado, string reaberto)
+        {
+            var sessao = Abrir(tela);
+            sessao.Digitar(campo, digitado);
+
+            sessao.Tocar("Confirmar");
+
+            Assert.Contains(reaberto, sessao.Mostrar());
+        }
+
+        [Theory]
         [InlineData(false)]
         [InlineData(true)]
         public void CancelarOuVoltarFechaSemGravar(bool botaoVoltarDoAparelho)

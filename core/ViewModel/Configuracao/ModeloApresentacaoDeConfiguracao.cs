@@ -19,7 +19,12 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao
 
         public SynchronizedCommand BtnConfirmar { get; }
 
-        protected override void AoIniciar(Void input) => Carregar();
+        /// <summary>Loads the machine's values and has every field show them, even one whose value is unchanged.</summary>
+        protected override void AoIniciar(Void input)
+        {
+            Carregar();
+            OnPropertyChanged(string.Empty);
+        }
 
         /// <summary>Reads the machine's current values into the screen's fields.</summary>
         protected abstract void Carregar();

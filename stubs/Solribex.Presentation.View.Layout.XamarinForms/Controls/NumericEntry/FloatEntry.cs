@@ -13,7 +13,8 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericEntry.F
     {
         public static readonly BindableProperty NumberProperty =
             BindableProperty.Create(nameof(Number), typeof(float?), typeof(FloatEntry), null, BindingMode.TwoWay,
-                propertyChanged: (b, o, n) => ((FloatEntry)b).MostrarNumero());
+                propertyChanged: (b, o, n) => ((FloatEntry)b).MostrarNumero(),
+                coerceValue: (b, n) => ((FloatEntry)b).MostrarDeNovo((float?)n));
 
         public FloatEntry()
         {
@@ -41,6 +42,14 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericEntry.F
             if (Number == null ? string.IsNullOrWhiteSpace(Text) : Ler(Text, out var atual) && atual == Number)
                 return;
             Text = Number?.ToString(CultureInfo.CurrentCulture) ?? string.Empty;
+        }
+
+        /// <summary>Number set again to the value it holds, as a screen that opens sets it, is shown again too.</summary>
+        object MostrarDeNovo(float? numero)
+        {
+            if (numero == Number)
+                MostrarNumero();
+            return numero;
         }
 
         static bool Ler(string texto, out float valor) =>
