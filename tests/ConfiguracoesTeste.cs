@@ -73,6 +73,19 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         }
 
         [Theory]
+        [InlineData("ConfiguracaoAplicativo", "5", "", "[5] OutlinedFloatEntry \"12\"")]
+        [InlineData("FaixaDeErroDaDose", "3", "abc", "[3] ProportionalFloatEntry \"5\"")]
+        public void CampoRecusadoMostraOValorDaMaquinaAoReabrir(string tela, string campo, string digitado, string reaberto)
+        {
+            var sessao = Abrir(tela);
+            sessao.Digitar(campo, digitado);
+
+            sessao.Tocar("Confirmar");
+
+            Assert.Contains(reaberto, sessao.Mostrar());
+        }
+
+        [Theory]
         [InlineData(false)]
         [InlineData(true)]
         public void CancelarOuVoltarFechaSemGravar(bool botaoVoltarDoAparelho)
@@ -145,6 +158,26 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             Assert.Equal("Produto 1", controlador.Parametros.NomeProdutoP1);
             Assert.Equal("Produto 1", controlador.ParametrosEditavel.NomeProdutoP1);
             Assert.Contains("ProportionalEntry \"Produto 1\"", sessao.Mostrar());
+        }
+
+        [Fact]
+        public void AplicativoCanceladoDepoisDoTanqueConfirmadoGuardaSoOTanque()
+        {
+            var sessao = Abrir("ConfiguracaoAplicativo");
+            var controlador = Controlador(sessao);
+            sessao.Digitar("3", "Ureia");
+            sessao.Digitar("5", "18");
+            sessao.Tocar("4");
+            sessao.Digitar("3", "1500");
+            sessao.Tocar("Confirmar");
+            Assert.Contains("ProportionalEntry \"Ureia\"", sessao.Mostrar());
+
+            sessao.Tocar("Cancelar");
+
+            Assert.Equal(("Produto 1", 12f, 1500f), (controlador.Parametros.NomeProdutoP1, controlador.Parametros.LarguraDoImplemento, controlador.Parametros.CapacidadeDoTanqueP1));
+            var tela = sessao.Mostrar();
+            Assert.Contains("ProportionalEntry \"Produto 1\"", tela);
+            Assert.Contains("ProportionalLabel \"1500Kg\"", tela);
         }
 
         [Fact]
