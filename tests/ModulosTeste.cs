@@ -175,7 +175,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
 
         [Theory]
         [InlineData("Configuração de Implemento", "ConfigurarSecao")]
-        [InlineData("Deslocamento de Antena", "DistanciaEntreGpsAplicacao")]
         [InlineData("Deslocamento de Seção", "ConfigurarSecao")]
         public void OSubmenuDoVeiculoAbreATelaDeSeuNome(string item, string tela)
         {
@@ -186,6 +185,21 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             sessao.Tocar(item);
 
             Assert.Contains(tela + " #", sessao.Mostrar());
+        }
+
+        [Fact]
+        public void DeslocamentoDeAntenaMostraADistanciaDaMaquinaEGravaAConfirmada()
+        {
+            var sessao = AbrirModulo("guia");
+            sessao.Tocar("btnAplicativo");
+            sessao.Tocar("Configuração Avançada do Veículo");
+
+            sessao.Tocar("Deslocamento de Antena");
+            Assert.Contains("Entry \"3\"", sessao.Mostrar());
+            sessao.Digitar("3", "4,5");
+            sessao.Tocar("Confirmar");
+
+            Assert.Equal(4.5f, MaquinaDe(sessao).ControladorFertil.Parametros.DistanciaEntreGpsAplicacao);
         }
 
         [Theory]

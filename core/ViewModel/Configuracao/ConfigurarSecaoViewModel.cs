@@ -47,7 +47,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao
         }
 
         /// <summary>The number typed on a child screen ("," or "." as decimal separator); null when it gave none.</summary>
-        static float? Ler(object valor) =>
+        internal static float? Ler(object valor) =>
             float.TryParse((valor as string)?.Trim().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out var numero)
                 ? numero
                 : (float?)null;

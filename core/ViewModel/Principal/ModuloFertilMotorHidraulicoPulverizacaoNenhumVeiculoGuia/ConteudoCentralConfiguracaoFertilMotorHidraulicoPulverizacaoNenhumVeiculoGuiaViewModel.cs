@@ -21,8 +21,16 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloF
             ComandoConfigurarAntena = Abrir<ConfigurarAntenaViewModel>();
             ComandoConfiguracao = Abrir<MotorConfiguracaoAvancadaPopUpViewModel>();
             ComandoConfigurarImplemento = Abrir<ConfigurarSecaoViewModel>();
-            ComandoConfiguracaoDeslocamentoDeAntena = new Solribex.Presentation.View.SynchronizedCommand(() =>
-                Contexto.RunAsync<DistanciaEntreGpsAplicacaoViewModel<object, object>, object, object>(null));
+            ComandoConfiguracaoDeslocamentoDeAntena = new Solribex.Presentation.View.SynchronizedCommand(async () =>
+            {
+                var controlador = ConfiguracaoFertil.ModeloAplicacaoControladorFertil;
+                var distancia = ConfigurarSecaoViewModel.Ler(await Contexto.RunAsync<DistanciaEntreGpsAplicacaoViewModel<object, object>, object, object>(
+                    controlador.Parametros.DistanciaEntreGpsAplicacao));
+                if (distancia == null)
+                    return;
+                controlador.ParametrosEditavel.DistanciaEntreGpsAplicacao = distancia;
+                controlador.ComandoAlteraParametro.Execute(null);
+            });
             ComandoConfiguracaoDeSecao = Abrir<ConfigurarSecaoViewModel>();
             MenusInterativosDoPopUp = CriarMenusInterativos();
         }
