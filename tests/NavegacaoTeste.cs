@@ -63,6 +63,33 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         }
 
         [Fact]
+        public void UmaRetaNovaTemUmNomeQueNenhumaLinhaTemEASuaLixeiraApagaSoEla()
+        {
+            var sessao = AbrirNavegacao();
+            sessao.Tocar("Tipo de Linha");
+            sessao.Tocar("Reta AB");
+            for (var i = 0; i < 2; i++)
+            {
+                sessao.Tocar("Ponto A");
+                sessao.Tocar("Ponto B");
+            }
+            sessao.Tocar("Gerenciar AB");
+            // The bin of "Reta AB 1".
+            sessao.Tocar("3");
+            sessao.Fora();
+            var anterior = Assert.Single(Guia(sessao).Linhas);
+
+            sessao.Tocar("Ponto A");
+            sessao.Tocar("Ponto B");
+            sessao.Tocar("Gerenciar AB");
+            Assert.Contains("\"Reta AB 3\"", sessao.Mostrar());
+            // The bin of the newer row.
+            sessao.Tocar("5");
+
+            Assert.Same(anterior, Assert.Single(Guia(sessao).Linhas));
+        }
+
+        [Fact]
         public void PontoBSoSeHabilitaDepoisDoPontoA()
         {
             var sessao = AbrirNavegacao();

@@ -251,7 +251,10 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo
 
         void Gravar(List<Position2D> pontos)
         {
-            var nome = $"{Nome(TipoDeLinha)} {Linhas.Count(l => l.Tipo == TipoDeLinha) + 1}";
+            var numero = Linhas.Count(l => l.Tipo == TipoDeLinha) + 1;
+            while (Linhas.Any(l => l.Nome == $"{Nome(TipoDeLinha)} {numero}"))
+                numero++;
+            var nome = $"{Nome(TipoDeLinha)} {numero}";
             var linha = new LinhaGuia(nome, TipoDeLinha, pontos);
             Linhas.Add(linha);
             LinhaSelecionada = linha;
