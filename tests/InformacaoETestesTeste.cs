@@ -253,6 +253,38 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             Assert.Equal(calibracao, maquina.Parametros.ValorDaCalibracao);
         }
 
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CalibracaoSoConfirmaComUmaColetaConcluidaNestaVisita(bool reabrir)
+        {
+            var sessao = ModulosTeste.AbrirModulo("guia");
+            var calibracao = Maquina(sessao).Parametros.ValorDaCalibracao;
+            sessao.Tocar("btnCalibrar");
+            sessao.Tocar("Calibração");
+            sessao.Tocar("Calibrar");
+            sessao.Tocar("Calibrar");
+            sessao.Esperar(TimeSpan.FromMilliseconds(300));
+            if (reabrir)
+            {
+                sessao.Tocar("Cancelar");
+                sessao.Tocar("btnCalibrar");
+                sessao.Tocar("Calibração");
+            }
+            // A second collection, stopped by the confirmation.
+            else
+            {
+                sessao.Tocar("Calibrar");
+                sessao.Tocar("Calibrar");
+            }
+            sessao.Digitar("Peso total coletado", "6");
+
+            sessao.Tocar("Confirmar");
+
+            Assert.Contains("AvisoTesteCalibracaoPopUp", sessao.Mostrar());
+            Assert.Equal(calibracao, Maquina(sessao).Parametros.ValorDaCalibracao);
+        }
+
         [Fact]
         public void TesteDePesoEntregaOPesoDesejado()
         {
