@@ -154,6 +154,20 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             Assert.Contains(MonitorDeAlarmes.TanqueVazio, sessao.Mostrar());
         }
 
+        [Fact]
+        public void OAlarmeDoTanqueVemNoNivelDeAlarmeDaTelaDoTanque()
+        {
+            var sessao = AbrirModulo("guia");
+            MaquinaDe(sessao).ControladorFertil.Indicadores.QuantidadeProduto1 = 300f;
+            sessao.Tocar(MonitorDeAlarmes.TanqueVazio);
+
+            sessao.Tocar("Reservatório");
+            sessao.Digitar("4", "500");
+            sessao.Tocar("Confirmar");
+
+            Assert.Contains(MonitorDeAlarmes.TanqueVazio, sessao.Mostrar());
+        }
+
         [Theory]
         [InlineData("guia", "btnAplicativo", "Informações de Sistema", "InformacaoDoSistema")]
         [InlineData("guia", "btnGPS", "Informação", "InformacaoDoGps")]

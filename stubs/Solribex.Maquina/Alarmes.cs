@@ -1,6 +1,6 @@
 // Stand-in for the spreader's controller (a device, not rebuilt): its alarm source. It watches
-// the controller's state and raises an alarm when the tank runs empty (plain) or when the
-// application is switched on with an empty tank (critical).
+// the controller's state and raises an alarm when the tank reaches its alarm level (plain) or
+// when the application is switched on with an empty tank (critical).
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -37,7 +37,7 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao
         public const string AplicacaoComTanqueVazio = "Aplicação ligada com o tanque vazio";
 
         readonly ModeloAplicacaoControladorFertil controlador;
-        bool tanqueVazio;
+        bool tanqueNoNivelDeAlarme;
         bool aplicandoSemProduto;
 
         public MonitorDeAlarmes(ModeloAplicacaoControladorFertil controlador)
@@ -45,6 +45,7 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao
             this.controlador = controlador;
             controlador.Indicadores.PropertyChanged += AoMudar;
             controlador.Controlador.PropertyChanged += AoMudar;
+            controlador.Parametros.PropertyChanged += AoMudar;
             Verificar();
         }
 
@@ -61,12 +62,14 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao
 
         void Verificar()
         {
-            var vazio = controlador.Indicadores.QuantidadeProduto1 <= 0f;
+            var quantidade = controlador.Indicadores.QuantidadeProduto1;
+            var vazio = quantidade <= 0f;
+            var noNivelDeAlarme = quantidade <= (controlador.Parametros.NivelDeAlarmeP1 ?? 0f);
             var aplicando = controlador.Controlador.StatusControlador.Status;
 
-            if (vazio && !tanqueVazio)
+            if (noNivelDeAlarme && !tanqueNoNivelDeAlarme)
                 Disparar(new AlarmeDaMaquina(TanqueVazio, false, DateTime.Now));
-            tanqueVazio = vazio;
+            tanqueNoNivelDeAlarme = noNivelDeAlarme;
 
             if (vazio && aplicando && !aplicandoSemProduto)
                 Disparar(new AlarmeDaMaquina(AplicacaoComTanqueVazio, true, DateTime.Now));
