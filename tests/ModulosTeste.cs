@@ -152,6 +152,20 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             Assert.Contains(MonitorDeAlarmes.TanqueVazio, sessao.Mostrar());
         }
 
+        [Fact]
+        public void OAlarmeDoTanqueVemNoNivelDeAlarmeDaTelaDoTanque()
+        {
+            var sessao = AbrirModulo("guia");
+            MaquinaDe(sessao).ControladorFertil.Indicadores.QuantidadeProduto1 = 300f;
+            sessao.Tocar(MonitorDeAlarmes.TanqueVazio);
+
+            sessao.Tocar("Reservatório");
+            sessao.Digitar("4", "500");
+            sessao.Tocar("Confirmar");
+
+            Assert.Contains(MonitorDeAlarmes.TanqueVazio, sessao.Mostrar());
+        }
+
         [Theory]
         [InlineData("guia", "btnAplicativo", "Informações de Sistema", "InformacaoDoSistema")]
         [InlineData("guia", "btnGPS", "Informação", "InformacaoDoGps")]
@@ -173,7 +187,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
 
         [Theory]
         [InlineData("Configuração de Implemento", "ConfigurarSecao")]
-        [InlineData("Deslocamento de Antena", "DistanciaEntreGpsAplicacao")]
         public void OSubmenuDoVeiculoAbreATelaDeSeuNome(string item, string tela)
         {
             var sessao = AbrirModulo("guia");
@@ -183,6 +196,21 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             sessao.Tocar(item);
 
             Assert.Contains(tela + " #", sessao.Mostrar());
+        }
+
+        [Fact]
+        public void DeslocamentoDeAntenaMostraADistanciaDaMaquinaEGravaAConfirmada()
+        {
+            var sessao = AbrirModulo("guia");
+            sessao.Tocar("btnAplicativo");
+            sessao.Tocar("Configuração Avançada do Veículo");
+
+            sessao.Tocar("Deslocamento de Antena");
+            Assert.Contains("Entry \"3\"", sessao.Mostrar());
+            sessao.Digitar("3", "4,5");
+            sessao.Tocar("Confirmar");
+
+            Assert.Equal(4.5f, MaquinaDe(sessao).ControladorFertil.Parametros.DistanciaEntreGpsAplicacao);
         }
 
         [Theory]
