@@ -27,6 +27,18 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
 
         #endregion
 
+        #region Construtores
+
+        /// <summary>
+        /// Takes no arguments so XAML can create it; content only arrives later through the bound
+        /// property.
+        /// </summary>
+        public ConteudoCentralOperacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaView()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
 
         #region Abstratos
 

@@ -15,6 +15,11 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         private ConteudoCentralNavegacaoFertilMotorHidraulicoView conteudoCentralNavegacaoFertilMotorHidraulico;
         private MapaShapeMaquinaUI MapaShapeMaquinaUiComponent;
 
+        public ConteudoCentralNavegacaoFertilMotorHidraulicoView()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Builds the whole layout in code. Every binding uses this view as its source, so paths
         /// start at a member of the view, such as Conteudo, rather than at BindingContext.
