@@ -1,7 +1,5 @@
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
-using Solribex.Presentation.View.Components.XamarinForms.Atalho;
-using Solribex.Presentation.View.Layout.XamarinForms.Layout;
 using Solribex.Presentation.View.UseCase;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -9,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ConfigurarProduto : ContentPage, PresenterBase<ConfigurarProdutoViewModel, Void, Void>, LifecycleStep<Void, Void>, System.IDisposable, PresenterHandle
     {
     }

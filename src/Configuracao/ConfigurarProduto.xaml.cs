@@ -1,14 +1,12 @@
 using System;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
 using Solribex.Aplicacao.Fertil.BasicFertil.SeletorDeTemplate;
-using Solribex.Presentation.View.Layout.XamarinForms.Common.Base.Annotations;
 using Solribex.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ConfigurarProduto : ContentPage,
         PresenterBase<ConfigurarProdutoViewModel, Void, Void>,
         LifecycleStep<Void, Void>,
@@ -45,7 +43,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
         /// <summary>
         /// A null view model is accepted and simply clears the binding context.
         /// </summary>
-        public void Presenter([CanBeNull] ConfigurarProdutoViewModel viewModel)
+        public void Presenter(ConfigurarProdutoViewModel viewModel)
         {
             
             BindingContext = viewModel;

@@ -4,13 +4,11 @@ using Solribex.Presentation.View;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericEntry.Float;
 using Solribex.Presentation.View.UseCase;
-using Solribex.Presentation.Visual;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DoseTeorica : ContentPage, PresenterBase<DoseTeoricaViewModel, Void, Void>
     {
         /// <summary>

@@ -1,7 +1,6 @@
 #pragma warning disable CS1591
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
 {
-	using global::Rg.Plugins.Popup.IoC;
 	using global::System.Collections.Generic;
 	using global::System.Linq;
 	using global::System.Text;
@@ -14,8 +13,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
 	using global::Solribex.Presentation.View.Components.XamarinForms;
 	using global::Solribex.Aplicacao.Login.Aplicacao;
 	using vm = global::Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
-	[global::Xamarin.Forms.Xaml.XamlFilePathAttribute("View\\Configuracao\\DoseTeorica.xaml")]
-	[global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
 	public partial class DoseTeorica : global::Xamarin.Forms.ContentPage, global::Solribex.Presentation.View.UseCase.PresenterBase<vm.DoseTeoricaViewModel, Void, Void>, global::Solribex.Presentation.View.UseCase.LifecycleStep<Void, Void>, global::System.IDisposable, global::Solribex.Presentation.View.PresenterHandle
 	{
 	}

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Informacao
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EnderecoDaEletronicaProduto : ContentPage,
         PresenterBase<EnderecoDaEletronicaProdutoViewModel, Void, Void>,
         LifecycleStep<Void, Void>,

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Informacao
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class InformacaoDoGps : ContentPage, PresenterBase<InformacaoDoGpsViewModel, Void, Void>
 	{
 		/// <summary>

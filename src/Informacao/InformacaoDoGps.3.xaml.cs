@@ -9,7 +9,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Informacao
 {
     // Learn more about making custom code visible in the Xamarin.Forms previewer
     // by visiting https://aka.ms/xamarinforms-previewer
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class InformacaoDoGps : ContentPage, PresenterBase<InformacaoDoGpsViewModel, Void, Void>, LifecycleStep<Void, Void>, IDisposable, PresenterHandle
     {
         /// <summary>

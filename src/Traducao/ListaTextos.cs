@@ -117,6 +117,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Traducao
         public static string DoseTeoricaDose2 { get; } = "Dose 2";
         public static string DoseTeoricaImportarArquivo { get; } = "Importar arquivo";
         public static string DoseTeoricaMapaProduto { get; } = "Mapa do produto";
+        public static string DoseTeoricaTaxaFixa { get; } = "Taxa fixa";
+        public static string DoseTeoricaTaxaVariada { get; } = "Taxa variada";
         public static string DoseTeoricaTitulo { get; } = "Dose teórica";
         public static string EncherTanqueCapacidadePresenteNoTanque { get; } = "Capacidade presente no tanque";
         public static string EncherTanqueCompletar { get; } = "Completar";
@@ -126,6 +128,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Traducao
         public static string EnderecoDaEletronicaDiscoTitulo { get; } = "Endereço da eletrônica do disco";
         public static string EnderecoDaEletronicaProdutoCorte { get; } = "Corte";
         public static string EnderecoDaEletronicaProdutoMotor { get; } = "Motor";
+        public static string EnderecoDaEletronicaProdutoSecao { get; } = "Seção";
         public static string EnderecoDaEletronicaProdutoTitulo { get; } = "Endereço da eletrônica do produto";
         public static string EnderecoDaEletronicaSensorDeTrabalhoSensor { get; } = "Sensor";
         public static string EnderecoDaEletronicaSensorDeTrabalhoTitulo { get; } = "Endereço da eletrônica do sensor de trabalho";
@@ -175,6 +178,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Traducao
         public static string OperacaoRootDose1 { get; } = "Dose 1";
         public static string OperacaoRootDose2 { get; } = "Dose 2";
         public static string OperacaoRootDoseSigla { get; } = "kg/ha";
+        public static string OperacaoRootSecao1 { get; } = "Seção 1";
+        public static string OperacaoRootSecao2 { get; } = "Seção 2";
         public static string ProdutoConfiguracaoAvancadaPopUpControle { get; } = "Controle";
         public static string ProdutoConfiguracaoAvancadaPopUpEndereco { get; } = "Endereço";
         public static string ProdutoConfiguracaoAvancadaPopUpPulsos { get; } = "Pulsos";

@@ -4,7 +4,7 @@ using Xamarin.Forms;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.SeletorDeTemplate
 {
-    public sealed class ControladorFertilTemplateSelector : DataTemplateSelector
+    public sealed partial class ControladorFertilTemplateSelector : DataTemplateSelector
     {
         public object       ConfigurarProdutoView                  { set; get; }
         public DataTemplate TemplateConfDoControladorComListaQuantSecao  { set; get; }
