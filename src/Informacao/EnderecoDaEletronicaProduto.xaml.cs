@@ -22,6 +22,9 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Informacao
             // the same instance.
             BindingContext = ModeloApresentacao = viewModel;
             InitializeComponent();
+            Resources.Add("templateDoMotor", new DataTemplate(CriarTemplateDoMotor));
+            Resources.Add("templateDoCorte", new DataTemplate(CriarTemplateDoCorte));
+            CartaoDaEletronica.Content = (Xamarin.Forms.View)CriarTemplateDaEletronica();
             MotorConfiguracaoAvancadaPopUp = motorConfiguracaoAvancadaPopUp;
             CorteEnderecoPopUp = corteEnderecoPopUp;
         }

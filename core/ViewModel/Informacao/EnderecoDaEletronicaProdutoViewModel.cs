@@ -26,6 +26,9 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao
 
         public IReadOnlyList<NodoDaEletronica> Cortadores { get; private set; }
 
+        /// <summary>The sections' sensors: none of the machine's components is one, so the row stays empty.</summary>
+        public IReadOnlyList<NodoDaEletronica> Sensores { get; } = new NodoDaEletronica[0];
+
         public SynchronizedCommand BtnConfiguracaoAvancadaMotor { get; }
 
         public SynchronizedCommand BtnEnderecoCorte { get; }
@@ -50,5 +53,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao
         public string Nome { get; }
 
         public EstadosDoBotao EstadosDoBotao { get; }
+
+        /// <summary>The node's label shows the item itself.</summary>
+        public override string ToString() => Nome;
     }
 }
