@@ -23,6 +23,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
 			this.BindingContext = ModeloApresentacao = viewModel;
 
 			InitializeComponent();
+			// The items come when the view model starts, so the card is in place before the first one.
+			controladorFertilTemplateSelector.TemplateConfDoControladorComListaQuantSecao = new DataTemplate(CarregarTemplateConfiguracao);
 		}
 
 		public ConfigurarProdutoViewModel ModeloApresentacao { get; }
