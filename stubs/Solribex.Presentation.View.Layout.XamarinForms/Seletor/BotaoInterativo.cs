@@ -119,36 +119,6 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
     {
         Label selecionado;
 
-        public ModeloApresentacaoBotaoInterativoSelecionavel ModeloApresentacaoBotaoInterativoSelecionavel
-        {
-            get => (ModeloApresentacaoBotaoInterativoSelecionavel)GetValue(ModeloApresentacaoBotaoInterativoSelecionavelProperty);
-            set => SetValue(ModeloApresentacaoBotaoInterativoSelecionavelProperty, value);
-        }
-
-        public Color CorFundoSelecionado
-        {
-            get => (Color)GetValue(CorFundoSelecionadoProperty);
-            set => SetValue(CorFundoSelecionadoProperty, value);
-        }
-
-        public double PressedEffectInterval
-        {
-            get => (double)GetValue(PressedEffectIntervalProperty);
-            set => SetValue(PressedEffectIntervalProperty, value);
-        }
-
-        public Color ShadowColor
-        {
-            get => (Color)GetValue(ShadowColorProperty);
-            set => SetValue(ShadowColorProperty, value);
-        }
-
-        public double ShadowThickness
-        {
-            get => (double)GetValue(ShadowThicknessProperty);
-            set => SetValue(ShadowThicknessProperty, value);
-        }
-
         protected override ModeloApresentacaoBotaoInterativo Modelo => ModeloApresentacaoBotaoInterativoSelecionavel;
 
         protected override void Atualizar()
