@@ -109,10 +109,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao
 
         void TrocarItens(IEnumerable antigos, IEnumerable novos)
         {
-            if (antigos is INotifyCollectionChanged a)
-                a.CollectionChanged -= AoMudarItens;
-            if (novos is INotifyCollectionChanged n)
-                n.CollectionChanged += AoMudarItens;
+            Controls.Colecoes.Seguir(antigos, novos, AoMudarItens);
             MostrarItens();
         }
 

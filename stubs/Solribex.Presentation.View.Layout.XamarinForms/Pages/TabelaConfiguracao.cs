@@ -99,10 +99,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Pages.Configuracao
 
         void TrocarItens(IList antigos, IList novos)
         {
-            if (antigos is INotifyCollectionChanged a)
-                a.CollectionChanged -= AoMudarItens;
-            if (novos is INotifyCollectionChanged n)
-                n.CollectionChanged += AoMudarItens;
+            Controls.Colecoes.Seguir(antigos, novos, AoMudarItens);
             Montar();
         }
 

@@ -156,10 +156,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.DataGrid
 
         void TrocarItens(IEnumerable antigos, IEnumerable novos)
         {
-            if (antigos is INotifyCollectionChanged a)
-                a.CollectionChanged -= AoMudarItens;
-            if (novos is INotifyCollectionChanged n)
-                n.CollectionChanged += AoMudarItens;
+            Controls.Colecoes.Seguir(antigos, novos, AoMudarItens);
             Montar();
         }
 
