@@ -14,11 +14,11 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp
         }
 
         /// <summary>The element the popup opens beside, or null to centre it.</summary>
-        public VisualElement Ancora { get; private set; }
+        VisualElement ancora;
 
         public void AtualizarPosicao(VisualElement ancora)
         {
-            Ancora = ancora;
+            this.ancora = ancora;
             Posicionar();
         }
 
@@ -32,15 +32,15 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp
         {
             if (!(Content is Xamarin.Forms.View conteudo))
                 return;
-            if (Ancora == null)
+            if (ancora == null)
             {
                 conteudo.HorizontalOptions = conteudo.VerticalOptions = LayoutOptions.Center;
                 conteudo.Margin = 0;
                 return;
             }
             // Beside the anchor: to its right, at its height, in page coordinates.
-            double x = Ancora.Width, y = 0;
-            for (Element e = Ancora; e is VisualElement v && !(e is Page); e = e.Parent)
+            double x = ancora.Width, y = 0;
+            for (Element e = ancora; e is VisualElement v && !(e is Page); e = e.Parent)
             {
                 x += v.X;
                 y += v.Y;

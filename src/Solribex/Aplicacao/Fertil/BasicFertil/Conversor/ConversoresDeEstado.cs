@@ -74,26 +74,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Conversor
     }
 
     /// <summary>Background of a white node on the main menu by its state.</summary>
-    public class ConverterNodoBranco : IValueConverter
+    public class ConverterNodoBranco : EstadosDoBotaoToBgColorConverter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            switch (value as EstadosDoBotao?)
-            {
-                case EstadosDoBotao.Pressionado:
-                case EstadosDoBotao.Ativo:
-                    return Color.FromHex("#F6A500");
-                case EstadosDoBotao.Desabilitado:
-                    return Color.FromHex("#BDBDBD");
-                case EstadosDoBotao.Erro:
-                case EstadosDoBotao.Alerta:
-                    return Color.FromHex("#D32F2F");
-                default:
-                    return Color.White;
-            }
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) =>
-            throw new NotSupportedException();
+        public ConverterNodoBranco() => CorEstadoNormal = Color.White;
     }
 }

@@ -118,7 +118,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.InversaoDependencia
                 yield return CreateSingleton<DiscoEnderecoPopUp>().WithAbstractions();
                 yield return CreateSingleton<SensorTrabalhoPopUp>().WithAbstractions();
                 yield return CreateSingleton<CorteEnderecoPopUp>().WithAbstractions();
-                yield return CreateSingleton<MotorConfiguracaoAvancadaPopUp>().WithAbstractions();
                 yield return CreateSingleton<TanqueRootOperacaoPopUp>().WithAbstractions();
                 yield return CreateSingleton<SistemaPopUp>().WithAbstractions();
                 yield return CreateSingleton<GpsPopUp>().WithAbstractions();
