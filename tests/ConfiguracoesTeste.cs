@@ -38,7 +38,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             });
 
         static ModeloAplicacaoControladorFertil Controlador(Sessao sessao) =>
-            ((Dispositivo)sessao.App.Servicos.GetService(typeof(Dispositivo))).ControladorFertil;
+            ModulosTeste.MaquinaDe(sessao).ControladorFertil;
 
         static object Parametro(ParametrosFertil parametros, string nome) =>
             typeof(ParametrosFertil).GetProperty(nome).GetValue(parametros);

@@ -27,7 +27,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             : Abrir<EnderecoDaEletronicaProdutoViewModel>();
 
         static ModeloAplicacaoControladorFertilMotorHidraulico Maquina(Sessao sessao) =>
-            ((Dispositivo)sessao.App.Servicos.GetService(typeof(Dispositivo))).ControladorFertil;
+            ModulosTeste.MaquinaDe(sessao).ControladorFertil;
 
         static void AlterarParametros(Sessao sessao, Action<ParametrosFertil> alterar)
         {
@@ -179,8 +179,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         [Fact]
         public void VoltarDoAparelhoNoMeioDoTesteParaSemResultado()
         {
-            var sessao = Sessao.Iniciar();
-            sessao.Tocar("Fertil+Guia");
+            var sessao = ModulosTeste.AbrirModulo("guia");
             sessao.Tocar("btnCalibrar");
             sessao.Tocar("Teste de RPM Máximo");
             var modelo = ((TesteDeRpmMaximoSecao)sessao.Tela.Pagina).ModeloApresentacao;

@@ -8,12 +8,13 @@ using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Xamarin.Essentials;
 using Xunit;
+using static Solribex.Aplicacao.Fertil.BasicFertil.Tests.ModulosTeste;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
 {
     public class InstalacaoTeste
     {
-        // The machine's configuration is given each time: a session started without one keeps the last one set.
+        // The screens are tried on the hydraulic machine; a session started without a configuration gets the guide one.
         static readonly ConfiguracaoDoDispositivo Hidraulico = new ConfiguracaoDoDispositivo(Acionamento.MotorHidraulico, false);
 
         static Sessao Abrir<TModelo>(ConfiguracaoDoDispositivo configuracao = null) =>
@@ -25,8 +26,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             sessao.Mostrar();
             return sessao.Tela.Pagina.GetType().Name;
         }
-
-        static Dispositivo Maquina(Sessao sessao) => (Dispositivo)sessao.App.Servicos.GetService(typeof(Dispositivo));
 
         // Installation: [6]/[7] work sensor box and button, [8]/[9] disc box and button.
         [Theory]
@@ -59,7 +58,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
 
             sessao.Tocar(botao);
 
-            var parametros = Maquina(sessao).ControladorFertil.Parametros;
+            var parametros = MaquinaDe(sessao).ControladorFertil.Parametros;
             Assert.True(sessao.Encerrada);
             Assert.Equal(gravadas, parametros.ControleTaxaVariada);
             Assert.Equal(gravadas, parametros.SensorDeTrabalhoHabilitado);
@@ -76,7 +75,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             sessao.Escolher("3", "4");
             sessao.Tocar("Confirmar");
 
-            var controlador = Maquina(sessao).ControladorFertil;
+            var controlador = MaquinaDe(sessao).ControladorFertil;
             Assert.Equal(4, controlador.Parametros.QuantidadeDeSecoes);
             Assert.Equal(4, controlador.Controlador.Secoes.Count);
             Assert.Equal("ConfiguracaoDeInstalacao", Tela(sessao));
@@ -88,7 +87,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         {
             var sessao = Sessao.IniciarCom(app =>
             {
-                ((Dispositivo)app.Servicos.GetService(typeof(Dispositivo))).ControladorFertil.QuantidadeDePids = 3;
+                MaquinaDe(app).ControladorFertil.QuantidadeDePids = 3;
                 return app.Contexto.RunAsync<ConfigurarProdutoViewModel, Void, Void>(Void.Value);
             }, Hidraulico);
 
@@ -97,7 +96,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             Assert.Contains("Label \"3\"", tela);
 
             sessao.Tocar("Confirmar");
-            Assert.Equal(3, Maquina(sessao).ControladorFertil.Parametros.QuantidadeDeSecoes);
+            Assert.Equal(3, MaquinaDe(sessao).ControladorFertil.Parametros.QuantidadeDeSecoes);
             Assert.Empty(sessao.Avisos);
         }
 
@@ -116,7 +115,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         public void SensorDeTrabalhoMostraOAvisoETestaOSensor()
         {
             var sessao = Abrir<ConfigurarSensorDeTrabalhoViewModel>();
-            var maquina = Maquina(sessao).ControladorFertil;
+            var maquina = MaquinaDe(sessao).ControladorFertil;
 
             sessao.Tocar("5");
             Assert.Contains("O sensor de trabalho indica", sessao.Mostrar());
@@ -141,7 +140,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             sessao.Voltar();
             sessao.Tocar("Confirmar");
 
-            Assert.Equal(4.5f, Maquina(sessao).ControladorFertil.Parametros.TempoDeAtrasoParaDesligarDisco);
+            Assert.Equal(4.5f, MaquinaDe(sessao).ControladorFertil.Parametros.TempoDeAtrasoParaDesligarDisco);
         }
 
         [Theory]
@@ -162,7 +161,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             Assert.Contains("ProportionalLabel \"7.5\"", sessao.Mostrar());
             sessao.Tocar("Confirmar");
 
-            var parametros = Maquina(sessao).ControladorFertil.Parametros;
+            var parametros = MaquinaDe(sessao).ControladorFertil.Parametros;
             Assert.Equal(7.5f, botao == "3" ? parametros.TamanhoDasSecoes : parametros.DistanciaEntreGpsAplicacao);
             Assert.Empty(sessao.Avisos);
         }
@@ -177,7 +176,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             sessao.Digitar("4", "220");
             sessao.Tocar("Confirmar");
 
-            var parametros = Maquina(sessao).ControladorFertil.Parametros;
+            var parametros = MaquinaDe(sessao).ControladorFertil.Parametros;
             Assert.Equal(180f, parametros.Dose1);
             Assert.Equal(220f, parametros.Dose2);
         }
@@ -195,7 +194,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
                 var shp = Talhao(pasta, 3);
                 var sessao = Sessao.IniciarCom(app =>
                 {
-                    ((Dispositivo)app.Servicos.GetService(typeof(Dispositivo))).ControladorFertil.Parametros.ControleTaxaVariada = true;
+                    MaquinaDe(app).ControladorFertil.Parametros.ControleTaxaVariada = true;
                     return app.Contexto.RunAsync<DoseTeoricaViewModel, Void, Void>(Void.Value);
                 }, Hidraulico);
                 FilePicker.Escolhas.Clear();
@@ -273,7 +272,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         {
             var sessao = Sessao.IniciarCom(app =>
             {
-                ((Dispositivo)app.Servicos.GetService(typeof(Dispositivo))).ControladorFertil.RpmMaximoMedido = 286;
+                MaquinaDe(app).ControladorFertil.RpmMaximoMedido = 286;
                 return app.Contexto.RunAsync<EstimarVazaoOleoViewModel, Void, Void>(Void.Value);
             }, Hidraulico);
             var tela = sessao.Mostrar();

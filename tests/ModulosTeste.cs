@@ -8,25 +8,17 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
     /// <summary>The work modules: "Fertil+Guia", their contents, power, alarms, Configuração and Operação.</summary>
     public class ModulosTeste
     {
-        internal static ConfiguracaoDoDispositivo Configuracao(string nome)
-        {
-            switch (nome)
-            {
-                case "guia": return new ConfiguracaoDoDispositivo(Acionamento.MotorHidraulico, true);
-                case "hidraulico": return new ConfiguracaoDoDispositivo(Acionamento.MotorHidraulico, false);
-                default: return new ConfiguracaoDoDispositivo(Acionamento.Nenhum, false);
-            }
-        }
-
         /// <summary>Starts the app on a machine of the given configuration and opens "Fertil+Guia".</summary>
         internal static Sessao AbrirModulo(string configuracao)
         {
-            var sessao = Sessao.Iniciar(Configuracao(configuracao));
+            var sessao = Sessao.Iniciar(Program.Configuracao(configuracao));
             sessao.Tocar("Fertil+Guia");
             return sessao;
         }
 
-        internal static Dispositivo MaquinaDe(Sessao sessao) => (Dispositivo)sessao.App.Servicos.GetService(typeof(Dispositivo));
+        internal static Dispositivo MaquinaDe(App app) => (Dispositivo)app.Servicos.GetService(typeof(Dispositivo));
+
+        internal static Dispositivo MaquinaDe(Sessao sessao) => MaquinaDe(sessao.App);
 
         [Theory]
         [InlineData("guia", "SeletorFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaView", "ConteudoCentralConfiguracaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaView")]

@@ -15,7 +15,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
     public class RootTeste
     {
         static ModeloAplicacaoControladorFertilMotorHidraulico Maquina(Sessao sessao) =>
-            ((Dispositivo)sessao.App.Servicos.GetService(typeof(Dispositivo))).ControladorFertil;
+            ModulosTeste.MaquinaDe(sessao).ControladorFertil;
 
         static RootViewModel Modelo(Sessao sessao) => ((Root)sessao.Tela.Pagina).ModeloApresentacao;
 

@@ -87,7 +87,8 @@ namespace Host
             Sessao.IniciarCom(app => app.Contexto.RunAsync<RootViewModel, (SessaoUsuario sessaoUsuario, bool operacao), Void>(
                 (new SessaoUsuario(usuario), true)), configuracao);
 
-        static ConfiguracaoDoDispositivo Configuracao(string nome)
+        /// <summary>The machine's configuration by its --config name.</summary>
+        public static ConfiguracaoDoDispositivo Configuracao(string nome)
         {
             switch (nome)
             {
