@@ -145,7 +145,7 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
             ParametrosEditavel.CopiarDe(Parametros);
             Controlador.DefinirQuantidadeDeSecoes(Parametros.QuantidadeDeSecoes);
             ComandoAlteraParametro = new ComandoDaMaquina(_ => AplicarParametros());
-            ComandoAlterarComando = new ComandoDaMaquina(_ => AplicarComando());
+            ComandoAlterarComando = new ComandoDaMaquina(_ => AtualizarLeituras());
         }
 
         public ParametrosFertil Parametros { get; }
@@ -200,22 +200,18 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
                     Serializador.Serialize(escritor, Parametros);
         }
 
-        void AplicarComando() => AtualizarLeituras();
-
         /// <summary>
         /// The theoretical dose is the commanded one; the real dose and the speed are read only
         /// while the controller is applying.
         /// </summary>
-        protected virtual void AtualizarLeituras()
+        void AtualizarLeituras()
         {
             var dose = ComandoAtual.DoseProduto1;
             Sensores.DoseTeorica = Sensores.DoseTeoricaUm = dose;
             var aplicando = Controlador.StatusControlador.Status;
             Sensores.DoseReal = Sensores.DoseRealUm = aplicando ? dose * FatorDeEntrega() : 0f;
-            Sensores.Velocidade = new KilometrePerHour(aplicando ? VelocidadeDeTrabalho() : 0f);
+            Sensores.Velocidade = new KilometrePerHour(aplicando ? Parametros.VelocidadeTeoricaDeTrabalho ?? 0f : 0f);
         }
-
-        protected virtual float VelocidadeDeTrabalho() => Parametros.VelocidadeTeoricaDeTrabalho ?? 0f;
     }
 
     /// <summary>The controller of a spreader driven by a hydraulic motor.</summary>

@@ -1,6 +1,6 @@
 // Replacement for the maker's mathematics library: the drawing and geographic values the app
-using System;
 // passes around.
+using System;
 namespace Solribex.Mathematics.Model.Drawing
 {
     public readonly struct Color

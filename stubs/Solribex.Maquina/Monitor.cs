@@ -5,7 +5,6 @@
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
-using System.Linq;
 using PropertyChanged;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo;
 

@@ -2,7 +2,6 @@
 // map, handing on to NetTopologySuite.IO.Esri.Shapefile.
 using System.IO;
 using System.Linq;
-using NetTopologySuite.IO.Esri;
 using Solribex.Mathematics.Model.Geographic;
 using Solribex.Mathematics.Model.GeoMapping;
 

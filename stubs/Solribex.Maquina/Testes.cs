@@ -25,9 +25,6 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
         /// <summary>Product the metering really delivers per motor revolution, kg.</summary>
         public float EntregaPorRotacao { get; set; } = 0.25f;
 
-        /// <summary>The motor's speed now, RPM.</summary>
-        public float RpmDoMotor { get; private set; }
-
         /// <summary>Motor revolutions of the last complete calibration collection; null before one.</summary>
         public float? RotacoesDaColeta { get; private set; }
 
@@ -40,8 +37,7 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
             var maximo = 0f;
             var concluido = await Testar(passo =>
             {
-                RpmDoMotor = RotacaoLivreDoMotor * (1f - (float)Math.Exp(-passo / 4.0));
-                maximo = Math.Max(maximo, RpmDoMotor);
+                maximo = Math.Max(maximo, RotacaoLivreDoMotor * (1f - (float)Math.Exp(-passo / 4.0)));
                 return 100.0 * passo / PassosDoTesteDeRpm;
             }, progresso, parar);
             if (concluido)
@@ -81,8 +77,8 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
         /// <summary>One second at half the maximum RPM, at most the revolutions left; the product leaves the tank.</summary>
         float Girar(float restantes)
         {
-            RpmDoMotor = (RpmMaximoMedido > 0 ? RpmMaximoMedido : RotacaoLivreDoMotor) / 2f;
-            var rotacoes = Math.Min(RpmDoMotor / 60f, restantes);
+            var rpm = (RpmMaximoMedido > 0 ? RpmMaximoMedido : RotacaoLivreDoMotor) / 2f;
+            var rotacoes = Math.Min(rpm / 60f, restantes);
             Indicadores.QuantidadeProduto1 = Math.Max(0f, Indicadores.QuantidadeProduto1 - rotacoes * EntregaPorRotacao);
             return rotacoes;
         }
@@ -114,7 +110,6 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Fertil
             }
             finally
             {
-                RpmDoMotor = 0f;
                 TestandoMotor = false;
             }
         }

@@ -8,7 +8,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using Solribex.Maquina.Cadastro.DominioCapacidade.Mensagens.ModuloBase.Trabalhos.Dados;
-using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo;
 using Solribex.Mathematics.Model.Geographic;
 
 namespace Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo

@@ -91,11 +91,9 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo
 
         public bool MargemVisivel { get; private set; }
 
-        public bool BandeirasVisiveis { get; private set; } = true;
-
         public List<Position2D> Bandeiras { get; } = new List<Position2D>();
 
-        /// <summary>What the map draws: the lines, the visible headland and margin, and the visible flags.</summary>
+        /// <summary>What the map draws: the lines, the visible headland and margin, and the flags.</summary>
         public ObservableCollection<LinhaGuia> ColecaoDeInformacaoShapeLinhaMutable => Linhas;
 
         public ObservableCollection<IReadOnlyList<Position2D>> ColecaoDeInformacaoShapePoligonoMutable { get; } = new ObservableCollection<IReadOnlyList<Position2D>>();
@@ -106,26 +104,14 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo
         public Position2D Posicao =>
             new Position2D(partida.X, partida.Y + velocidade / 3.6 * (DateTime.Now - partidaEm).TotalSeconds);
 
-        public void Conectar(Controlador controlador)
-        {
-            if (Controlador != null)
-                Controlador.PropertyChanged -= AoMudarControlador;
-            Controlador = controlador;
-            Controlador.PropertyChanged += AoMudarControlador;
-        }
+        public void Conectar(Controlador controlador) => Controlador = controlador;
 
-        /// <summary>Sets the speed the vehicle runs at while the application is on.</summary>
+        /// <summary>Sets the speed the vehicle runs at: the controller's speed reading, 0 while the application is off.</summary>
         public void DefinirVelocidade(float kmPorHora)
         {
             partida = Posicao;
             partidaEm = DateTime.Now;
-            velocidade = Controlador?.StatusControlador.Status == true ? kmPorHora : 0f;
-        }
-
-        void AoMudarControlador(object sender, System.ComponentModel.PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == nameof(Controlador.StatusControlador) && !Controlador.StatusControlador.Status)
-                DefinirVelocidade(0f);
+            velocidade = kmPorHora;
         }
 
         public void SelecionarTipoDeLinha(TipoDeLinha tipo)
@@ -225,9 +211,6 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo
             AtualizarPoligonos();
         }
 
-        /// <summary>Brings the headland back to where it was made.</summary>
-        public void RealinharBordadura() => ComandoRealinharBordaduraCentro.Execute(null);
-
         public Position2D DeslocamentoBordadura => deslocamentoBordadura;
 
         void DeslocarBordadura(double x, double y)
@@ -240,12 +223,6 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo
         public void CriarBandeira()
         {
             Bandeiras.Add(Posicao);
-            AtualizarPontos();
-        }
-
-        public void OcultarExibirBandeiras()
-        {
-            BandeirasVisiveis = !BandeirasVisiveis;
             AtualizarPontos();
         }
 
@@ -277,9 +254,8 @@ namespace Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo
         void AtualizarPontos()
         {
             ColecaoDeInformacaoShapePontoMutable.Clear();
-            if (BandeirasVisiveis)
-                foreach (var bandeira in Bandeiras)
-                    ColecaoDeInformacaoShapePontoMutable.Add(bandeira);
+            foreach (var bandeira in Bandeiras)
+                ColecaoDeInformacaoShapePontoMutable.Add(bandeira);
         }
     }
 }
