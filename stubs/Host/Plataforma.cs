@@ -2,7 +2,6 @@
 // Xamarin.Forms asks the platform for, and the main thread, a loop that runs what is posted to it.
 using System;
 using System.Collections.Concurrent;
-using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Security.Cryptography;
@@ -42,21 +41,6 @@ namespace Host
             while (fila.TryTake(out var item, quieto))
                 item.Item1(item.Item2);
         }
-
-        /// <summary>Runs posted work until the task ends; a task that outlives the limit fails.</summary>
-        public T Aguardar<T>(Task<T> tarefa, TimeSpan? limite = null)
-        {
-            var prazo = Stopwatch.StartNew();
-            var maximo = limite ?? TimeSpan.FromSeconds(30);
-            while (!tarefa.IsCompleted)
-            {
-                if (prazo.Elapsed > maximo)
-                    throw new TimeoutException("A tarefa não terminou.");
-                if (fila.TryTake(out var item, 10))
-                    item.Item1(item.Item2);
-            }
-            return tarefa.GetAwaiter().GetResult();
-        }
     }
 
     /// <summary>What Xamarin.Forms asks the platform for; nothing is drawn.</summary>
@@ -68,8 +52,6 @@ namespace Host
         }
 
         public LacoPrincipal Laco { get; }
-
-        public event Action AoSair;
 
         /// <summary>Sets up Xamarin.Forms on this thread, which becomes the main thread.</summary>
         public static Plataforma Iniciar()
@@ -129,7 +111,9 @@ namespace Host
             }, null), null, interval, interval);
         }
 
-        public void QuitApplication() => AoSair?.Invoke();
+        public void QuitApplication()
+        {
+        }
 
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) =>
             new SizeRequest(new Size(100, 40));

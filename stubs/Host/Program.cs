@@ -2,12 +2,10 @@
 // user's commands on standard input, printing the screen after each one.
 using System;
 using System.IO;
-using System.Linq;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel;
 using Solribex.Aplicacao.Login.Aplicacao.Login;
 using Solribex.Maquina.Comunicacao;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
-using Solribex.Presentation.View;
 using Xamarin.Essentials;
 
 namespace Host
@@ -52,18 +50,19 @@ namespace Host
             while (!sessao.Encerrada && (linha = Console.ReadLine()) != null)
             {
                 var (comando, alvo, valor) = Separar(linha.Trim());
+                var tudo = valor.Length > 0 ? alvo + " " + valor : alvo;
                 try
                 {
                     switch (comando)
                     {
                         case "": case "show": break;
-                        case "tap": sessao.Tocar(alvo + (valor.Length > 0 ? " " + valor : "")); break;
+                        case "tap": sessao.Tocar(tudo); break;
                         case "type": sessao.Digitar(alvo, valor); break;
                         case "pick": sessao.Escolher(alvo, valor); break;
                         case "back": sessao.Voltar(); break;
                         case "outside": sessao.Fora(); break;
                         case "wait": sessao.Esperar(TimeSpan.FromMilliseconds(int.Parse(alvo))); break;
-                        case "file": EscolherArquivo(alvo + (valor.Length > 0 ? " " + valor : "")); break;
+                        case "file": EscolherArquivo(tudo); break;
                         case "quit": return 0;
                         default: Console.WriteLine(Ajuda); continue;
                     }

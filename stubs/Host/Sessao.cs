@@ -27,7 +27,6 @@ namespace Host
             }
             ConfiguracaoDoDispositivo.Atual = configuracao ?? ConfiguracaoDoDispositivo.Padrao;
             App = new App();
-            Application.Current = App;
             Tela = new Tela(typeof(App).Assembly);
         }
 
@@ -49,13 +48,8 @@ namespace Host
         public List<string> Avisos { get; } = new List<string>();
 
         /// <summary>Starts the app at its main page.</summary>
-        public static Sessao Iniciar(ConfiguracaoDoDispositivo configuracao = null)
-        {
-            var sessao = new Sessao(configuracao);
-            sessao.Execucao = sessao.App.Iniciar();
-            sessao.Processar();
-            return sessao;
-        }
+        public static Sessao Iniciar(ConfiguracaoDoDispositivo configuracao = null) =>
+            IniciarCom(app => app.Iniciar(), configuracao);
 
         /// <summary>Starts a screen of the app's other than the main page.</summary>
         public static Sessao IniciarCom(Func<App, Task> primeiraTela, ConfiguracaoDoDispositivo configuracao = null)
@@ -87,9 +81,6 @@ namespace Host
 
         /// <summary>Lets the main thread run for a while, so timers and delays move on.</summary>
         public void Esperar(TimeSpan tempo) => Plataforma.Laco.Processar(tempo);
-
-        /// <summary>Runs the main thread's work until the task ends.</summary>
-        public T Aguardar<T>(Task<T> tarefa) => Plataforma.Laco.Aguardar(tarefa);
 
         public void Processar() => Plataforma.Laco.Processar(TimeSpan.FromMilliseconds(30));
 

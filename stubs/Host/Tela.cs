@@ -44,9 +44,6 @@ namespace Host
             return texto.ToString();
         }
 
-        /// <summary>All the text the screen shows, for a quick look.</summary>
-        public string Texto => Mostrar();
-
         public void Tocar(string alvo)
         {
             var elemento = Encontrar(alvo);
@@ -224,7 +221,7 @@ namespace Host
 
         static List<string> Itens(Picker lista) =>
             lista.ItemsSource != null
-                ? lista.ItemsSource.Cast<object>().Select(i => lista.ItemDisplayBinding == null ? i?.ToString() : i?.ToString()).ToList()
+                ? lista.ItemsSource.Cast<object>().Select(i => i?.ToString()).ToList()
                 : lista.Items.ToList();
 
         static string TextoDe(Element elemento)

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading;
 using Microsoft.Extensions.DependencyInjection;
 using Solribex.Infraestrutura.Dependency;
-using Solribex.Presentation.View;
 
 namespace Solribex.Infraestrutura.Dependency
 {

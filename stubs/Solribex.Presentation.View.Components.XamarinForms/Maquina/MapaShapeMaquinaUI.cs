@@ -141,8 +141,6 @@ namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
         void Mostrar()
         {
             var zoom = System.Math.Pow(2, nivelZoom).ToString("0.###", CultureInfo.CurrentCulture);
-            if (texto == null)
-                return;
             var partes = new[]
             {
                 $"zoom {zoom}x",

@@ -152,12 +152,9 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
         {
             if (antigo != null)
                 antigo.PropertyChanged -= AoMudarModelo;
-            if (antigo?.Dados != null)
-                antigo.Dados.CollectionChanged -= AoMudarDados;
             if (novo != null)
                 novo.PropertyChanged += AoMudarModelo;
-            if (novo?.Dados != null)
-                novo.Dados.CollectionChanged += AoMudarDados;
+            Controls.Colecoes.Seguir(antigo?.Dados, novo?.Dados, AoMudarDados);
             Atualizar();
         }
 

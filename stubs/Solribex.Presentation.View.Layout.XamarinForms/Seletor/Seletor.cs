@@ -176,11 +176,8 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
 
             void Montar()
             {
-                if (botoes != null)
-                    botoes.CollectionChanged -= AoMudarBotoes;
+                Controls.Colecoes.Seguir(botoes, barra?.BotoesInterativos, AoMudarBotoes);
                 botoes = barra?.BotoesInterativos;
-                if (botoes != null)
-                    botoes.CollectionChanged += AoMudarBotoes;
 
                 foreach (var celula in celulas)
                     celula.Desligar();
