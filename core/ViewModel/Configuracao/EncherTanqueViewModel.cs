@@ -32,7 +32,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao
 
         public bool IsTaskEncherTanqueNaoProcessando { get; private set; } = true;
 
-        public EstadosDoBotao TestePressionado { get; private set; }
+        public EstadosDoBotao TestePressionado => IsTaskEncherTanqueNaoProcessando ? EstadosDoBotao.Normal : EstadosDoBotao.Pressionado;
 
         /// <summary>"Completar": fills the tank up to its capacity, step by step.</summary>
         public SynchronizedCommand BtnCompletarTanque { get; }
@@ -68,7 +68,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao
             var inicio = NumCapacidadePresenteNoTanque ?? 0f;
             var este = ++enchimento;
             IsTaskEncherTanqueNaoProcessando = false;
-            TestePressionado = EstadosDoBotao.Pressionado;
             for (var passo = 1; passo <= Passos; passo++)
             {
                 await Task.Delay(Intervalo).WithSync();
@@ -84,7 +83,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao
         {
             enchimento++;
             IsTaskEncherTanqueNaoProcessando = true;
-            TestePressionado = EstadosDoBotao.Normal;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao
     {
         public EnderecoDaEletronicaDiscoViewModel(Dispositivo dispositivo) : base(dispositivo, TipoComponenteEletronico.Disco)
         {
-            BtnSensorEnderecoDisco = new SynchronizedCommand(() => Contexto.RunAsync<DiscoEnderecoPopUpViewModel, Void, Void>(Void.Value));
+            BtnSensorEnderecoDisco = BotaoDeTela.Abrir<DiscoEnderecoPopUpViewModel>(() => Contexto);
         }
 
         public EstadosDoBotao EstadoBtnSensorEnderecoDisco { get; private set; }

@@ -18,8 +18,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao
         public EnderecoDaEletronicaProdutoViewModel(Dispositivo dispositivo)
             : base(dispositivo, TipoComponenteEletronico.Motor, TipoComponenteEletronico.Corte)
         {
-            BtnConfiguracaoAvancadaMotor = new SynchronizedCommand(() => Contexto.RunAsync<MotorConfiguracaoAvancadaPopUpViewModel, Void, Void>(Void.Value));
-            BtnEnderecoCorte = new SynchronizedCommand(() => Contexto.RunAsync<CorteEnderecoPopUpViewModel, Void, Void>(Void.Value));
+            BtnConfiguracaoAvancadaMotor = BotaoDeTela.Abrir<MotorConfiguracaoAvancadaPopUpViewModel>(() => Contexto);
+            BtnEnderecoCorte = BotaoDeTela.Abrir<CorteEnderecoPopUpViewModel>(() => Contexto);
         }
 
         public IReadOnlyList<NodoDaEletronica> Motores { get; private set; }
@@ -36,9 +36,12 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao
         protected override void Carregar()
         {
             base.Carregar();
-            Motores = Componentes(TipoComponenteEletronico.Motor).Select(c => new NodoDaEletronica(c.Componente, Estado(new[] { c }))).ToList();
-            Cortadores = Componentes(TipoComponenteEletronico.Corte).Select(c => new NodoDaEletronica(c.Componente, Estado(new[] { c }))).ToList();
+            Motores = Nodos(TipoComponenteEletronico.Motor);
+            Cortadores = Nodos(TipoComponenteEletronico.Corte);
         }
+
+        List<NodoDaEletronica> Nodos(TipoComponenteEletronico tipo) =>
+            Componentes(tipo).Select(c => new NodoDaEletronica(c.Componente, Estado(new[] { c }))).ToList();
     }
 
     /// <summary>A component's node: its name, coloured by its answer.</summary>

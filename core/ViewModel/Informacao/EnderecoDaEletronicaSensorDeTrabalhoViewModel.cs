@@ -11,7 +11,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao
     {
         public EnderecoDaEletronicaSensorDeTrabalhoViewModel(Dispositivo dispositivo) : base(dispositivo, TipoComponenteEletronico.Sensor)
         {
-            BtnSensorEnderecoTrabalho = new SynchronizedCommand(() => Contexto.RunAsync<SensorDeTrabalhoPopUpViewModel, Void, Void>(Void.Value));
+            BtnSensorEnderecoTrabalho = BotaoDeTela.Abrir<SensorDeTrabalhoPopUpViewModel>(() => Contexto);
         }
 
         public EstadosDoBotao EstadoBtnSensorEnderecoTrabalho { get; private set; }

@@ -1,4 +1,3 @@
-using System.Threading.Tasks;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
 

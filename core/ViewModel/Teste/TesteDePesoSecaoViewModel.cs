@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.Estados;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
-using Solribex.Presentation.View;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Teste
 {

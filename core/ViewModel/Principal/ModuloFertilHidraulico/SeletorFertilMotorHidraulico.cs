@@ -1,5 +1,4 @@
 using Solribex.Maquina.Controladores.ModeloAplicacao;
-using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilHidraulico
 {

@@ -1,5 +1,4 @@
 using System.Windows.Input;
-using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Configuracao;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Informacao;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;

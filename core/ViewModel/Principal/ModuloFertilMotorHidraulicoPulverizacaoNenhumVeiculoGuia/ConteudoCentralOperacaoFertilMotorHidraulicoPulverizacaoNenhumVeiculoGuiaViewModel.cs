@@ -1,6 +1,5 @@
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Fertil;
-using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuia
 {

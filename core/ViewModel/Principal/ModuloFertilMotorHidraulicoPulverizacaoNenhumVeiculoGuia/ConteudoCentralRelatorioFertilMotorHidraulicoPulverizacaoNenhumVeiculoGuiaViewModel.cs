@@ -1,4 +1,3 @@
-using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuia
 {

@@ -4,7 +4,6 @@ using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.PopUp;
 using Solribex.Maquina.Controladores.ModeloAplicacao;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo;
 using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuia
 {
@@ -16,8 +15,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloF
     /// </summary>
     public class SeletorFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuia : ConfiguracaoFertil, ISeletorModeloApresentacaoFertil
     {
-        readonly ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel navegacao;
-
         public SeletorFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuia(Dispositivo dispositivo,
             ConteudoCentralConfiguracaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel configuracao,
             ConteudoCentralOperacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel operacao,
@@ -25,7 +22,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloF
             ConteudoCentralRelatorioFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel relatorio)
             : base(dispositivo, configuracao, operacao, navegacao, relatorio)
         {
-            this.navegacao = navegacao;
             var guia = ModeloAplicacaoControladorVeiculoGuia;
 
             ExibirDose = Abrir<DoseTeoricaViewModel>();
@@ -56,7 +52,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloF
             BotaoRealinharBordadura = new SynchronizedCommand(navegacao.AbrirRealinhamento);
 
             BotaoCriarBandeira = new SynchronizedCommand(guia.CriarBandeira);
-            BotaoOcultarExibirBandeira = new SynchronizedCommand(() => this.navegacao.ComandoOcultarExibirBandeira?.Execute(null));
+            BotaoOcultarExibirBandeira = new SynchronizedCommand(() => navegacao.ComandoOcultarExibirBandeira?.Execute(null));
 
             Dispositivo.Alarmes.PropertyChanged += AoMudarAlarmes;
             UltimoAlarme = Dispositivo.Alarmes.UltimoAlarme;
