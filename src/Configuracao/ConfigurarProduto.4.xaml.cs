@@ -36,6 +36,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
         /// </summary>
         private readonly double MULTIPLICARTAMANHO = Constantes.ParametroRelativo.Geometria.TAMANHODEFAULTDOCABECALHO / 100d;
         protected ConfigurarProdutoViewModel _ViewModel;
+        private ListaSelecaoViewModel _ViewModelListaSelecao;
         #endregion
 
         #region Constructor
@@ -110,11 +111,12 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
             // senders are ignored.
             if (pSender is SuggestionEntry entrySelecao && entrySelecao.ReferenciaPai is ListaSelecaoViewModel viewModelLista)
             {
-                // The selection view is built once and kept while QuadroSeletor holds it; later
-                // focus events only replay the appear animation. EventoAoRetornar clears Content,
-                // so the next focus after returning builds a fresh view.
-                if (!(QuadroSeletor.Content is ListaSelecaoView))
+                // The selection view is built once per list view model and kept while QuadroSeletor
+                // holds it; later focus events only replay the appear animation. EventoAoRetornar
+                // clears Content, so the next focus after returning builds a fresh view.
+                if (!(QuadroSeletor.Content is ListaSelecaoView) || _ViewModelListaSelecao != viewModelLista)
                 {
+                    _ViewModelListaSelecao = viewModelLista;
                     QuadroSeletor.Content = new ListaSelecaoView(
                         viewModelLista
                         , (lista) => viewModelLista.SelecaoRemove.ExecutarCommand(lista)
