@@ -11,7 +11,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
 	using Xamarin.Forms;
 	using Xamarin.Forms.Xaml;
 
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ConfigurarProduto : ContentPage, PresenterBase<ConfigurarProdutoViewModel, Void, Void>, LifecycleStep<Void, Void>, IDisposable, PresenterHandle
 	{
 		public ConfigurarProduto(ConfigurarProdutoViewModel viewModel)

@@ -7,6 +7,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ConfigurarProduto : ContentPage,
         PresenterBase<ConfigurarProdutoViewModel, Void, Void>,
         LifecycleStep<Void, Void>,
