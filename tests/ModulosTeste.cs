@@ -268,6 +268,18 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             Assert.Equal(180f, controlador.Sensores.DoseTeorica);
         }
 
+        [Fact]
+        public void AOperacaoDoGuiaNaoDeixaACapacidadeAbaixoDaQuantidadeNoTanque()
+        {
+            var sessao = AbrirModulo("guia");
+            var controlador = MaquinaDe(sessao).ControladorFertil;
+            controlador.Indicadores.QuantidadeProduto1 = 1200f;
+
+            sessao.Tocar("Operação");
+
+            Assert.Equal(1200f, controlador.Parametros.CapacidadeDoTanqueP1);
+        }
+
         [Theory]
         [InlineData("guia", "btnOperacaoTanque", "Encher")]
         [InlineData("hidraulico", "frmOperacaoTanque", "Encher")]

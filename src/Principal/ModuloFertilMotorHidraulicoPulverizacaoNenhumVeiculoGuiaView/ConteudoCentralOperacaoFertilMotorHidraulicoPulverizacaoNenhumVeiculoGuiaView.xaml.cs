@@ -43,14 +43,15 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
 			CriarMenuContextoTanqueOperacao();
 
             // A missing tank capacity, or one below the current product quantity, is replaced with
-            // 1000 and pushed to the controller. For example, a capacity of 800 with 950 in the
-            // tank becomes 1000, while 1200 stays as it is.
+            // 1000, or with the quantity when that is larger, and pushed to the controller. For
+            // example, a capacity of 800 with 950 in the tank becomes 1000, while 1200 stays as it is.
             if (Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.ParametrosEditavel.CapacidadeDoTanqueP1 is null ||
 				Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.ParametrosEditavel.CapacidadeDoTanqueP1 < Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.Indicadores.QuantidadeProduto1)
             {
-                // The same fallback is applied whether the capacity is missing or too small, so a
-                // quantity above 1000 still ends up with a capacity below the quantity.
-                Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.ParametrosEditavel.CapacidadeDoTanqueP1 = 1000f;
+                // The same fallback is applied whether the capacity is missing or too small, and a
+                // quantity above 1000 is used as the capacity itself.
+                var quantidadeProduto1 = Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.Indicadores.QuantidadeProduto1;
+                Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.ParametrosEditavel.CapacidadeDoTanqueP1 = quantidadeProduto1 > 1000f ? quantidadeProduto1 : 1000f;
                 Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.ComandoAlteraParametro.Execute(null);
             }
 
