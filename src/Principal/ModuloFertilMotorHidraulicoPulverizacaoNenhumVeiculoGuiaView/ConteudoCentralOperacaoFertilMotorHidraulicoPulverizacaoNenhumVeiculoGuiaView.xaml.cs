@@ -78,9 +78,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
 
 		public bool VisivelVariada { get; set; }
 
-		/// <summary>
-		/// Whatever value is assigned, the stored state ends up as Ativo.
-		/// </summary>
 		public EstadosDoBotao EstadoTanqueOperacao
 		{
 			get => estadoTanqueOperacao;
@@ -88,12 +85,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
 			{
 				if (estadoTanqueOperacao != value)
 				{
-					// This assignment is always overwritten by the next statement, so the getter
-					// returns Ativo after any set.
-					estadoTanqueOperacao = EstadosDoBotao.Alerta;
+					estadoTanqueOperacao = value;
 				}
-
-				estadoTanqueOperacao = EstadosDoBotao.Ativo;
 			}
 		}
 

@@ -91,10 +91,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
             {
                 if (estadoTanqueOperacao != value)
                 {
-                    estadoTanqueOperacao = EstadosDoBotao.Habilitado;
+                    estadoTanqueOperacao = value;
                 }
-
-                estadoTanqueOperacao = EstadosDoBotao.Desabilitado;
             }
         }
         public ConteudoCentralOperacaoFertilMotorHidraulicoViewModel Conteudo
