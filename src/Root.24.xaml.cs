@@ -26,15 +26,19 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
             BindableObject[] leafValues = (BindableObject[])parent.Clone();
             BindingContext.Sessao = parameter.UsuarioSessao;
 
-            // Alerts must be shown on the main thread; the subscriber blocks until the dispatch
+            // Alerts must be shown on the main thread; off it, the subscriber blocks until the dispatch
             // call returns, so messages are handled one at a time.
-            Disposable(BindingContext.ProcessMessage.GenericSubscribe(
-                e => Device.InvokeOnMainThreadAsync(() =>
+            Disposable(BindingContext.ProcessMessage.GenericSubscribe(e =>
+            {
+                Action show = () =>
                 {
                     if (e.Value.messageType == Xamarin.Essentials.MessageType.Error)
                         DisplayAlert("Error", e.Value.message, "OK");
                     else DisplayAlert("Information", e.Value.message, "OK");
-                }).GetAwaiter().GetResult()));
+                };
+                if (Device.IsInvokeRequired) Device.InvokeOnMainThreadAsync(show).GetAwaiter().GetResult();
+                else show();
+            }));
 
             Disposable(BindingContext.ModuleStateChanged.GenericSubscribe(async e =>
             {
