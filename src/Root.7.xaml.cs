@@ -17,7 +17,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
         private double tamanhoValor;
         /// <summary>
         /// Tracks the selection state reported back by the view model after each tap; false means
-        /// nothing is selected yet, which decides the next command or motor sent.
+        /// nothing is selected yet, which decides the next product command sent.
         /// </summary>
         private bool comandoTap = false;
         private bool ativadoSimulador = false;
@@ -61,9 +61,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
 
         }
         /// <summary>
-        /// Both motor cards share this handler; the motor sent depends on the shared selection
-        /// flag, not on which card was tapped, so Motor1 goes out while nothing is selected and
-        /// Motor2 after that.
+        /// Both motor cards share this handler; the motor sent depends on which card was tapped,
+        /// read from the command parameter of the button that raised the tap.
         /// </summary>
         private void TapRootMotor(object sender, EventArgs e)
         {
@@ -72,9 +71,9 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
                 new InputForPresentation(
                     ModeloApresentacao,
                     RootViewModel.Comando.MotorTap,
-                    comandoTap == false
-                        ? SeletorMotor.Motor1
-                        : SeletorMotor.Motor2)
+                    sender is BindableObject origem && Equals(origem.GetValue(BotaoNodo.ParamentroComandoProperty), "2")
+                        ? SeletorMotor.Motor2
+                        : SeletorMotor.Motor1)
                 .Execute();
                 comandoTap = ModeloApresentacao.ClickProduto;
                 tamanhoValor = dados.tamanhoIcones;
