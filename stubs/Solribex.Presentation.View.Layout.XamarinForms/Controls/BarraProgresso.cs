@@ -110,10 +110,9 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
             barra.Color = Cor;
             barra.IsVisible = feito > 0;
             legenda.FontSize = TamanhoFonteLegenda;
-            var valor = feito.ToString("0.#", CultureInfo.CurrentCulture);
             legenda.Text = TipoLegenda == TipoLegendaBarraProgresso.Nenhuma ? null
                 : TipoLegenda == TipoLegendaBarraProgresso.Texto ? $"{ValorAtual.ToString("0.#", CultureInfo.CurrentCulture)} de {ValorMaximo.ToString("0.#", CultureInfo.CurrentCulture)}"
-                : $"{valor}%";
+                : $"{feito.ToString("0.#", CultureInfo.CurrentCulture)}%";
         }
     }
 }
