@@ -85,7 +85,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
             sessao.Tocar(cartao);
             sessao.Tocar(item);
 
-            Assert.Equal(tela, ((Xamarin.Forms.Page)sessao.Tela.PopUp ?? sessao.Tela.Pagina).GetType().Name);
+            Assert.Equal(tela, (sessao.Tela.PopUp ?? sessao.Tela.Pagina).GetType().Name);
         }
 
         [Theory]
