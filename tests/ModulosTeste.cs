@@ -41,7 +41,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Tests
         [InlineData("hidraulico", "Operação", "ConteudoCentralOperacaoFertilMotorHidraulicoView", "Dose 1")]
         [InlineData("hidraulico", "Navegação", "ConteudoCentralNavegacaoFertilMotorHidraulicoView", "Barra de luz")]
         [InlineData("hidraulico", "Relatorio", "ConteudoCentralRelatorioFertilMotorHidraulicoView", "Vista")]
-        // The "Nenhum" module's Operação, Navegação and Relatório are the first commit's placeholders.
+        // The "Nenhum" module's Operação, Navegação and Relatório are placeholders.
         [InlineData("nenhum", "Operação", "Hello Xamarin.Forms!", "Hello Xamarin.Forms!")]
         public void ABarraEsquerdaTrocaOConteudoCentral(string configuracao, string botao, string conteudo, string texto)
         {
