@@ -33,7 +33,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
         {
             // The page only forwards: input, context, cancellation and result all belong to the
             // model's run step.
-            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
         }
     }
 }

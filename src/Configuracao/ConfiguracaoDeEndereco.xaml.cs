@@ -35,7 +35,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
         {
             // Runs the view model as the presenter's use case, passing input, context and
             // cancellation through unchanged.
-            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
         }
     }
 }

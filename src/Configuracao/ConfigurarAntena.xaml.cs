@@ -34,17 +34,16 @@ public partial class ConfigurarAntena : ContentPage, PresenterBase<ConfigurarAnt
 
     public Task<bool> Finish(Void result)
     {
-        // The cast selects the view model's Finish for Void input and output.
-        return ((PresentationModelBase<Void, Void>)ModeloApresentacao).Finish(result);
+        return ModeloApresentacao.Finish(result);
     }
 
     public Task<bool> FinishWithError(Exception exception)
     {
-        return ((PresentationModelBase<Void, Void>)ModeloApresentacao).FinishWithError(exception);
+        return ModeloApresentacao.FinishWithError(exception);
     }
 
     public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
     {
-        return ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+        return ModeloApresentacao.RunAsync(input, context, cancellationToken);
     }
 }

@@ -33,10 +33,9 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
 		}
 
 		/// <summary>
-		/// The page adds no step logic of its own. The view model runs the step, and it must derive
-		/// from PresentationModelBase&lt;Void, Void&gt; or the cast throws.
+		/// The page adds no step logic of its own. The view model runs the step.
 		/// </summary>
 		public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
-			=> ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+			=> ModeloApresentacao.RunAsync(input, context, cancellationToken);
 	}
 }

@@ -37,7 +37,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
         {
             // The page has no run logic of its own; the view model's task decides when the step
             // finishes, which is when the user leaves the screen.
-            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
         }
 
         string PresenterHandle.Title => Title;

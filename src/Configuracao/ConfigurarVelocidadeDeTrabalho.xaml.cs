@@ -39,7 +39,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
         /// The presenter only forwards to the view model; all step logic and the result come from
         /// the view model's own RunAsync.
         /// </summary>
-        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = new CancellationToken()) => ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = new CancellationToken()) => ModeloApresentacao.RunAsync(input, context, cancellationToken);
 
 
         #endregion

@@ -41,7 +41,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
         {
             // Delegates the run to the view model, so the page completes when the view model's
             // task completes.
-            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
         }
     }
 }

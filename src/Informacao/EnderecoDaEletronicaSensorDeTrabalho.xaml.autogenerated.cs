@@ -59,12 +59,11 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Informacao
         }
 
         /// <summary>
-        /// Forwards to the view model through the PresentationModelBase&lt;Void, Void&gt; cast, so
-        /// the screen's lifetime is the view model's run.
+        /// Forwards to the view model, so the screen's lifetime is the view model's run.
         /// </summary>
         public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
         }
 
 

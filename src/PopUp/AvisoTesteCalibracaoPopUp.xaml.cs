@@ -30,9 +30,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp
 
         public Task<bool?> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
         {
-            // The cast picks the RunAsync of PresentationModelBase<Void, bool?>, whose nullable
-            // bool is this popup's result.
-            return ((PresentationModelBase<Void, bool?>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
         }
 
         protected override bool OnBackButtonPressed()

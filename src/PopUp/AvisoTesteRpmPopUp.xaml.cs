@@ -37,9 +37,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp
             PresentationExecutionContext context,
             System.Threading.CancellationToken cancellationToken = default)
         {
-            // The cast selects the view model's RunAsync as PresentationModelBase<Void, bool?>, so
-            // awaiting this popup awaits that result.
-            return ((PresentationModelBase<Void, bool?>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
         }
 
         protected override bool OnBackButtonPressed()

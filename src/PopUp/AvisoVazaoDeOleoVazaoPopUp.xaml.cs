@@ -28,7 +28,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp
         /// unchanged.
         /// </summary>
         public System.Threading.Tasks.Task<Void> RunAsync(Void input, PresentationExecutionContext context, System.Threading.CancellationToken cancellationToken = default)
-            => ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            => ModeloApresentacao.RunAsync(input, context, cancellationToken);
         string PresenterHandle.Title => Title;
         /// <summary>
         /// Back and tapping outside both run the same go-back command before the base handling, so

@@ -27,9 +27,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp
 
         public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
         {
-            // The cast selects the view model's RunAsync for its PresentationModelBase<Void, Void>
-            // type.
-            return ((PresentationModelBase<Void, Void>) ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
         }
 
         protected override bool OnBackButtonPressed()

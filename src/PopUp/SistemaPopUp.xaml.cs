@@ -36,9 +36,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp
                 PresentationExecutionContext context,
                 CancellationToken cancellationToken = default)
         {
-            // Execution goes to the view model, seen through its PresentationModelBase<Void, Void>
-            // side.
-            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            // Execution goes to the view model.
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
         }
 
         protected override bool OnBackButtonPressed()
