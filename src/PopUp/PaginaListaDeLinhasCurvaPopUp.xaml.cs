@@ -55,8 +55,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp
         {
             // The row grid inherits the row item as its BindingContext, and the label binds to
             // that item directly, so ToString gives the line name shown in the row.
-            if (!(sender is ProportionalGrid labelNomeLinha)) return;
-            var nomeLinhaSelecionada = labelNomeLinha.BindingContext.ToString();
+            if (!(sender is ProportionalGrid gradeDaLinha)) return;
+            var nomeLinhaSelecionada = gradeDaLinha.BindingContext.ToString();
             ModeloApresentacao.LinhaSelecionadaCurvaPopUp(nomeLinhaSelecionada);
         }
 
@@ -64,8 +64,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp
         {
             // The bin frame sits inside the row template and inherits the same row item, so this
             // is the name of the line in that row.
-            if (!(sender is ProportionalFrame imageLixeira)) return;
-            var nomeLinha = imageLixeira.BindingContext.ToString();
+            if (!(sender is ProportionalFrame lixeira)) return;
+            var nomeLinha = lixeira.BindingContext.ToString();
             ModeloApresentacao.ApagarLinhaCurvaSelecionadaGerenciarAb(nomeLinha);
         }
         
@@ -73,9 +73,9 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp
         {
             // This handler is on the outermost grid, whose BindingContext comes from the page
             // rather than from a list row.
-            if (!(sender is ProportionalGrid btnCancelarPopUp)) return;
-            var nomeFechaLista = btnCancelarPopUp.BindingContext.ToString();
-            ModeloApresentacao.FecharPopUpGerenciarAB(nomeFechaLista);
+            if (!(sender is ProportionalGrid gradeExterna)) return;
+            var origem = gradeExterna.BindingContext.ToString();
+            ModeloApresentacao.FecharPopUpGerenciarAB(origem);
         }
 
         string PresenterHandle.Title => base.Title;

@@ -47,35 +47,35 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.PopUp
         
         private void LinhaSelecionada_OnTapped(object sender, EventArgs e)
         {
-            if (!(sender is ProportionalGrid grdData)) { return; }
+            if (!(sender is ProportionalGrid gradeDaLinha)) { return; }
 
             // Each cell's BindingContext is one item of TipoDeLinhaReta, the same value the label
             // shows, so its text names the chosen line.
-            var str = grdData.BindingContext.ToString();
+            var nomeLinhaSelecionada = gradeDaLinha.BindingContext.ToString();
 
-            ModeloApresentacao.LinhaSelecionadaPopUp(str);
+            ModeloApresentacao.LinhaSelecionadaPopUp(nomeLinhaSelecionada);
         }
         
         private void BtnLixeiraLinha_OnTapped(object sender, EventArgs e)
         {
-            if (!(sender is ProportionalFrame grdData)) { return; }
+            if (!(sender is ProportionalFrame lixeira)) { return; }
 
             // The trash frame inherits the cell's item, so this is the name of the line to delete.
-            var str = grdData.BindingContext.ToString();
+            var nomeLinha = lixeira.BindingContext.ToString();
 
-            ModeloApresentacao.ApagarLinhaRetaSelecionadaGerenciarAb(str);
+            ModeloApresentacao.ApagarLinhaRetaSelecionadaGerenciarAb(nomeLinha);
         }
 
         private void FecharLista_OnTapped(object sender, EventArgs e)
         {
             // The outer grid covers the margins around the list, so a tap there closes the popup.
-            if (!(sender is ProportionalGrid grdData)) { return; }
+            if (!(sender is ProportionalGrid gradeExterna)) { return; }
 
             // This grid inherits the page's BindingContext, the view model, so this passes the
             // view model's text, not a line name.
-            var str = grdData.BindingContext.ToString();
+            var origem = gradeExterna.BindingContext.ToString();
 
-            ModeloApresentacao.FecharPopUpGerenciarAB(str);
+            ModeloApresentacao.FecharPopUpGerenciarAB(origem);
         }
     }
 }
