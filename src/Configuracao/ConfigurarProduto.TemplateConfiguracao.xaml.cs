@@ -30,38 +30,38 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
             moldura.CornerRadius = 5f;
             moldura.HasShadow = false;
 
-            ProportionalGrid proportionalGrid = new ProportionalGrid();
+            ProportionalGrid grade = new ProportionalGrid();
             // Star widths sum to 1.0 (0.016 + 0.464 + 0.179 + 0.325 + 0.016), so each value is a
             // fraction of the card width; columns 0 and 4 are side gutters, 1 holds labels, 2 is a
             // gap, 3 holds values.
-            proportionalGrid.ColumnDefinitions = (ColumnDefinitionCollection)new ColumnDefinitionCollectionTypeConverter().ConvertFromInvariantString("0.016*, 0.464*, 0.179*, 0.325*, 0.016*");
+            grade.ColumnDefinitions = (ColumnDefinitionCollection)new ColumnDefinitionCollectionTypeConverter().ConvertFromInvariantString("0.016*, 0.464*, 0.179*, 0.325*, 0.016*");
             // Rows also sum to 1.0 (0.243 + 0.045 + 0.288 + 0.090 + 0.288 + 0.045): row 0 is the
             // title, rows 2 and 4 hold the two settings, the others are spacing.
-            proportionalGrid.RowDefinitions = (RowDefinitionCollection)new RowDefinitionCollectionTypeConverter().ConvertFromInvariantString("0.243*, 0.045*, 0.288*, 0.090*, 0.288*, 0.045*");
+            grade.RowDefinitions = (RowDefinitionCollection)new RowDefinitionCollectionTypeConverter().ConvertFromInvariantString("0.243*, 0.045*, 0.288*, 0.090*, 0.288*, 0.045*");
 
-            ProportionalLabel proportionalLabel = new ProportionalLabel();
-            Grid.SetRow(proportionalLabel, 0);
-            Grid.SetColumn(proportionalLabel, 0);
+            ProportionalLabel titulo = new ProportionalLabel();
+            Grid.SetRow(titulo, 0);
+            Grid.SetColumn(titulo, 0);
             // Spanning all five columns lets the title bar run edge to edge over the gutters.
-            Grid.SetColumnSpan(proportionalLabel, 5);
-            proportionalLabel.Margin = new Thickness(0.0);
-            proportionalLabel.Padding = new Thickness(0.0);
-            proportionalLabel.BackgroundColor = Color.FromHex("323232");
-            proportionalLabel.FontSize = 24.0;
-            proportionalLabel.HorizontalTextAlignment = TextAlignment.Center;
-            proportionalLabel.Text = ListaTextos.ConfigurarProdutoConfiguracoesDoControlador;
-            proportionalLabel.TextColor = Color.FromHex("FAFAFA");
-            proportionalLabel.VerticalTextAlignment = TextAlignment.Center;
-            proportionalGrid.Children.Add(proportionalLabel);
+            Grid.SetColumnSpan(titulo, 5);
+            titulo.Margin = new Thickness(0.0);
+            titulo.Padding = new Thickness(0.0);
+            titulo.BackgroundColor = Color.FromHex("323232");
+            titulo.FontSize = 24.0;
+            titulo.HorizontalTextAlignment = TextAlignment.Center;
+            titulo.Text = ListaTextos.ConfigurarProdutoConfiguracoesDoControlador;
+            titulo.TextColor = Color.FromHex("FAFAFA");
+            titulo.VerticalTextAlignment = TextAlignment.Center;
+            grade.Children.Add(titulo);
 
-            ProportionalLabel proportionalLabel2 = new ProportionalLabel();
-            Grid.SetRow(proportionalLabel2, 2);
-            Grid.SetColumn(proportionalLabel2, 1);
-            proportionalLabel2.Margin = new Thickness(0.0);
-            proportionalLabel2.Padding = new Thickness(0.0);
-            proportionalLabel2.FontSize = 28.0;
-            proportionalLabel2.Text = ListaTextos.ConfigurarProdutoQuantidadeDeSecoes;
-            proportionalGrid.Children.Add(proportionalLabel2);
+            ProportionalLabel rotuloQuantidadeDeSecoes = new ProportionalLabel();
+            Grid.SetRow(rotuloQuantidadeDeSecoes, 2);
+            Grid.SetColumn(rotuloQuantidadeDeSecoes, 1);
+            rotuloQuantidadeDeSecoes.Margin = new Thickness(0.0);
+            rotuloQuantidadeDeSecoes.Padding = new Thickness(0.0);
+            rotuloQuantidadeDeSecoes.FontSize = 28.0;
+            rotuloQuantidadeDeSecoes.Text = ListaTextos.ConfigurarProdutoQuantidadeDeSecoes;
+            grade.Children.Add(rotuloQuantidadeDeSecoes);
 
             ListaSelecaoBorda listaSelecaoBorda = new ListaSelecaoBorda();
             Grid.SetRow(listaSelecaoBorda, 2);
@@ -79,42 +79,42 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
             listaSelecaoBorda.SetBinding(ListaSelecaoBorda.ListaItensProperty, new Binding("ModeloApresentacao.ListaQuantidadeDeSecoes", source: referenciaView));
             listaSelecaoBorda.SetValue(ListaSelecaoBorda.TamanhoFonteProperty, 28.0);
             listaSelecaoBorda.VerticalOptions = LayoutOptions.Fill;
-            proportionalGrid.Children.Add(listaSelecaoBorda);
+            grade.Children.Add(listaSelecaoBorda);
 
-            ProportionalLabel proportionalLabel4 = new ProportionalLabel();
-            Grid.SetRow(proportionalLabel4, 4);
-            Grid.SetColumn(proportionalLabel4, 1);
-            proportionalLabel4.Margin = new Thickness(0.0);
-            proportionalLabel4.Padding = new Thickness(0.0);
-            proportionalLabel4.FontSize = 28.0;
-            proportionalLabel4.Text = ListaTextos.ConfigurarProdutoQuantidadeMotores;
-            proportionalGrid.Children.Add(proportionalLabel4);
+            ProportionalLabel rotuloQuantidadeMotores = new ProportionalLabel();
+            Grid.SetRow(rotuloQuantidadeMotores, 4);
+            Grid.SetColumn(rotuloQuantidadeMotores, 1);
+            rotuloQuantidadeMotores.Margin = new Thickness(0.0);
+            rotuloQuantidadeMotores.Padding = new Thickness(0.0);
+            rotuloQuantidadeMotores.FontSize = 28.0;
+            rotuloQuantidadeMotores.Text = ListaTextos.ConfigurarProdutoQuantidadeMotores;
+            grade.Children.Add(rotuloQuantidadeMotores);
 
-            ProportionalFrame proportionalFrame = new ProportionalFrame();
-            Grid.SetRow(proportionalFrame, 4);
-            Grid.SetColumn(proportionalFrame, 3);
-            proportionalFrame.BackgroundColor = Color.Transparent;
-            proportionalFrame.HasShadow = false;
+            ProportionalFrame molduraQuantidadeMotores = new ProportionalFrame();
+            Grid.SetRow(molduraQuantidadeMotores, 4);
+            Grid.SetColumn(molduraQuantidadeMotores, 3);
+            molduraQuantidadeMotores.BackgroundColor = Color.Transparent;
+            molduraQuantidadeMotores.HasShadow = false;
 
-            ProportionalLabel proportionalLabel5 = new ProportionalLabel();
-            proportionalLabel5.Margin = new Thickness(0.0);
-            proportionalLabel5.Padding = new Thickness(0.0);
-            proportionalLabel5.FontAttributes = FontAttributes.Bold;
-            proportionalLabel5.FontSize = 28.0;
-            proportionalLabel5.HorizontalOptions = LayoutOptions.FillAndExpand;
-            proportionalLabel5.HorizontalTextAlignment = TextAlignment.Center;
+            ProportionalLabel valorQuantidadeMotores = new ProportionalLabel();
+            valorQuantidadeMotores.Margin = new Thickness(0.0);
+            valorQuantidadeMotores.Padding = new Thickness(0.0);
+            valorQuantidadeMotores.FontAttributes = FontAttributes.Bold;
+            valorQuantidadeMotores.FontSize = 28.0;
+            valorQuantidadeMotores.HorizontalOptions = LayoutOptions.FillAndExpand;
+            valorQuantidadeMotores.HorizontalTextAlignment = TextAlignment.Center;
             // Motor count is display only, refreshed whenever the view model raises a change for
             // QuantidadeDeMotores.
-            proportionalLabel5.SetBinding(Label.TextProperty, new Binding("ModeloApresentacao.QuantidadeDeMotores", source: referenciaView));
+            valorQuantidadeMotores.SetBinding(Label.TextProperty, new Binding("ModeloApresentacao.QuantidadeDeMotores", source: referenciaView));
             // A dynamic resource so the colour follows the "Chumbo" entry at runtime; if the key
             // is absent the label keeps its default text colour.
-            proportionalLabel5.SetDynamicResource(Label.TextColorProperty, "Chumbo");
-            proportionalLabel5.VerticalOptions = LayoutOptions.FillAndExpand;
-            proportionalLabel5.VerticalTextAlignment = TextAlignment.Center;
-            proportionalFrame.Content = proportionalLabel5;
-            proportionalGrid.Children.Add(proportionalFrame);
+            valorQuantidadeMotores.SetDynamicResource(Label.TextColorProperty, "Chumbo");
+            valorQuantidadeMotores.VerticalOptions = LayoutOptions.FillAndExpand;
+            valorQuantidadeMotores.VerticalTextAlignment = TextAlignment.Center;
+            molduraQuantidadeMotores.Content = valorQuantidadeMotores;
+            grade.Children.Add(molduraQuantidadeMotores);
 
-            moldura.Content = proportionalGrid;
+            moldura.Content = grade;
             return moldura;
         }
     }
