@@ -36,8 +36,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
         {
             // Only a BotaoNodo sender yields a parameter; any other sender gives null, which is
             // still passed to Acionar.
-            var teste = (sender as Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesNodo.BotaoNodo)?.ParamentroComando;
-            Acionar(ModeloApresentacao.BtnMotores, teste);
+            var parametro = (sender as Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesNodo.BotaoNodo)?.ParamentroComando;
+            Acionar(ModeloApresentacao.BtnMotores, parametro);
         }
 
         private DataTemplate CriarTemplateRoot()

@@ -167,26 +167,26 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
                     // the same log entry as any other failure below.
                     if (plataformaEspecifica != null)
                     {
-                        var x = plataformaEspecifica.CriarImagemDoRecursoAssociado(ViewModel.Produto.ImagemDeReferenciaCorte);
+                        var imagemCorte = plataformaEspecifica.CriarImagemDoRecursoAssociado(ViewModel.Produto.ImagemDeReferenciaCorte);
                         // A null result from the platform service gives an empty path for this
                         // image, and the equipment image is still tried.
-                        if (x == null)
+                        if (imagemCorte == null)
                         {
                             CaminhoImagemReferenciaCorte = "";
                         }
                         else
                         {
-                            CaminhoImagemReferenciaCorte = x.Text();
+                            CaminhoImagemReferenciaCorte = imagemCorte.Text();
                         }
 
-                        var y = plataformaEspecifica.CriarImagemDoRecursoAssociado(ViewModel.Produto.ImagemDeReferenciaEquipamento);
-                        if (y == null)
+                        var imagemEquipamento = plataformaEspecifica.CriarImagemDoRecursoAssociado(ViewModel.Produto.ImagemDeReferenciaEquipamento);
+                        if (imagemEquipamento == null)
                         {
                             CaminhoImagemReferenciaEquipamento = "";
                         }
                         else
                         {
-                            CaminhoImagemReferenciaEquipamento = y.Text();
+                            CaminhoImagemReferenciaEquipamento = imagemEquipamento.Text();
                         }
                     }
                     else
