@@ -106,10 +106,10 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
             });
             // This runs right after the presentation is queued and does not wait for it. The
             // offline check therefore sees whatever ConexaoOff holds at that moment.
-            MostaMensagemServidorOffLine();
+            MostrarMensagemServidorOffLine();
         }
 
-        private void MostaMensagemServidorOffLine()
+        private void MostrarMensagemServidorOffLine()
         {
             // This runs on a worker thread and reads ConexaoOff only once, so a later loss of
             // connection does not show the message from here.
