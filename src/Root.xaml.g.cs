@@ -16,9 +16,9 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View {
                 global::Xamarin.Forms.Internals.INameScope nameScope = new global::Xamarin.Forms.Internals.NameScope();
                 global::Xamarin.Forms.Internals.NameScope.SetNameScope(rootFrame, nameScope);
                 nameScope.RegisterName("frmOperacaoTanque", tankFrame);
-                if ((object)tankFrame.StyleId == null) tankFrame.StyleId = "frmOperacaoTanque";
+                if (tankFrame.StyleId == null) tankFrame.StyleId = "frmOperacaoTanque";
                 nameScope.RegisterName("tankSpreader", tankSpreader);
-                if ((object)tankSpreader.StyleId == null) tankSpreader.StyleId = "tankSpreader";
+                if (tankSpreader.StyleId == null) tankSpreader.StyleId = "tankSpreader";
 
                 rootFrame.SetValue(global::Xamarin.Forms.VisualElement.BackgroundColorProperty, global::Xamarin.Forms.Color.FromRgba(255, 255, 255, 255));
                 rootFrame.SetValue(global::Xamarin.Forms.Frame.CornerRadiusProperty, 0f);

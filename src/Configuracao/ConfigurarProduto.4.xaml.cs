@@ -162,7 +162,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
             {
                 try
                 {
-                    var plataformaEspecifica = DependencyService.Get<ICriarImagem>() as ICriarImagem;
+                    var plataformaEspecifica = DependencyService.Get<ICriarImagem>();
                     // A missing platform service is turned into an exception so that it reaches
                     // the same log entry as any other failure below.
                     if (plataformaEspecifica != null)

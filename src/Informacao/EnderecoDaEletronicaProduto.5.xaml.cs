@@ -62,10 +62,9 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Informacao {
             _ProportionalLabel0.SetValue(global::Xamarin.Forms.Grid.ColumnProperty, 1);
             // The sensor caption takes its font and alignment from the Fonte20Center style class.
             // The motor caption sets size 20 and centring directly instead.
-            global::Solribex.Presentation.View.Layout.XamarinForms.Controls.ProportionalLabel prop5 = _ProportionalLabel0;
             System.Collections.Generic.List<string> @classes = new System.Collections.Generic.List<string>(1);
             @classes.Add("Fonte20Center");
-            ((global::Xamarin.Forms.NavigableElement)prop5).StyleClass = @classes;
+            _ProportionalLabel0.StyleClass = @classes;
             _ProportionalLabel0.SetValue(global::Xamarin.Forms.Label.TextProperty,  global::Solribex.Aplicacao.Fertil.BasicFertil.Traducao.ListaTextos.EnderecoDaEletronicaProdutoSecao);
             _ProportionalLabel0.SetValue(global::Xamarin.Forms.View.VerticalOptionsProperty, global::Xamarin.Forms.LayoutOptions.Center);
             _ProportionalGrid.Children.Add(_ProportionalLabel0);
