@@ -9,7 +9,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
    
     public partial class Root : Xamarin.Forms.ContentPage, Solribex.Presentation.View.UseCase.PresenterBase<Core.ViewModel.RootViewModel, (Solribex.Aplicacao.Login.Aplicacao.Login.SessaoUsuario, bool), Void>, Solribex.Presentation.View.UseCase.LifecycleStep<(Solribex.Aplicacao.Login.Aplicacao.Login.SessaoUsuario, bool), Void>, System.IDisposable, Solribex.Presentation.View.PresenterHandle
     {
-        private sealed partial class o
+        private sealed partial class TemplateOperacao
         {
             /// <summary>
             /// Builds the page body in code. It has a wide operation column beside a narrow command

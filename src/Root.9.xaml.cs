@@ -12,7 +12,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
         PresenterBase<RootViewModel, (SessaoUsuario sessao, bool semVerificacao), Void>,
         LifecycleStep<(SessaoUsuario sessao, bool semVerificacao), Void>
     {
-        private sealed partial class d
+        private sealed partial class TemplateConfiguracao
         {
             /// <summary>
             /// This builds the whole visual tree in code and returns it as the template content.

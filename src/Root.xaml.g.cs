@@ -1,6 +1,6 @@
 namespace Solribex.Aplicacao.Fertil.BasicFertil.View {
     public partial class Root {
-        private sealed partial class i {
+        private sealed partial class TemplateOperacaoTanque {
             internal object LoadDataTemplate() {
                 global::Solribex.Presentation.View.Layout.XamarinForms.Controls.ProportionalFrame rootFrame = new global::Solribex.Presentation.View.Layout.XamarinForms.Controls.ProportionalFrame();
                 global::Solribex.Presentation.View.Layout.XamarinForms.Controls.ProportionalGrid rootGrid = new global::Solribex.Presentation.View.Layout.XamarinForms.Controls.ProportionalGrid();
