@@ -162,31 +162,31 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao
             {
                 try
                 {
-                    var plataformaEspecifica = DependencyService.Get<ICriarImagem>() as ICriarImagem;
+                    var plataformaEspecifica = DependencyService.Get<ICriarImagem>();
                     // A missing platform service is turned into an exception so that it reaches
                     // the same log entry as any other failure below.
                     if (plataformaEspecifica != null)
                     {
-                        var x = plataformaEspecifica.CriarImagemDoRecursoAssociado(ViewModel.Produto.ImagemDeReferenciaCorte);
+                        var imagemCorte = plataformaEspecifica.CriarImagemDoRecursoAssociado(ViewModel.Produto.ImagemDeReferenciaCorte);
                         // A null result from the platform service gives an empty path for this
                         // image, and the equipment image is still tried.
-                        if (x == null)
+                        if (imagemCorte == null)
                         {
                             CaminhoImagemReferenciaCorte = "";
                         }
                         else
                         {
-                            CaminhoImagemReferenciaCorte = x.Text();
+                            CaminhoImagemReferenciaCorte = imagemCorte.Text();
                         }
 
-                        var y = plataformaEspecifica.CriarImagemDoRecursoAssociado(ViewModel.Produto.ImagemDeReferenciaEquipamento);
-                        if (y == null)
+                        var imagemEquipamento = plataformaEspecifica.CriarImagemDoRecursoAssociado(ViewModel.Produto.ImagemDeReferenciaEquipamento);
+                        if (imagemEquipamento == null)
                         {
                             CaminhoImagemReferenciaEquipamento = "";
                         }
                         else
                         {
-                            CaminhoImagemReferenciaEquipamento = y.Text();
+                            CaminhoImagemReferenciaEquipamento = imagemEquipamento.Text();
                         }
                     }
                     else
