@@ -81,7 +81,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
         private ModeloApresentacaoBotaoInterativoBiFasico botaoCurvaLivre;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoPontoA;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoPontoB;
-        private ModeloApresentacaoBotaoInterativoBiFasico botaoGravarCurvarLivre;
+        private ModeloApresentacaoBotaoInterativoBiFasico botaoGravarCurvaLivre;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoRealinhar;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoGerenciarABCurva;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoGerenciarABReta;
@@ -186,7 +186,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
 
             listaBotoesExibirMenuCurvaLivre = new List<ModeloApresentacaoBotaoInterativo>
             {
-                botaoGravarCurvarLivre,
+                botaoGravarCurvaLivre,
                 null,
                 null,
                 null,
@@ -227,9 +227,9 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
                     // Each handler is removed before it is added so that the same page never holds
                     // two subscriptions to the guide controller, which would run every handler
                     // twice.
-                    seletor.ModeloAplicacaoControladorVeiculoGuia.PropertyChanged -= OnModeloApresentacaoPropertyChanged;
+                    seletor.ModeloAplicacaoControladorVeiculoGuia.PropertyChanged -= OnControladorVeiculoGuiaPropertyChanged;
                     seletor.ModeloAplicacaoControladorVeiculoGuia.PropertyChanged +=
-                        OnModeloApresentacaoPropertyChanged;
+                        OnControladorVeiculoGuiaPropertyChanged;
 
                     seletor.ModeloAplicacaoControladorVeiculoGuia.PontoACriado -= EventPontoACriadoSeletor;
                     seletor.ModeloAplicacaoControladorVeiculoGuia.PontoACriado += EventPontoACriadoSeletor;
@@ -854,7 +854,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
                     Titulo = "Apagar Linha"
                 };
 
-                botaoGravarCurvarLivre =  new ModeloApresentacaoBotaoInterativoBiFasico(
+                botaoGravarCurvaLivre =  new ModeloApresentacaoBotaoInterativoBiFasico(
                     ModeloApresentacao.BotaoGravarCurvaLivre, null)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_gravar_curva.png"),
@@ -1136,7 +1136,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
             }
         }
 
-        private void OnModeloApresentacaoPropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void OnControladorVeiculoGuiaPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (!(sender is Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo.ModeloAplicacaoControladorVeiculoGuia
                 modeloAplicacaoControlador)) return;
