@@ -166,11 +166,11 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilNenhu
         /// </summary>
         private void CriarModuloGps()
         {
-            var itensMenuSistema = new ObservableCollection<IModeloApresentacaoItemMenu>();
+            var itensMenuGps = new ObservableCollection<IModeloApresentacaoItemMenu>();
 
-            itensMenuSistema.Add(new ModeloApresentacaoItemMenu(Conteudo.ComandoInformacaoGps, "Informação"));
+            itensMenuGps.Add(new ModeloApresentacaoItemMenu(Conteudo.ComandoInformacaoGps, "Informação"));
 
-            var menuContextoSistema = new ModeloApresentacaoMenuContexto(itensMenuSistema, "GPS", "");
+            var menuContextoGps = new ModeloApresentacaoMenuContexto(itensMenuGps, "GPS", "");
 
             var dadosBotoesMenus = new ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu>();
 
@@ -181,7 +181,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilNenhu
             ModeloApresentacaoGpsMenu = new ModeloApresentacaoBotaoInterativoMenu(dadosBotoesMenus);
             ModeloApresentacaoGpsMenu.Titulo = "GPS";
             ModeloApresentacaoGpsMenu.Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, $"img_gps.png");
-            ModeloApresentacaoGpsMenu.MenuContexto = menuContextoSistema;
+            ModeloApresentacaoGpsMenu.MenuContexto = menuContextoGps;
         }
 
 
