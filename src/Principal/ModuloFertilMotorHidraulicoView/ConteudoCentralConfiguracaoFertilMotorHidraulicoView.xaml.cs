@@ -202,7 +202,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
                 TamanhoFonteTitulo = 24,
                 TamanhoFonteItem = 28,
                 LarguraBorda = 1,
-                RaioBorda = (float?)5,
+                RaioBorda = 5,
                 MargemDosItens = new Thickness(50, 5, 50, 5)
             };
 

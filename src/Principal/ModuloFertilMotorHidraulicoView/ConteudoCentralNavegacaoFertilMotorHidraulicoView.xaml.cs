@@ -71,7 +71,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
             }
             set
             {
-                this.SetValue(ConteudoCentralNavegacaoFertilMotorHidraulicoView.ModeloApresentacaoProperty, (ConteudoCentralNavegacaoFertilMotorHidraulicoViewModel)value);
+                this.SetValue(ConteudoCentralNavegacaoFertilMotorHidraulicoView.ModeloApresentacaoProperty, value);
             }
         }
 
