@@ -117,9 +117,9 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         {
             if (
                     bindable is ConteudoCentralConfiguracaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaView
-                        minhaPrimeiraPaginaInicialView && oldValue != newValue)
+                        view && oldValue != newValue)
             {
-                minhaPrimeiraPaginaInicialView.OnPropertyChanged("Conteudo");
+                view.OnPropertyChanged("Conteudo");
             }
         }
 

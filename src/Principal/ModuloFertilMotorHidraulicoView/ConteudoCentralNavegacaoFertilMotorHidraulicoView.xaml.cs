@@ -77,13 +77,13 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
 
         private static void OnModeloApresentacaoChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            ConteudoCentralNavegacaoFertilMotorHidraulicoView fertilAnterior = bindable as ConteudoCentralNavegacaoFertilMotorHidraulicoView;
+            ConteudoCentralNavegacaoFertilMotorHidraulicoView view = bindable as ConteudoCentralNavegacaoFertilMotorHidraulicoView;
 
             // The bindable must be this view type and the value must actually change; the
             // comparison is by reference, so reassigning the same view model raises nothing.
-            if ((fertilAnterior != null) && (oldValue != newValue))
+            if ((view != null) && (oldValue != newValue))
             {
-                fertilAnterior.OnPropertyChanged(nameof(ConteudoCentralNavegacaoFertilMotorHidraulicoView.Conteudo));
+                view.OnPropertyChanged(nameof(ConteudoCentralNavegacaoFertilMotorHidraulicoView.Conteudo));
             }
         }
         #endregion
