@@ -140,13 +140,13 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
 
             var modeloApresentacao = new ModeloApresentacaoMenuContexto(itens, "Aplicativo");
 
-            var modoExibicaoLista = new ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu>
+            var dadosBotoesMenus = new ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu>
             {
                 new ModeloApresentacaoDadoBotaoInterativoMenu(string.Empty,
                     string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_dia.png"), "Diurno")
             };
 
-            ModeloApresentacaoSistemaMenu = new ModeloApresentacaoBotaoInterativoMenu(modoExibicaoLista)
+            ModeloApresentacaoSistemaMenu = new ModeloApresentacaoBotaoInterativoMenu(dadosBotoesMenus)
             {
                 Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_vcom.png"), Titulo = "Sistema"
             };
@@ -241,7 +241,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
 
             var modeloApresentacao = new ModeloApresentacaoMenuContexto(itens, "GPS");
 
-            var modoExibicaoLista = new ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu>
+            var dadosBotoesMenus = new ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu>
             {
                 new ModeloApresentacaoDadoBotaoInterativoMenu("km/h",
                     string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_velocidade.png"), "12"),
@@ -251,7 +251,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
                     string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_satelite.png"), "5")
             };
 
-            ModeloApresentacaoGpsMenu = new ModeloApresentacaoBotaoInterativoMenu(modoExibicaoLista)
+            ModeloApresentacaoGpsMenu = new ModeloApresentacaoBotaoInterativoMenu(dadosBotoesMenus)
             {
                 Titulo = "GPS", Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "img_gps.png")
             };
@@ -299,12 +299,12 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
 
             var modeloApresentacao = new ModeloApresentacaoMenuContexto(itens, "Motor");
 
-            var modoExibicaoLista = new ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu>();
+            var dadosBotoesMenus = new ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu>();
 
-            modoExibicaoLista.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("RPM",
+            dadosBotoesMenus.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("RPM",
                 string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_giros_motor.png"), "152"));
 
-            ModeloApresentacaoMotorMenu = new ModeloApresentacaoBotaoInterativoMenu(modoExibicaoLista)
+            ModeloApresentacaoMotorMenu = new ModeloApresentacaoBotaoInterativoMenu(dadosBotoesMenus)
             {
                 Titulo = "Motor",
                 Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "img_motor.png")
