@@ -1,6 +1,7 @@
 using Rg.Plugins.Popup.Services;
 using System;
 using System.Globalization;
+using System.Threading;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuia;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.Components.XamarinForms.Maquina.Components;
@@ -182,7 +183,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         {
             // Each realignment rearms TimerRealinhar as a one-shot of 5000 ms (a period of -1
             // disables repeating), so repeated taps push the deadline 5 s past the last tap.
-            Conteudo.TimerRealinhar.Change(5000, -1);
+            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel.TempoDoRealinhamento, Timeout.Infinite);
 
             // The command argument is a new empty object; the realignment direction comes from
             // which command is called, not from the parameter.
@@ -192,7 +193,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         //Realinhamento da bordadura para 0 pol-º
         private void TaskBtnRealinhamentoCentral()
         {
-            Conteudo.TimerRealinhar.Change(5000, -1);
+            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel.TempoDoRealinhamento, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraCentro.Execute(new object());
         }
@@ -200,7 +201,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         //Realinhamento da bordadura para a esquerda
         private void TaskBtnRealinhamentoEsquerda()
         {
-            Conteudo.TimerRealinhar.Change(5000, -1);
+            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel.TempoDoRealinhamento, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraEsquerda.Execute(new object());
         }
@@ -208,7 +209,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         //Realinhamento do Desvio da bordadura para Frente
         private void TaskBtnRealinhamentoAcima()
         {
-            Conteudo.TimerRealinhar.Change(5000, -1);
+            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel.TempoDoRealinhamento, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraFrente.Execute(new object());
         }
@@ -216,7 +217,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         //Realinhamento do Desvio da bordadura para Trás
         private void TaskBtnRealinhamentoAbaixo()
         {
-            Conteudo.TimerRealinhar.Change(5000, -1);
+            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel.TempoDoRealinhamento, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraTraz.Execute(new object());
         }

@@ -1,3 +1,4 @@
+using System.Threading;
 using PropertyChanged;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -153,19 +154,19 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         private void TaskBtnManobra() { }
         private void TaskBtnRealinhamentoDireita()
         {
-            Conteudo.TimerRealinhar.Change(5000, -1);
+            Conteudo.TimerRealinhar.Change(5000, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraDireita.Execute(new object());
         }
         private void TaskBtnRealinhamentoCentral()
         {
-            Conteudo.TimerRealinhar.Change(5000, -1);
+            Conteudo.TimerRealinhar.Change(5000, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraCentro.Execute(new object());
         }
         private void TaskBtnRealinhamentoEsquerda()
         {
-            Conteudo.TimerRealinhar.Change(5000, -1);
+            Conteudo.TimerRealinhar.Change(5000, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraEsquerda.Execute(new object());
         }
