@@ -1,3 +1,4 @@
+using System.Threading;
 using PropertyChanged;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -71,19 +72,19 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
             }
             set
             {
-                this.SetValue(ConteudoCentralNavegacaoFertilMotorHidraulicoView.ModeloApresentacaoProperty, (ConteudoCentralNavegacaoFertilMotorHidraulicoViewModel)value);
+                this.SetValue(ConteudoCentralNavegacaoFertilMotorHidraulicoView.ModeloApresentacaoProperty, value);
             }
         }
 
         private static void OnModeloApresentacaoChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            ConteudoCentralNavegacaoFertilMotorHidraulicoView fertilAnterior = bindable as ConteudoCentralNavegacaoFertilMotorHidraulicoView;
+            ConteudoCentralNavegacaoFertilMotorHidraulicoView view = bindable as ConteudoCentralNavegacaoFertilMotorHidraulicoView;
 
             // The bindable must be this view type and the value must actually change; the
             // comparison is by reference, so reassigning the same view model raises nothing.
-            if ((fertilAnterior != null) && (oldValue != newValue))
+            if ((view != null) && (oldValue != newValue))
             {
-                fertilAnterior.OnPropertyChanged(nameof(ConteudoCentralNavegacaoFertilMotorHidraulicoView.Conteudo));
+                view.OnPropertyChanged(nameof(ConteudoCentralNavegacaoFertilMotorHidraulicoView.Conteudo));
             }
         }
         #endregion
@@ -153,19 +154,19 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         private void TaskBtnManobra() { }
         private void TaskBtnRealinhamentoDireita()
         {
-            Conteudo.TimerRealinhar.Change(5000, -1);
+            Conteudo.TimerRealinhar.Change(5000, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraDireita.Execute(new object());
         }
         private void TaskBtnRealinhamentoCentral()
         {
-            Conteudo.TimerRealinhar.Change(5000, -1);
+            Conteudo.TimerRealinhar.Change(5000, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraCentro.Execute(new object());
         }
         private void TaskBtnRealinhamentoEsquerda()
         {
-            Conteudo.TimerRealinhar.Change(5000, -1);
+            Conteudo.TimerRealinhar.Change(5000, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraEsquerda.Execute(new object());
         }
