@@ -10,6 +10,9 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal
     /// </summary>
     public abstract class ConteudoCentralNavegacaoFertil : ConteudoCentralFertil
     {
+        /// <summary>How long the realignment steps stay shown after the last tap, ms.</summary>
+        public const int TempoDoRealinhamento = 5000;
+
         readonly SynchronizationContext contexto = SynchronizationContext.Current;
 
         protected ConteudoCentralNavegacaoFertil(Dispositivo dispositivo)

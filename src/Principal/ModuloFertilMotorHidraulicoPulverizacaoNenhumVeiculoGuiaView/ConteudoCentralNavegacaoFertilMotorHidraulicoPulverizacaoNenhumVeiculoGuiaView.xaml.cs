@@ -2,6 +2,7 @@ using Rg.Plugins.Popup.Services;
 using System;
 using System.Globalization;
 using System.Threading;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuia;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.Components.XamarinForms.Maquina.Components;
@@ -183,7 +184,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         {
             // Each realignment rearms TimerRealinhar as a one-shot of 5000 ms (a period of -1
             // disables repeating), so repeated taps push the deadline 5 s past the last tap.
-            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel.TempoDoRealinhamento, Timeout.Infinite);
+            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertil.TempoDoRealinhamento, Timeout.Infinite);
 
             // The command argument is a new empty object; the realignment direction comes from
             // which command is called, not from the parameter.
@@ -193,7 +194,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         //Realinhamento da bordadura para 0 pol-º
         private void TaskBtnRealinhamentoCentral()
         {
-            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel.TempoDoRealinhamento, Timeout.Infinite);
+            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertil.TempoDoRealinhamento, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraCentro.Execute(new object());
         }
@@ -201,7 +202,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         //Realinhamento da bordadura para a esquerda
         private void TaskBtnRealinhamentoEsquerda()
         {
-            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel.TempoDoRealinhamento, Timeout.Infinite);
+            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertil.TempoDoRealinhamento, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraEsquerda.Execute(new object());
         }
@@ -209,7 +210,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         //Realinhamento do Desvio da bordadura para Frente
         private void TaskBtnRealinhamentoAcima()
         {
-            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel.TempoDoRealinhamento, Timeout.Infinite);
+            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertil.TempoDoRealinhamento, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraFrente.Execute(new object());
         }
@@ -217,7 +218,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         //Realinhamento do Desvio da bordadura para Trás
         private void TaskBtnRealinhamentoAbaixo()
         {
-            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel.TempoDoRealinhamento, Timeout.Infinite);
+            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertil.TempoDoRealinhamento, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraTraz.Execute(new object());
         }

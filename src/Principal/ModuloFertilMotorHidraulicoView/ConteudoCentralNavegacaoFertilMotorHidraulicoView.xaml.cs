@@ -3,6 +3,7 @@ using PropertyChanged;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Solribex.Presentation.View;
+using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal;
 using Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloFertilHidraulico;
 using Solribex.Presentation.View.Components.XamarinForms.Maquina.Components;
 
@@ -154,19 +155,19 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
         private void TaskBtnManobra() { }
         private void TaskBtnRealinhamentoDireita()
         {
-            Conteudo.TimerRealinhar.Change(5000, Timeout.Infinite);
+            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertil.TempoDoRealinhamento, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraDireita.Execute(new object());
         }
         private void TaskBtnRealinhamentoCentral()
         {
-            Conteudo.TimerRealinhar.Change(5000, Timeout.Infinite);
+            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertil.TempoDoRealinhamento, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraCentro.Execute(new object());
         }
         private void TaskBtnRealinhamentoEsquerda()
         {
-            Conteudo.TimerRealinhar.Change(5000, Timeout.Infinite);
+            Conteudo.TimerRealinhar.Change(ConteudoCentralNavegacaoFertil.TempoDoRealinhamento, Timeout.Infinite);
 
             Conteudo.ModeloAplicacaoControladorVeiculoGuia.ComandoRealinharBordaduraEsquerda.Execute(new object());
         }

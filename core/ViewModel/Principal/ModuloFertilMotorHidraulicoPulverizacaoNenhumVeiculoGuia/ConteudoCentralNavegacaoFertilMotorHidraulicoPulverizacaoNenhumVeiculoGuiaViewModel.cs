@@ -11,9 +11,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.Core.ViewModel.Principal.ModuloF
     /// </summary>
     public class ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel : ConteudoCentralNavegacaoFertil
     {
-        /// <summary>How long the realignment steps stay shown after the last tap, ms.</summary>
-        public const int TempoDoRealinhamento = 5000;
-
         public ConteudoCentralNavegacaoFertilMotorHidraulicoPulverizacaoNenhumVeiculoGuiaViewModel(Dispositivo dispositivo) : base(dispositivo)
         {
             ComandoCancelarBussola = new SynchronizedCommand(FecharBussola);
