@@ -50,8 +50,8 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Principal.ModuloFertilMotor
             {
                 // The same fallback is applied whether the capacity is missing or too small, and a
                 // quantity above 1000 is used as the capacity itself.
-                var quantidadeProduto1 = Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.Indicadores.QuantidadeProduto1;
-                Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.ParametrosEditavel.CapacidadeDoTanqueP1 = quantidadeProduto1 > 1000f ? quantidadeProduto1 : 1000f;
+                Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.ParametrosEditavel.CapacidadeDoTanqueP1 =
+                    Math.Max(Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.Indicadores.QuantidadeProduto1, 1000f);
                 Conteudo.ConfiguracaoFertil.ModeloAplicacaoControladorFertil.ComandoAlteraParametro.Execute(null);
             }
 
