@@ -107,8 +107,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
             ((myPopup1)InputsPopUpTanque).TipoOperacao = ((RootViewModel)((PresenterHandle)RootView).ModeloApresentacao).TipoOperacao;
             ((myPopup1)InputsPopUpTanque).Tipo = EstadoOperacao.AuxTela;
 
-            ((myPopup1)InputsPopUpTanque).TipoOperacao = Aplicacao.Fertil.BasicFertil.Core.Operacoes.TipoOperacao.FolhaSimples;
-
         }
         /// <summary>
         /// Same steps as TapRootTanque, applied to InputsPopUpNodos.
@@ -118,8 +116,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
             ((myPopup1)InputsPopUpNodos).TipoOperacao = ((RootViewModel)((PresenterHandle)RootView).ModeloApresentacao).TipoOperacao;
             ((myPopup1)InputsPopUpNodos).Tipo = EstadoOperacao.AuxTela;
 
-            ((myPopup1)InputsPopUpNodos).TipoOperacao = Core.Operacoes.TipoOperacao.FolhaSimples;
-
         }
         /// <summary>
         /// Same steps as TapRootTanque, applied to InputsPopUpCancelarExec.
@@ -128,8 +124,6 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View
         {
             ((myPopup1)InputsPopUpCancelarExec).TipoOperacao = ((RootViewModel)((PresenterHandle)RootView).ModeloApresentacao).TipoOperacao;
             ((myPopup1)InputsPopUpCancelarExec).Tipo = EstadoOperacao.AuxTela;
-
-            ((myPopup1)InputsPopUpCancelarExec).TipoOperacao = Core.Operacoes.TipoOperacao.FolhaSimples;
         }
 
 

@@ -133,7 +133,7 @@ namespace Solribex.Aplicacao.Fertil.BasicFertil.View.Configuracao {
                 entradaDose2.SetBinding(
                     FloatEntry.NumberProperty,
                     new Binding(
-                        "ModeloApresentacao.NumDoseTeorica",
+                        "ModeloApresentacao.NumDoseTeorica2",
                         source: BuscarPorNome("DoseTeoricaView")));
                 entradaDose2.Placeholder = ListaTextos.DoseTeoricaDose2;
                 entradaDose2.TextColor = Color.FromRgb(50, 50, 50);
